@@ -1,0 +1,28 @@
+using WebTheme18.Modules;
+using System.Web.Mvc;
+using WebTheme18.Models.Communication18Model;
+
+/// <summary>
+/// Static wrapper that passes the communication request to Communication18Module and returns its
+/// HTML unchanged.
+/// </summary>
+public class Communication18
+{
+    /// <summary>
+    /// This methods generates Entire Communication18 HTML
+    /// </summary>
+    /// <param name="getCommunicationRqstMdl">Communication request model</param>
+    /// <returns>Entire Communication18 Control HTML</returns>
+    public static MvcHtmlString GetHTMLForCommunication(GetCommunicationRqstMdl getCommunicationRqstMdl)
+    {
+        MvcHtmlString PageHeader = new MvcHtmlString("");
+
+        // Overwrites the empty placeholder, so callers always receive whatever markup the module
+        // produced.
+        PageHeader = Communication18Module.GetHTMLForCommunication(getCommunicationRqstMdl);
+
+        return PageHeader;
+    }
+
+
+}

@@ -1,0 +1,26 @@
+using WebTheme18.Modules;
+using System.Web.Mvc;
+using WebTheme18.Models.PageHeader18Model;
+
+
+/// <summary>
+/// Static wrapper that passes the label grid request to LabelGrid18Module and returns its HTML
+/// unchanged.
+/// </summary>
+public class LabelGrid18
+{
+    /// <summary>
+    /// This methods generates Entire LabelGrid18 HTML
+    /// </summary>
+    /// <param name="getLabelGridRqstMdl">Label grid request model</param>
+    /// <returns>Entire LabelGrid18 Control HTML</returns>
+    public static MvcHtmlString GetHTMLForLabelGrid(LabelGrid18Model.GetLabelGridRqstMdl getLabelGridRqstMdl)
+    {
+        MvcHtmlString PageHeader = new MvcHtmlString("");
+
+        // Replaces the empty placeholder; the result comes entirely from the module.
+        PageHeader = LabelGrid18Module.GetHTMLForLabelGrid(getLabelGridRqstMdl);
+
+        return PageHeader;
+    }
+}

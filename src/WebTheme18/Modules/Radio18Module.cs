@@ -1,0 +1,80 @@
+using System.Text;
+using System.Web;
+using System.Web.Mvc;
+using System;
+
+namespace WebTheme18.Modules
+{
+    public class Radio18Module
+    {
+        public static MvcHtmlString GetHTMLForRadioGroup (Radio18Model.GetRadioRqstMdl getRadioRqstMdl)
+        {
+
+            try
+            {
+                #region declaration
+
+                var parentDiv = new TagBuilder ("div");
+
+                if (String.IsNullOrEmpty (getRadioRqstMdl.InputLabelLength))
+                {
+                    getRadioRqstMdl.InputLabelLength = "150";
+                }                
+
+                var NinerDiv        = new TagBuilder ("label");
+                var Niner           = new StringBuilder ();
+
+                #endregion declaration
+
+                #region For Label                
+
+                NinerDiv.Attributes.Add ("class", "width-" + getRadioRqstMdl.InputLabelLength+ "");
+
+                NinerDiv.InnerHtml = getRadioRqstMdl.InputLabel;
+
+                if    (getRadioRqstMdl.IsRequired) NinerDiv.InnerHtml += "<span style='color:red;'>*</span>";
+                #endregion For Label
+
+                #region For Radio Button
+
+                for (int i = 0; i <= getRadioRqstMdl.InputItem.Count - 1; i++)
+                {
+                    var de = new StringBuilder ();
+                    string isChecked = "";
+
+
+                    if    (getRadioRqstMdl.InputItem[i].IsActive)       isChecked += " checked";
+                    if    (getRadioRqstMdl.InputItem[i].IsReadOnly)     isChecked += " disabled";
+                    if    (getRadioRqstMdl.IsPostBack)                  isChecked += " onchange='this.form.submit();'";
+
+                    de.AppendLine("<div class='form-check-inline'>");
+                    de.AppendLine("<label class='form-check-label'>");
+                    de.AppendLine("<input type='radio' class='form-check-input' id='" + getRadioRqstMdl.InputItem[i].ID + "' name='" + getRadioRqstMdl.ControlID + "' value='" 
+                        + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].Value) + "' " + isChecked + ">"
+                        + getRadioRqstMdl.InputItem[i].Text ?? "");
+                    de.AppendLine("</label>");
+                    de.AppendLine("</div>");
+
+
+                    Niner.AppendLine(de.ToString ());
+                }
+
+                #endregion For Radio Button
+
+                #region Par
+
+                parentDiv.Attributes.Add ("class", "form-group form-inline");
+
+                parentDiv.InnerHtml = NinerDiv.ToString() + Niner.ToString();
+
+                #endregion Par
+
+                return MvcHtmlString.Create(parentDiv.ToString());
+            }
+            catch (Exception)
+            {
+                return MvcHtmlString.Create("");
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Web;
+using System.Web.Mvc;
+using WebTheme18.Modules;
+using Tab18Model;
+
+namespace WebTheme18
+{
+    public class Tab18
+    {
+        /// <summary>
+        /// Markup comes entirely from Tab18Module; this is a pass-through.
+        /// </summary>
+        public static MvcHtmlString GetHTMLForTabs(GetTabRqstMdl getTabRqstMdl)
+        {
+            MvcHtmlString t = new MvcHtmlString("");
+            t = Tab18Module.GetHTMLForTabs(getTabRqstMdl);
+            return t;
+        }
+    }
+}
