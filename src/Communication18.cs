@@ -1,6 +1,6 @@
 using WebTheme18.Modules;
 using System.Web.Mvc;
-using WebTheme18.Models.Communication18Model;
+using static WebTheme18.Models.Communication18Model;
 
 /// <summary>
 /// Static wrapper that passes the communication request to Communication18Module and returns its

@@ -1,6 +1,6 @@
 using WebTheme18.Modules;
 using System.Web.Mvc;
-using WebTheme18.Models.PageHeader18Model;
+using static WebTheme18.Models.PageHeader18Model;
 
 
 /// <summary>

@@ -1,7 +1,7 @@
 using WebTheme18.Modules;
 using System.Web.Mvc;
 using System.Text;
-using WebTheme18.Models.PageHeader18Model;
+using static WebTheme18.Models.PageHeader18Model;
 using System.Collections.Generic;
 
 

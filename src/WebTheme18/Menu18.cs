@@ -1,7 +1,7 @@
 using System.Text;
 using System.Web.Mvc;
 using System.Web;
-using MenuModel;
+using static MenuModel;
 
 namespace WebTheme18
 {

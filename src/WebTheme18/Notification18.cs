@@ -1,7 +1,6 @@
 using System.Text;
 using System.Web.Mvc;
 using System.Web;
-using Notification18Model;
 
 namespace WebTheme18
 {

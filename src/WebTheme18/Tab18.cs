@@ -1,7 +1,7 @@
 using System.Web;
 using System.Web.Mvc;
 using WebTheme18.Modules;
-using Tab18Model;
+using static Tab18Model;
 
 namespace WebTheme18
 {

@@ -1,6 +1,6 @@
 using System.Web;
 using System.Web.Mvc;
-using Map18Model;
+using static Map18Model;
 
 namespace WebTheme18 
 {

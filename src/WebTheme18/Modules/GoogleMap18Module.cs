@@ -5,7 +5,7 @@ using System.Web.Security;
 using System.Web.Mvc;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using Map18Model;
+using static Map18Model;
 using System.Net;
 using System.Web.UI.WebControls;
 

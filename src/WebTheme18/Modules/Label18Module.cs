@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using static Label18;
-using static Label18.LabelIcon;
-using static Label18.IconAlign;
-using static Label18.Length;
+using static WebTheme18.Label18;
+using static WebTheme18.Label18.LabelIcon;
+using static WebTheme18.Label18.IconAlign;
+using static WebTheme18.Label18.Length;
 
 namespace WebTheme18.Modules
 {
@@ -64,7 +64,7 @@ namespace WebTheme18.Modules
 
                 #region Icon
 
-                if (Icon != None)
+                if (Icon != none)
                 {
 
                     if (IsPopup)

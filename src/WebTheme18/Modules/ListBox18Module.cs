@@ -3,8 +3,8 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using System;
-using static ListBox18;
-using static ListBox18.Length;
+using static WebTheme18.ListBox18;
+using static WebTheme18.ListBox18.Length;
 
 namespace WebTheme18.Modules
 {

@@ -1,4 +1,4 @@
-using Map18Model;
+using static Map18Model;
 using System;
 using System.Data;
 using System.IO;
@@ -6,7 +6,7 @@ using System.Net;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using TheMap;
+using static WebTheme18.TheMap;
 
 namespace WebTheme18.Modules
 {
