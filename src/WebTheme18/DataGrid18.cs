@@ -580,7 +580,7 @@ namespace WebTheme18
 
 
                             // Link Show Icon + Link When Url provided
-                            string icon = GetIcon(UrlLists.Icons[i],dt.Rows[j],j,UrlLists.IconDesc[i]);
+                            string icon = GetIcon(UrlLists.Icons[i],dt.Rows[j],j,UrlLists.IconDesc?[i]);
 
                             string textcolor = ColLists.TextColor[i];
 

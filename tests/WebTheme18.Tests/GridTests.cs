@@ -46,5 +46,35 @@ namespace WebTheme18.Tests
             Assert.Contains("Showing 11 to 20 of 25 entries", html);
             Assert.EndsWith("</table></div></div>", html);
         }
+
+        [Fact]
+        public void DataGrid18WithoutIconTooltipsRendersEveryRowFormattedByFieldType()
+        {
+            DataTable t = Orders();
+            t.Columns.Add("Due");
+            t.Columns.Add("Share");
+            t.Rows[0]["Due"] = "2026-03-05"; t.Rows[0]["Share"] = "12.5";
+            t.Rows[1]["Due"] = "2026-04-01"; t.Rows[1]["Share"] = "80";
+            var cols = new DataGrid18.ColumnCollection
+            {
+                Caption = new[] { "Order", "Amount", "Due", "Share" },
+                FieldName = new[] { "OrderNo", "Amount", "Due", "Share" },
+                FieldType = new[] { DataGrid18.FieldTypeList.AlphaNumeric, DataGrid18.FieldTypeList.CurrencyINR, DataGrid18.FieldTypeList.SmallDate, DataGrid18.FieldTypeList.Percentage },
+                Alignment = new[] { "left", "right", "center", "right" },
+                Width = new[] { "80", "auto", "90", "60" },
+                TextColor = new[] { "#333", "#333", "#333", "green" }
+            };
+            var urls = new DataGrid18.UrlCollection { Url = new[] { "", "", "", "" }, Icons = new DataGrid18.IconList[4] };
+
+            string html = new DataGrid18().CreateTable("Orders", cols, urls, null, "Due", "asc", "/orders", "", t, 2, 10, 1);
+
+            Assert.Contains("<th style='width:80px'><a href='/orders/OrderNo/asc/1'>Order</a></th><th style=''>", html);
+            Assert.Contains("<a href='/orders/Due/desc/1'>Due <i class='fa-angle-up fa'></i></a>", html);
+            Assert.Contains("<td style='text-align:left;color:#333;'>&nbsp;SO-1</td><td style='text-align:right;color:#333;'>&nbsp;1,250.50</td>"
+                + "<td style='text-align:center;color:#333;'>&nbsp;05-Mar-2026</td><td style='text-align:right;color:green;'>&nbsp;12.5 %</td></tr>", html);
+            Assert.Contains("<td style='text-align:center;color:#333;'>&nbsp;01-Apr-2026</td><td style='text-align:right;color:green;'>&nbsp;80 %</td></tr></tbody>", html);
+            Assert.Contains("Showing 1 to 2 of 2 entries", html);
+            Assert.EndsWith("</table></div></div>", html);
+        }
     }
 }
