@@ -115,7 +115,7 @@ namespace WebTheme18
                     else if (TextboxType == Type.Time)
                         DisplayProperty = DateTime.Now.ToString("hh:mm tt");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 // id and name are both set to Id, so the posted form key and the script selector
@@ -209,7 +209,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -299,7 +299,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -391,7 +391,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -479,7 +479,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -586,7 +586,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -650,7 +650,7 @@ namespace WebTheme18
                 string CSSClass = "form-control inp";
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control inp datepicker";
                 }
 
@@ -718,7 +718,7 @@ namespace WebTheme18
                 string CSSClass = "form-control inp";
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control inp datepicker";
                 }
 
@@ -791,7 +791,7 @@ namespace WebTheme18
 
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control inp datepicker";
                 }
 
@@ -862,7 +862,7 @@ namespace WebTheme18
 
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control inp datepicker";
                 }
 
@@ -930,7 +930,7 @@ namespace WebTheme18
                 string CSSClass = "form-control inp";
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control inp datepicker";
                 }
 
@@ -1070,7 +1070,7 @@ namespace WebTheme18
                 string CSSClass = "form-control inp";
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control inp datepicker";
                 }
 
@@ -1145,7 +1145,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -1228,7 +1228,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -1303,7 +1303,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -1382,7 +1382,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 builder.AddCssClass(CSSClass);
                 builder.Attributes.Add("id", Id);
@@ -1463,7 +1463,7 @@ namespace WebTheme18
                     if (TextboxType == Type.Date)
                         DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
                     else if (TextboxType == Type.DateandTime)
-                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm");
+                        DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy hh:mm tt");
                 }
                 // The length attributes are added before id, name and value. Since TagBuilder
                 // writes attributes sorted by key, this order does not change the rendered markup.
@@ -1536,7 +1536,7 @@ namespace WebTheme18
                 string CSSClass = "form-control input-sm width-200 inp margin-right-10";
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control datepicker input-sm width-200 inp margin-right-10";
                 }
 
@@ -1596,7 +1596,7 @@ namespace WebTheme18
                 }
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control datepicker input-sm width-200 inp margin-right-10";
                 }
 
@@ -1654,7 +1654,7 @@ namespace WebTheme18
                 string CSSClass = "form-control input-sm width-200 inp margin-right-10";
                 if (TextboxType == Type.Date)
                 {
-                    builder.Attributes.Add("type", "text");
+                    builder.MergeAttribute("type", "text", true);
                     CSSClass = "form-control datepicker input-sm width-200 inp margin-right-10";
                 }
 

@@ -13,6 +13,7 @@ namespace WebTheme18.Tests
                 t.Columns.Add(c);
             t.Rows.Add("Ann <A>", "2026-03-05 14:07:09", "First <b>post</b>", "plan.pdf", "/files/plan.pdf", "10.0.0.1");
             t.Rows.Add("Cy", "2026-03-06 09:01:02", "Second post", null, null, "10.0.0.2");
+            t.Rows.Add("Dee", null, "Third post", null, null, "10.0.0.3");
             DataSet ds = new DataSet();
             ds.Tables.Add(t);
             return ds;
@@ -28,6 +29,7 @@ namespace WebTheme18.Tests
             Assert.Contains("First <b>post</b></td>", html);
             Assert.Contains("<a href='/files/plan.pdf' download><i class='fa fa-download'></i>&nbsp;&nbsp;plan.pdf</a>", html);
             Assert.Contains("<td></td>\n<td class='text-right'>IP: 10.0.0.2</td>", html);
+            Assert.Contains("<td>Dee</td>\n<td>Third post</td>", html);
         }
 
         [Fact]
@@ -39,6 +41,7 @@ namespace WebTheme18.Tests
             Assert.Contains("Second post</td>", html);
             Assert.Contains("plan.pdf</a></td>", html);
             Assert.Contains("<td></td>\n<td class='text-right'>IP: 10.0.0.2</td>", html);
+            Assert.Contains("<td>Dee</td>\n<td>Third post</td>", html);
         }
     }
 }

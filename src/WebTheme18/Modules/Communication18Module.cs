@@ -27,10 +27,11 @@ namespace WebTheme18.Modules
             {
                 SBInr.AppendLine("<tr>");
                 SBInr.AppendLine("<td>" + HttpUtility.HtmlEncode(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Name")) + "</td>");
+                SBInr.Append("<td>");
                 if (DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Date") != "")
                 {
                     DateTime Datevalue = DateTime.Parse(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Date"));
-                    SBInr.AppendLine("<td><strong>Posted on :" + Datevalue.ToString("dd-MMM-yyyy hh:mm:ss tt") + "</strong><br />");
+                    SBInr.AppendLine("<strong>Posted on :" + Datevalue.ToString("dd-MMM-yyyy hh:mm:ss tt") + "</strong><br />");
                 }
                 StringBuilder sb;
                 sb = new StringBuilder();

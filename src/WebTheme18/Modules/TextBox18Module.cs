@@ -491,13 +491,13 @@ namespace WebTheme18.Modules
                     innerHtml.AppendLine("<label>" + LabelText + "</label>");
                     if (!IsReadOnly)
                     {
-                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + Pattern + " />");
+                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + MaxLengthOption + " " + Pattern + " />");
                     }
                     else
                     {
                         // Here the visible input is readonly rather than disabled, so it keeps the
                         // field's look while the hidden copy also carries the value.
-                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' />");
+                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + MaxLengthOption + " readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' />");
                     }
                 }
                 else
@@ -505,11 +505,11 @@ namespace WebTheme18.Modules
                     innerHtml.AppendLine("<label>" + LabelText + "&nbsp;<span>*</span></label>");
                     if (!IsReadOnly)
                     {
-                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + Pattern + " />");
+                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + MaxLengthOption + " " + Pattern + " />");
                     }
                     else
                     {
-                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' />");
+                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' " + MaxLengthOption + " />");
                     }
                 }
                 if (IsDate)
