@@ -8,7 +8,7 @@ using System.Web.Script.Serialization;
 
 namespace WebTheme18
 {
-    class DynamicDataGrid18
+    public class DynamicDataGrid18
     {
         StringBuilder sb = new StringBuilder();
         public string CreateTable(string TableName, string Sort, string Order, string SortUrl, DataTable Column, DataTable Data, DataTable Page)
@@ -66,7 +66,7 @@ namespace WebTheme18
                         {
                             if (!string.IsNullOrEmpty(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()))
                             {
-                                string TDContent = "";
+                                string TDContent = HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString());
                                 string tdPopupWdHg = "";
                                 string Popup = "PropertyName = 'Popup'";
                                 DataRow[] rows = Column.Select(Popup);

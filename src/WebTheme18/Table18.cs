@@ -69,7 +69,7 @@ namespace WebTheme18
                         curHeader = ColHeader[i].ToString();
                     }
                     string width = "";
-                    if (WidthVal[i] == "auo")
+                    if (WidthVal[i] == "auto")
                     {
                         width = "";
                     }

@@ -55,6 +55,7 @@ namespace WebTheme18
         {
             try
             {
+                IsImage = false;
                 if (model.TableId == "")
                 {
                     model.TableId = "dataTable";//Assign default table id

@@ -743,7 +743,7 @@ namespace WebTheme18
                                 {
                                     addlTxt = icons + " " + ColLists.AdditionalColumns[col].Text;
                                 }
-                                sb.Append("<td style='text-align:" + ColLists.Alignment[col] + ";width:" + ColLists.Width[col] + "'>" + addlTxt + "</td>");
+                                sb.Append("<td style='text-align:" + ColLists.AdditionalColumns[col].ColAlign + ";width:" + ColLists.AdditionalColumns[col].Width + "'>" + addlTxt + "</td>");
                             }
                         }
                         sb.Append("</tr>");

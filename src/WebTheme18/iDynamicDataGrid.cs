@@ -85,7 +85,7 @@ namespace WebTheme18
                             if (!string.IsNullOrEmpty(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()))
                             {
                                 //if popup is on
-                                var FormattedData = "";
+                                var FormattedData = HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString());
                                 // The Popup row is looked up once per cell; when it exists, only
                                 // the Url row decides whether the cell becomes a link.
                                 var sFilter = "" + "PropertyName" + " = '" + "Popup" + "'" + "";
@@ -151,7 +151,7 @@ namespace WebTheme18
                                     }
                                     else
                                     {
-                                        // Plain text is used only when there is no Url row at all;
+                                        // Plain text, as every cell without its own Url keeps it;
                                         // the cell value is HTML-encoded.
                                         FormattedData = HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString());
                                     }

@@ -22,7 +22,7 @@ namespace WebTheme18.Tests
             DataTable t = Orders();
             Table18 table = new Table18();
             table.AddCells("Orders");
-            table.AddHeader(new[] { "Order", "Amount" }, new[] { "OrderNo", "Amount" }, new[] { "80", "90" }, new[] { "", "right" }, "OrderNo", "asc", "/orders");
+            table.AddHeader(new[] { "Order", "Amount" }, new[] { "OrderNo", "Amount" }, new[] { "80", "auto" }, new[] { "", "right" }, "OrderNo", "asc", "/orders");
             for (int r = 0; r < t.Rows.Count; r++)
             {
                 table.AddNewRow();
@@ -38,7 +38,7 @@ namespace WebTheme18.Tests
             string html = table.GetHtml();
 
             Assert.Contains("<th style=\"width:80px;\"><a href='/orders/OrderNo/desc/1' style='text-decoration:none;color: inherit;'>Order <i class='fa fa-angle-up'></i></a></th>", html);
-            Assert.Contains("<th style=\"width:90px;\"><a href='/orders/Amount/asc/1' style='text-decoration:none;color: inherit;'>Amount</a></th>", html);
+            Assert.Contains("<th ><a href='/orders/Amount/asc/1' style='text-decoration:none;color: inherit;'>Amount</a></th>", html);
             Assert.Contains("<td style='text-align:left;color:blue;'> <a href='/orders/1' style='text-decoration:none;color:blue'data-id=1><i title=' Customer : Ravi\n Missing : \n' class='fa fa-arrow-right'></i> SO-2</a></td>", html);
             Assert.Contains("<td style='text-align:right;'> 980</td>", html);
             Assert.Contains("<tr class='sub-nav'><td style='text-align:;'></td><td style='text-align:right;'>2230.5</td></tr></tbody>", html);
@@ -75,6 +75,78 @@ namespace WebTheme18.Tests
             Assert.Contains("<td style='text-align:center;color:#333;'>&nbsp;01-Apr-2026</td><td style='text-align:right;color:green;'>&nbsp;80 %</td></tr></tbody>", html);
             Assert.Contains("Showing 1 to 2 of 2 entries", html);
             Assert.EndsWith("</table></div></div>", html);
+        }
+
+        [Fact]
+        public void iDataGridExtraColumnsTakeTheirOwnAlignmentAndWidth()
+        {
+            var cols = new iDataGrid.ColumnCollection
+            {
+                Caption = new[] { "Order" }, FieldName = new[] { "OrderNo" }, Alignment = new[] { "right" }, Width = new[] { "100px" }, TextColor = new[] { "#333" },
+                AdditionalColumns = new[]
+                {
+                    new iDataGrid.AdditionalColumnsCollection { Caption = "Edit", Text = "Edit", UrlField = "/orders/edit/", FieldName = "OrderNo", ColAlign = "center", Width = "40px" },
+                    new iDataGrid.AdditionalColumnsCollection { Caption = "Note", Text = "-", ColAlign = "left", Width = "60px" }
+                }
+            };
+            var urls = new iDataGrid.UrlCollection { Url = new[] { "" }, Icons = new iDataGrid.IconList[1] };
+
+            string html = new iDataGrid().CreateTable("Orders", cols, urls, null, "", "", "", "", Orders(), 0, 10, 1);
+
+            Assert.Contains("<td style='text-align:right;width:100px;color:#333;'>&nbsp;SO-2</td>"
+                + "<td style='text-align:center;width:40px'><a href='/orders/edit/SO-2' style='text-decoration:none;'>&nbsp;Edit</a></td>"
+                + "<td style='text-align:left;width:60px'> -</td></tr></tbody></table>", html);
+        }
+
+        [Fact]
+        public void DynamicGridsShowPlainValuesBesideALinkedColumn()
+        {
+            DataTable column = new DataTable();
+            foreach (string c in new[] { "PropertyName", "OrderNo", "Customer", "Amount" })
+                column.Columns.Add(c);
+            column.Rows.Add("Caption", "Order no.", "Customer", "Amount");
+            column.Rows.Add("Field", "OrderNo", "Customer", "Amount");
+            column.Rows.Add("Align", "left", "left", "right");
+            column.Rows.Add("Url", "/orders/#OrderNo", "", "");
+            column.Rows.Add("Total", "", "", "2230.5");
+            DataTable page = new DataTable();
+            foreach (string c in new[] { "PageSize", "CurrentPage", "TotalRows" })
+                page.Columns.Add(c);
+            page.Rows.Add("10", "1", "2");
+
+            foreach (string html in new[]
+            {
+                new iDynamicDataGrid().CreateTable("Orders", "Amount", "asc", "/orders", column, Orders(), page),
+                new DynamicDataGrid18().CreateTable("Orders", "Amount", "asc", "/orders", column, Orders(), page)
+            })
+            {
+                Assert.Contains("<td style='text-align:left;'><a href='/orders/SO-1'>SO-1</a></td><td style='text-align:left;'>Asha</td><td style='text-align:right;'>1250.5</td>", html);
+                Assert.Contains("<td style='text-align:left;'>Ravi</td><td style='text-align:right;'>980</td></tr>", html);
+                Assert.Contains("<tr class='sub-nav'><td>&nbsp;</td><td>&nbsp;</td><td style='text-align:right;'>2230.5</td></tr>", html);
+                Assert.Contains("/Amount/desc/1' style='text-decoration:none;color: inherit;'>Amount <i class='fa fa-angle-up'></i></a>", html);
+            }
+        }
+
+        [Fact]
+        public void TableEdit18ShowsTheImagePopupOnlyForATableWithAnImageColumn()
+        {
+            DataTable t = Orders();
+            t.Columns.Add("Photo");
+            t.Rows[0]["Photo"] = "/img/1.png";
+            var withImage = new TableEdit18.GetHtmlRqstMdl { ControlId = "Lines", TableId = "tbl1", Data = t };
+            withImage.Columns.Add(new TableEdit18.Column { Caption = "Order", Id = "OrderNo", Width = 40 });
+            withImage.Columns.Add(new TableEdit18.Column { Caption = "Photo", Id = "Photo", Type = TableEdit18.TypeList.Image, Width = 60 });
+            var plain = new TableEdit18.GetHtmlRqstMdl { ControlId = "Lines", TableId = "tbl2", Data = t, IsView = true };
+            plain.Columns.Add(new TableEdit18.Column { Caption = "Amount", Id = "Amount", Type = TableEdit18.TypeList.Currency, Width = 50, IsRequired = true });
+
+            string first = TableEdit18.GetHtml(withImage).ToString();
+            string second = TableEdit18.GetHtml(plain).ToString();
+
+            Assert.Contains("<td width='60%' style=''><img src='/img/1.png' style='height: 30px;' /></td>", first);
+            Assert.Contains("id='DescModal'", first);
+            Assert.Contains("<th style='width:50%;'>Amount<span style='color:red;'> *</span></th>", second);
+            Assert.Contains("<input class='form-control inp' id='Lines[1].Amount' name='Lines[1].Amount' type='text' value='980.00' style='text-align:right;' >", second);
+            Assert.DoesNotContain("DescModal", second);
         }
     }
 }
