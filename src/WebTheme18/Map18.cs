@@ -101,13 +101,13 @@ namespace WebTheme18
             // the number given.
             if (getStaticMapRqstMdl.MapHeight == "") getStaticMapRqstMdl.MapHeight = "400px"; else getStaticMapRqstMdl.MapHeight = getStaticMapRqstMdl.MapHeight + "px";
             if(getStaticMapRqstMdl.Position.Count == 0)
-            { getStaticMapRqstMdl.Position[0].Lattitude = "8.764166"; getStaticMapRqstMdl.Position[0].Longitude = "78.134836"; }
+            { getStaticMapRqstMdl.Position.Add(new LocationMdl { Lattitude = "8.764166", Longitude = "78.134836" }); }
             // An empty latitude means no centre was supplied, so the map is centred on the first
-            // position in the request.
+            // position in the request, without writing into the centre passed in.
             if (MapCenter.Lattitude == "")
             {
-                MapCenter.Lattitude = getStaticMapRqstMdl.Position[0].Lattitude;
-                MapCenter.Longitude = getStaticMapRqstMdl.Position[0].Longitude;
+                MapCenter = new PositionMdl { Lattitude = getStaticMapRqstMdl.Position[0].Lattitude,
+                    Longitude = getStaticMapRqstMdl.Position[0].Longitude };
             }
             // Rendering is left to the module; this method only normalises size and centre.
             MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, mapType);

@@ -65,8 +65,8 @@ namespace WebTheme18
         {
             try
             {
-                // The caller's center is filled from the first position when its latitude is
-                // empty, so the object passed in may be modified.
+                // A center with an empty latitude is replaced, for this call only, by the first
+                // position; the object passed in is not modified.
                 return GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, MapType.ROADMAP);
             }
             catch
@@ -159,8 +159,8 @@ namespace WebTheme18
         {
             try
             {
-                // The center is the shared static MapCenter, and it may be filled in from this
-                // request's first position.
+                // The center is the shared static MapCenter; while its latitude is empty, each
+                // call centres on its own first position.
                 return GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, mapType);
             }
             catch
@@ -190,17 +190,15 @@ namespace WebTheme18
 
             if (getStaticMapRqstMdl.Position.Count == 0)
             {
-                getStaticMapRqstMdl.Position[0].Lattitude = "8.764166";
-                getStaticMapRqstMdl.Position[0].Longitude = "78.134836";
+                getStaticMapRqstMdl.Position.Add(new LocationMdl { Lattitude = "8.764166", Longitude = "78.134836" });
             }
 
             // With no latitude on the center, the map centres on the first position. The shorter
-            // overloads pass the shared static MapCenter, so this copy stays in it and later calls
-            // reuse that center.
+            // overloads pass the shared static MapCenter, so it is replaced here, not written.
             if (MapCenter.Lattitude == "")
             {
-                MapCenter.Lattitude = getStaticMapRqstMdl.Position[0].Lattitude;
-                MapCenter.Longitude = getStaticMapRqstMdl.Position[0].Longitude;
+                MapCenter = new PositionMdl { Lattitude = getStaticMapRqstMdl.Position[0].Lattitude,
+                    Longitude = getStaticMapRqstMdl.Position[0].Longitude };
             }
 
             // All sizing and centring defaults must be settled before this call, since the module

@@ -176,9 +176,9 @@ namespace WebTheme18
                 TagBuilder MapCtrl = new TagBuilder("div");
                 if (Width == "") { Width = "600px"; } else { Width = Width + "px"; }
                 if (Height == "") { Height = "400px"; } else { Height = Height + "px"; }
-                // With no coordinates a single default point is added to the caller's own lists,
-                // so locations[0] always exists for centering the map.
-                if (Latitude.Count == 0) { Latitude.Add("8.764166"); }
+                // With no coordinates a single default point, with no title, description or image,
+                // is added to the caller's own lists, so locations[0] always exists for centering.
+                if (Latitude.Count == 0) { Latitude.Add("8.764166"); Title.Add(""); Desc.Add(""); ImgUrl.Add(""); }
                 if (Longitude.Count == 0) { Longitude.Add("78.134836"); }
                 MapCtrl.Attributes.Add("style", "width:" + Width + ";height:" + Height + ";");
                 MapCtrl.Attributes.Add("id", ControlId);
@@ -221,6 +221,7 @@ namespace WebTheme18
                 // title.
                 sb.AppendLine("    infowindow" + ControlId + ".setContent(contentString" + ControlId + ");  if (locations[i].title != '') {infowindow" + ControlId + ".open(map, marker" + ControlId + ");}  } } ) (marker" + ControlId + ", i) );");
                 sb.AppendLine("  }");
+                sb.AppendLine("google.maps.event.addListener(map, 'click', addLatLng);");
                 sb.AppendLine("}");
                 sb.AppendLine("function addLatLng(event) {var myLatLng = event.latLng;var lat1 = myLatLng.lat();var ln1g = myLatLng.lng();");
                 sb.AppendLine("document.getElementById('GetLat').value = lat1;document.getElementById('GetLng').value = ln1g;}");

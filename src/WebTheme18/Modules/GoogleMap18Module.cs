@@ -105,7 +105,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("  marker" + getLiveMapRqstMdl.ControlId + " = new google.maps.Marker({position: new google.maps.LatLng(locations[0].lat, locations[0].lng),map: map, icon:locations[0].icon });");
                 if (getLiveMapRqstMdl.Position[0].Title == "")
                 {
-                    scrptstr.AppendLine("");
+                    scrptstr.AppendLine("var contentString = '';");
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("Mapfun();");
                 scrptstr.AppendLine("function Mapfun()");
                 scrptstr.AppendLine("{");
-                scrptstr.AppendLine("map = new google.maps.Map(document.getElementById('" + getLiveMapRqstMdl.ControlId + "'), { mapTypeId: google.maps.MapTypeId.ROADMAP }); infowindow1 = new google.maps.InfoWindow();");
+                scrptstr.AppendLine("map = new google.maps.Map(document.getElementById('" + getLiveMapRqstMdl.ControlId + "'), { mapTypeId: google.maps.MapTypeId." + mapType + " }); infowindow1 = new google.maps.InfoWindow();");
                 scrptstr.AppendLine("bounds = new google.maps.LatLngBounds();");
                 scrptstr.AppendLine("for (i = 1; i < locations.length; i++)");
                 scrptstr.AppendLine("{");

@@ -118,7 +118,7 @@ namespace WebTheme18.Modules
                 result.AppendLine("  marker" + getLiveMapRqstMdl.ControlId + " = new google.maps.Marker({position: new google.maps.LatLng(locations[0].lat, locations[0].lng),map: map, icon:locations[0].icon });");
                 if (getLiveMapRqstMdl.Position[0].Title == "")
                 {
-                    result.AppendLine("");
+                    result.AppendLine("var contentString = '';");
                 }
                 else
                 {
@@ -270,13 +270,13 @@ namespace WebTheme18.Modules
                 DataSet ds = new DataSet();
                 ds.ReadXml(reader);
 
-                DataRow dr = ds.Tables[5].Rows[0];
                 DataRow sdr = ds.Tables[0].Rows[0];
                 string responsevaue = sdr.ItemArray.GetValue(0).ToString();
                 string lat = "";
                 string lng = "";
                 if (responsevaue == "OK")
                 {
+                    DataRow dr = ds.Tables[5].Rows[0];
                     lat = dr.ItemArray.GetValue(0).ToString();
                     lng = dr.ItemArray.GetValue(1).ToString();
                     context.Session["respo" + (getDynamicMapRqstMdl.ControlId ?? "")] = responsevaue;
