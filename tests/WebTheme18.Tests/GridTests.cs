@@ -148,5 +148,38 @@ namespace WebTheme18.Tests
             Assert.Contains("<input class='form-control inp' id='Lines[1].Amount' name='Lines[1].Amount' type='text' value='980.00' style='text-align:right;' >", second);
             Assert.DoesNotContain("DescModal", second);
         }
+
+        [Fact]
+        public void iTableBuildsHeaderRowsFooterAndPageBar()
+        {
+            iTable table = new iTable();
+            table.AddCells("Orders");
+            table.AddHeader(new[] { "Order", "Amount" }, new[] { "OrderNo", "Amount" }, new[] { "80", "auto" }, new[] { "", "right" }, "Amount", "desc", "/orders");
+            table.AddNewRow();
+            table.Cells("SO-1", 0, iTable.IconList.EditIcon, "/orders/1", "blue");
+            table.Cells("1250.5", 1, iTable.IconList.None, "");
+            table.AddRowtoTable();
+            table.AddNewRow();
+            table.Cells("SO-2", 0, iTable.IconList.None, "", "red", "data-id", "2");
+            table.Cells("980", 1, iTable.IconList.None, "");
+            table.AddRowtoTable();
+            table.AddFooter(new iTable.FooterCollection { col = new[] { "1" }, value = new[] { "2230.5" } });
+            table.AddPageBar(45, 10, 3, "/orders/Amount/desc");
+            table.AddTable();
+            string html = table.GetHtml();
+
+            Assert.Contains("<th  width='auto'><a href='/orders/Amount/asc/1' style='text-decoration:none;color: inherit;'>Amount <i class='fa fa-angle-down'></i></a></th>", html);
+            Assert.Contains("<td style='text-align:left;width:80;color:blue;'> <a href='/orders/1' style='text-decoration:none;color:blue;'><i class='fa fa-edit'></i> SO-1</a></td><td style='text-align:right;width:auto;'> 1250.5</td>", html);
+            Assert.Contains("<a style='text-decoration:none;color:red' data-id=2> SO-2</a>", html);
+            Assert.Contains("<tr class='sub-nav'><td style='text-align:;'></td><td style='text-align:right;'>2230.5</td></tr>", html);
+            Assert.Contains("<li class='active'><a href='/orders/Amount/desc/3' >3</a></li> <li ><a href='/orders/Amount/desc/4' >4</a></li><li><a href='/orders/Amount/desc/5' >5</a></li>", html);
+            Assert.Contains("Showing 21 to 30 of 45 entries", html);
+
+            iTable empty = new iTable();
+            empty.AddCells("Empty");
+            empty.AddHeader(new[] { "A", "B" }, new[] { "a", "b" }, new[] { "10", "10" }, new[] { "", "" }, "", "", "");
+            empty.ShowNoDataToDisplay();
+            Assert.Contains("<tr><td colspan=2 style='text-align:center;'>- No data to display -</td></tr>", empty.GetHtml());
+        }
     }
 }
