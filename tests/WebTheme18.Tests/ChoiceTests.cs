@@ -56,6 +56,7 @@ namespace WebTheme18.Tests
             Assert.Contains("<option value='Open' >Open</option>", html);
             Assert.Contains("<option value='Closed' selected='selected'>Closed</option>", html);
             Assert.Contains("$('#St').combobox()", html);
+            Assert.DoesNotContain("<label", DropDown18.GetHTMLForDropDown("St", "", new List<string> { "Open" }, "").ToString());
 
             string rpt = DropDown18.GetHTMLForDropDownRpt("St", "Open", new List<string> { "Open", "Closed" }, "Status", false, false, true).ToString();
             Assert.Contains("<select id='St' name='St' class='form-control' onchange='this.form.submit();'>", rpt);

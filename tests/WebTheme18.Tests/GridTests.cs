@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using Xunit;
 
@@ -180,6 +181,56 @@ namespace WebTheme18.Tests
             empty.AddHeader(new[] { "A", "B" }, new[] { "a", "b" }, new[] { "10", "10" }, new[] { "", "" }, "", "", "");
             empty.ShowNoDataToDisplay();
             Assert.Contains("<tr><td colspan=2 style='text-align:center;'>- No data to display -</td></tr>", empty.GetHtml());
+        }
+
+        [Fact]
+        public void DataGrid18FieldTypesLinksAndTooltipsFollowTheirRules()
+        {
+            DateTime now = DateTime.Now;
+            DataTable t = new DataTable();
+            foreach (string c in new[] { "Id", "At", "Qty", "Due", "Late", "Seen", "Note" })
+                t.Columns.Add(c);
+            t.Rows.Add("7", "2026-03-05 14:07:09", "12345.6", now.AddDays(-1).ToString("yyyy-MM-dd"), now.AddDays(-3).ToString("yyyy-MM-dd"), now.AddHours(-2).AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss"), "<b>hot</b>");
+            t.Rows.Add("8", "not a date", "x", now.AddDays(2).ToString("yyyy-MM-dd"), now.ToString("yyyy-MM-dd"), now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), "<i>ok</i>");
+            var F = new[] { DataGrid18.FieldTypeList.DateTime12, DataGrid18.FieldTypeList.DateTime24, DataGrid18.FieldTypeList.Numeric, DataGrid18.FieldTypeList.Overdue,
+                DataGrid18.FieldTypeList.OverdueWithDays, DataGrid18.FieldTypeList.LastActivity, DataGrid18.FieldTypeList.HTML };
+            var cols = new DataGrid18.ColumnCollection
+            {
+                Caption = new[] { "At", "At24", "Qty", "Due", "Late", "Seen", "Note" },
+                FieldName = new[] { "At", "At", "Qty", "Due", "Late", "Seen", "Note" },
+                FieldType = F,
+                Alignment = new[] { "left", "left", "right", "left", "left", "left", "left" },
+                Width = new[] { "auto", "auto", "auto", "auto", "auto", "auto", "auto" },
+                TextColor = new[] { "", "", "", "", "", "", "" },
+                AdditionalColumns = new[] { new DataGrid18.AdditionalColumnsCollection { Caption = "Edit", Icon = DataGrid18.IconList.EditIcon, Text = "Edit", UrlField = "/edit/", FieldName = "Id", IsPopup = DataGrid18.PopupCollection.Small, ColAlign = "center" } }
+            };
+            var urls = new DataGrid18.UrlCollection
+            {
+                Url = new[] { "/at page", "", "", "", "", "", "" },
+                IsPopup = new[] { DataGrid18.PopupCollection.Medium, DataGrid18.PopupCollection.None, DataGrid18.PopupCollection.None, DataGrid18.PopupCollection.None, DataGrid18.PopupCollection.None, DataGrid18.PopupCollection.None, DataGrid18.PopupCollection.None },
+                UrlFieldForMultiple = "/orders/##Id##/qty/##Qty##",
+                FieldNameForMultiple = "Id,Qty",
+                Icons = new[] { DataGrid18.IconList.None, DataGrid18.IconList.Success, DataGrid18.IconList.None, DataGrid18.IconList.None, DataGrid18.IconList.None, DataGrid18.IconList.None, DataGrid18.IconList.None },
+                IconDesc = new[] { null, new DataGrid18.TooltipColList { TooltipCol = new[] { "Qty" } }, null, null, null, null, null }
+            };
+
+            string html = new DataGrid18().CreateTable("Lines", cols, urls, null, "", "", "", "", t, 0, 10, 1);
+
+            Assert.Contains("<a onclick=javascript:window.open('/at%20page','_blank','width=550,height=600,", html);
+            Assert.Contains("color:;'>05-Mar-2026 02:07:09 PM</a>", html);
+            Assert.Contains("<i title=' Qty : 12345.6\n' class='fa fa-check' style='color:green'></i>&nbsp;<a href='/orders/7/qty/12345.6' style='text-decoration:none;color:;'>05-Mar-2026 14:07:09</a>", html);
+            Assert.Contains(">12,346</a></td>", html);
+            Assert.Contains("<td style='text-align:left;color:red;'>&nbsp;<a href='/orders/7/qty/12345.6' style='text-decoration:none;color:red;'>Overdue</a></td>", html);
+            Assert.Contains(">Overdue (3 days)</a></td>", html);
+            Assert.Contains(">2h 5m</a></td>", html);
+            Assert.Contains("><b>hot</b></a></td>", html);
+            Assert.Contains(">not a date</a></td>", html);
+            Assert.Contains("color:#333;'>" + now.AddDays(2).ToString("dd-MMM-yyyy") + "</a></td>", html);
+            Assert.Contains(">1d</a></td>", html);
+            Assert.Contains("<td style='text-align:center;'><a onclick=javascript:window.open('/edit/8','_blank','width=500,height=300,", html);
+
+            var none = new DataGrid18().CreateTable("Lines", cols, urls, null, "", "", "", "", t.Clone(), 0, 10, 1);
+            Assert.Contains("<tr><td colspan=8 style='text-align:center;'>- No data to display -</td></tr>", none);
         }
     }
 }
