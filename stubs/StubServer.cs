@@ -80,9 +80,10 @@ namespace WebTheme18.Stubs
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 }
-                catch (IOException)
+                catch (Exception)
                 {
-                    // The caller went away before the answer was written.
+                    // A failed answer, or a caller that went away, must not end the listener.
+                    context.Response.Abort();
                 }
             }
         }
