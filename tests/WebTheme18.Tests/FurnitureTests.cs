@@ -41,7 +41,7 @@ namespace WebTheme18.Tests
             model.OtherLinks.Add(new LoginModel.Link { Url = "/forgot", Label = "Forgot?" });
             model.OtherLinks.Add(new LoginModel.Link { Url = "/help", Label = "Help", IsNewTab = true });
 
-            string html = Login18.GetHTMLForPageHeader(model).ToString().Replace("\r\n", "\n");
+            string html = Views.Text(Login18.GetHTMLForPageHeader(model));
 
             Assert.Contains("<img src='/logo.png' alt='Acme' style='height:32px' />", html);
             Assert.Contains("<header><i class='fa fa-lock'></i>Sign in</header>", html);

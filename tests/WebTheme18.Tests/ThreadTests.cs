@@ -22,7 +22,7 @@ namespace WebTheme18.Tests
         [Fact]
         public void CommentsRenderEachRowWithItsDateAttachmentAndIp()
         {
-            string html = Comments18.GetHTMLForComments(new Comments18Model.GetCommentsRqstMdl { Title = "Notes", Data = Posts() }).ToString().Replace("\r\n", "\n");
+            string html = Views.Text(Comments18.GetHTMLForComments(new Comments18Model.GetCommentsRqstMdl { Title = "Notes", Data = Posts() }));
             Assert.Contains("<th colspan='2'>Notes</th>", html);
             Assert.Contains("<td>Ann &lt;A&gt;</td>", html);
             Assert.Contains("Posted on :05-Mar-2026 02:07:09 PM", html);
@@ -35,7 +35,7 @@ namespace WebTheme18.Tests
         [Fact]
         public void CommunicationRendersEachRowWithItsDateAttachmentAndIp()
         {
-            string html = Communication18.GetHTMLForCommunication(new Communication18Model.GetCommunicationRqstMdl { Title = "Thread", Data = Posts() }).ToString().Replace("\r\n", "\n");
+            string html = Views.Text(Communication18.GetHTMLForCommunication(new Communication18Model.GetCommunicationRqstMdl { Title = "Thread", Data = Posts() }));
             Assert.Contains("<th colspan='2'>Thread</th>", html);
             Assert.Contains("Posted on :06-Mar-2026 09:01:02 AM", html);
             Assert.Contains("Second post</td>", html);
