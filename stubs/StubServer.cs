@@ -40,7 +40,7 @@ namespace WebTheme18.Stubs
                 baseUrl = "http://127.0.0.1:" + port;
                 foreach (string host in Hosts)
                     WebRequest.RegisterPrefix(host, new StubServer());
-                // The geocoding callers leave their responses open; ASP.NET raises this limit too.
+                // As ASP.NET does, allow more than two connections at a time.
                 ServicePointManager.DefaultConnectionLimit = 100;
             }
         }

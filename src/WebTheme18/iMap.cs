@@ -219,7 +219,7 @@ namespace WebTheme18
                 sb.AppendLine("   var contentString" + ControlId + " = '<h4>' + locations[i].title + '</h4><p>' + locations[i].description + '</p>'");
                 // The content is always set, but the popup opens only when the location has a
                 // title.
-                sb.AppendLine("    infowindow" + ControlId + ".setContent(contentString" + ControlId + ");  if (locations[i].title != '') {infowindow" + ControlId + ".open(map, marker" + ControlId + ");}  } } ) (marker" + ControlId + ", i) );");
+                sb.AppendLine("    infowindow" + ControlId + ".setContent(contentString" + ControlId + ");  if (locations[i].title != '') {infowindow" + ControlId + ".open(marker" + ControlId + ".getMap(), marker" + ControlId + ");}  } } ) (marker" + ControlId + ", i) );");
                 sb.AppendLine("  }");
                 sb.AppendLine("google.maps.event.addListener(map, 'click', addLatLng);");
                 sb.AppendLine("}");
@@ -341,6 +341,10 @@ namespace WebTheme18
                 TagBuilder MapCtrl = new TagBuilder("div");
                 if (Width == "") { Width = "600px"; } else { Width = Width + "px"; }
                 if (Height == "") { Height = "400px"; } else { Height = Height + "px"; }
+                // With no history a single default point is added, as GetHTMLForMap does, so
+                // locations[0] exists for centering and for the start of the path.
+                if (Latitude.Count == 0) { Latitude.Add("8.764166"); Title.Add(""); Desc.Add(""); ImgUrl.Add(""); }
+                if (Longitude.Count == 0) { Longitude.Add("78.134836"); }
                 MapCtrl.Attributes.Add("style", "width:" + Width + ";height:" + Height + ";");
                 MapCtrl.Attributes.Add("id", ControlId);
 

@@ -74,10 +74,12 @@ namespace WebTheme18.Tests
         public void RouteMapsDrawTheLineThroughEveryPosition()
         {
             var route = new GetRouteMapRqstMdl { ControlId = "rt", MapWidth = "800", MapHeight = "300" };
-            route.Position.Add(new LocationMdl { Lattitude = "9.92", Longitude = "78.12", Title = "Depot" });
+            route.Position.Add(new LocationMdl { Lattitude = "9.92", Longitude = "78.12", Title = "Depot & yard", Description = "Gate <2>" });
             route.Position.Add(new LocationMdl { Lattitude = "10.79", Longitude = "78.70", ImgUrl = "/pin.png" });
             string html = Map18.GetHTMLForRouteMap(route, Map18.MapType.HYBRID).ToString();
             Assert.Contains("<div id=\"rt\" style=\"width:800px;height:300px;\"></div>", html);
+            Assert.Contains("amp; yard', description: 'Gate ", html);
+            Assert.Contains("lt;2", html);
             Assert.Contains("locations[1] = { lat: Number('10.79'), lng: Number('78.70'), title: '', description: '', icon: '/pin.png' };", html);
             Assert.Contains("{ mapTypeId:google.maps.MapTypeId.HYBRID}", html);
             Assert.Contains("for (i = 1; i <= locations.length - 1; i++) {path[0].push(locations[i]);}", html);
@@ -104,7 +106,8 @@ namespace WebTheme18.Tests
             area.Position.Add(new LocationMdl { Lattitude = "9.92", Longitude = "78.12", Title = "A" });
             area.Position.Add(new LocationMdl { Lattitude = "10.79", Longitude = "78.70", Title = "B" });
             string picked = Map18.GetHTMLForDynamicMap2(area, new GetDynamicMap2RspnMdl { ReturnId = "Ret" }).ToString();
-            Assert.Contains("locations[1] = { lat: '10.79', lng: '78.70', title: 'B', description: '', icon: '' };", picked);
+            Assert.Contains("locations[1] = { lat: Number('10.79'), lng: Number('78.70'), title: 'B', description: '', icon: '' };", picked);
+            Assert.Contains("contentString.appendChild(document.createElement('h4')).textContent = locations[i].title;", picked);
             Assert.Contains("document.getElementById('Ret').value = myObjStr;", picked);
             Assert.Contains("<input type='hidden' id='Ret' value='' />", picked);
         }
@@ -122,6 +125,8 @@ namespace WebTheme18.Tests
             Assert.Contains("<div id=\"hist\" style=\"width:500px;height:400px;\"></div>", history);
             Assert.Contains("locations[1] = { lat: 10.79, lng: 78.7, title: '', description: '', icon: '' };", history);
             Assert.Contains("<script>addLoadEvent(histfun);</script>", history);
+            Assert.Contains("locations[0] = { lat: 8.764166, lng: 78.134836, title: '', description: '', icon: '' };",
+                iMap.GetHTMLForHistoryMap("h0", new List<string>(), new List<string>(), new List<string>(), new List<string>(), new List<string>(), "", "").ToString());
         }
     }
 }

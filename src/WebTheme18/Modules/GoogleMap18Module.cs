@@ -41,7 +41,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("var multimarker = false;");
                 for (int j = 0; j <= getStaticMapRqstMdl.Position.Count - 1; j++)
                 {
-                    scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getStaticMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getStaticMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(getStaticMapRqstMdl.Position[j].Title) + "', description: '" + JsText(getStaticMapRqstMdl.Position[j].Description) + "', icon: '" + JsText(getStaticMapRqstMdl.Position[j].ImgUrl) + "' };");
+                    scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getStaticMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getStaticMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(HtmlText(getStaticMapRqstMdl.Position[j].Title)) + "', description: '" + JsText(HtmlText(getStaticMapRqstMdl.Position[j].Description)) + "', icon: '" + JsText(getStaticMapRqstMdl.Position[j].ImgUrl) + "' };");
                 }
 
                 if (getStaticMapRqstMdl.Position.Count == 1)
@@ -98,7 +98,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("function " + getLiveMapRqstMdl.ControlId + "Mainfun() {");
                 scrptstr.AppendLine("var numDeltas = 100;var delay = 0;var i = 0;var deltaLat;var deltaLng;var curtlocation;var nextlat = '';var nextlng = '';var result;");
                 scrptstr.AppendLine("var locations = [];");
-                scrptstr.AppendLine("locations[0] = { lat: Number('" + JsText(getLiveMapRqstMdl.Position[0].Lattitude) + "'), lng: Number('" + JsText(getLiveMapRqstMdl.Position[0].Longitude) + "'), title: '" + JsText(getLiveMapRqstMdl.Position[0].Title) + "', description: '" + JsText(getLiveMapRqstMdl.Position[0].Description) + "', icon: '" + JsText(getLiveMapRqstMdl.Position[0].ImgUrl) + "' };");
+                scrptstr.AppendLine("locations[0] = { lat: Number('" + JsText(getLiveMapRqstMdl.Position[0].Lattitude) + "'), lng: Number('" + JsText(getLiveMapRqstMdl.Position[0].Longitude) + "'), title: '" + JsText(HtmlText(getLiveMapRqstMdl.Position[0].Title)) + "', description: '" + JsText(HtmlText(getLiveMapRqstMdl.Position[0].Description)) + "', icon: '" + JsText(getLiveMapRqstMdl.Position[0].ImgUrl) + "' };");
                 scrptstr.AppendLine(getLiveMapRqstMdl.ControlId + "fun();");
                 scrptstr.AppendLine("function " + getLiveMapRqstMdl.ControlId + "fun()");
                 scrptstr.AppendLine("{ map = new google.maps.Map(document.getElementById('" + getLiveMapRqstMdl.ControlId + "'), { zoom: " + MapZoom + ", center: new google.maps.LatLng(locations[0].lat, locations[0].lng), mapTypeId:google.maps.MapTypeId." + mapType + " });");
@@ -187,7 +187,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("var numDeltas = 100; var delay = 0; var i = 0; var deltaLat; var deltaLng; var curtlocation; var nextlat = ''; var nextlng = ''; var result;var locations = []; var directionsService; var directionsDisplay;");
                 for (int j = 0; j <= getLiveMapRqstMdl.Position.Count - 1; j++)
                 {
-                    scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getLiveMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getLiveMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(getLiveMapRqstMdl.Position[j].Title) + "', description: '" + JsText(getLiveMapRqstMdl.Position[j].Description) + "', icon: '" + JsText(getLiveMapRqstMdl.Position[j].ImgUrl) + "' };");
+                    scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getLiveMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getLiveMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(HtmlText(getLiveMapRqstMdl.Position[j].Title)) + "', description: '" + JsText(HtmlText(getLiveMapRqstMdl.Position[j].Description)) + "', icon: '" + JsText(getLiveMapRqstMdl.Position[j].ImgUrl) + "' };");
                 }
                 scrptstr.AppendLine("Mapfun();");
                 scrptstr.AppendLine("function Mapfun()");
@@ -284,7 +284,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("var locations = [];");
                 for (int j = 0; j <= getRouteMapRqstMdl.Position.Count - 1; j++)
                 {
-                    scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getRouteMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getRouteMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(getRouteMapRqstMdl.Position[j].Title) + "', description: '" + JsText(getRouteMapRqstMdl.Position[j].Description) + "', icon: '" + JsText(getRouteMapRqstMdl.Position[j].ImgUrl) + "' };");
+                    scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getRouteMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getRouteMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(HtmlText(getRouteMapRqstMdl.Position[j].Title)) + "', description: '" + JsText(HtmlText(getRouteMapRqstMdl.Position[j].Description)) + "', icon: '" + JsText(getRouteMapRqstMdl.Position[j].ImgUrl) + "' };");
                 }
                 scrptstr.AppendLine("map = new google.maps.Map(document.getElementById('" + getRouteMapRqstMdl.ControlId + "'), { mapTypeId:google.maps.MapTypeId." + mapType + "}); infowindow" + getRouteMapRqstMdl.ControlId + " = new google.maps.InfoWindow();");
                 scrptstr.AppendLine("bounds = new google.maps.LatLngBounds();");
@@ -337,7 +337,7 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("var directionsService; var directionsDisplay;");
                 scrptstr.AppendLine("function " + getDynamicMapRqstMdl.ControlId + "fun() { ");
                 scrptstr.AppendLine("var locations = [];");
-                scrptstr.AppendLine("locations[0] = { lat: Number('" + JsText(getDynamicMapRqstMdl.Position[0].Lattitude) + "'), lng: Number('" + JsText(getDynamicMapRqstMdl.Position[0].Longitude) + "'), title: '" + JsText(getDynamicMapRqstMdl.Position[0].Title) + "', description: '" + JsText(getDynamicMapRqstMdl.Position[0].Description) + "', icon: '" + JsText(getDynamicMapRqstMdl.Position[0].ImgUrl) + "' };");
+                scrptstr.AppendLine("locations[0] = { lat: Number('" + JsText(getDynamicMapRqstMdl.Position[0].Lattitude) + "'), lng: Number('" + JsText(getDynamicMapRqstMdl.Position[0].Longitude) + "'), title: '" + JsText(HtmlText(getDynamicMapRqstMdl.Position[0].Title)) + "', description: '" + JsText(HtmlText(getDynamicMapRqstMdl.Position[0].Description)) + "', icon: '" + JsText(getDynamicMapRqstMdl.Position[0].ImgUrl) + "' };");
                 scrptstr.AppendLine("map = new google.maps.Map(document.getElementById('" + getDynamicMapRqstMdl.ControlId + "'), { zoom: 6, center: new google.maps.LatLng(locations[0].lat, locations[0].lng), mapTypeId:google.maps.MapTypeId.ROADMAP}); infowindow" + getDynamicMapRqstMdl.ControlId + " = new google.maps.InfoWindow();");
                 scrptstr.AppendLine("marker" + getDynamicMapRqstMdl.ControlId + " = new google.maps.Marker({position: new google.maps.LatLng(locations[0].lat, locations[0].lng),map: map, icon: locations[0].icon });");
                 scrptstr.AppendLine("marker" + getDynamicMapRqstMdl.ControlId + ".addListener('click', function() {");
@@ -393,16 +393,18 @@ namespace WebTheme18.Modules
                 string Lat1 = "";
                 string Long1 = "";
                 string Address = (getDynamicMapRqstMdl.Street + ", " + getDynamicMapRqstMdl.City + ", " + getDynamicMapRqstMdl.State + "," + getDynamicMapRqstMdl.Pincode) ?? "";
-                string requestUri = "http://maps.google.com/maps/api/geocode/xml?" + "address=" + Address + "&sensor=false";
+                string requestUri = "http://maps.google.com/maps/api/geocode/xml?" + "address=" + HttpUtility.UrlEncode(Address) + "&sensor=false";
                 var context = HttpContext.Current;
                 DataSet ds = new DataSet();
                 DataRow drlst;
                 DataTable dt = new DataTable();
                 int j = 0;
                 WebRequest request = WebRequest.Create(requestUri);
-                WebResponse response = request.GetResponse() as HttpWebResponse;
-                System.IO.StreamReader g = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-                ds.ReadXml(XmlReader.Create(g, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                using (WebResponse response = request.GetResponse() as HttpWebResponse)
+                using (System.IO.StreamReader g = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                {
+                    ds.ReadXml(XmlReader.Create(g, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                }
                 DataRow dr = ds.Tables[0].Rows[j];
                 status = dr.ItemArray.GetValue(0).ToString();
                 j++;
@@ -465,7 +467,7 @@ namespace WebTheme18.Modules
                 string Lat1 = "";
                 string Long1 = "";
                 string Address = (getDynamicMapRqstMdl.Street + ", " + getDynamicMapRqstMdl.City + ", " + getDynamicMapRqstMdl.State + "," + getDynamicMapRqstMdl.Pincode) ?? "";
-                string requestUri = "http://maps.google.com/maps/api/geocode/xml?" + "address=" + Address + "&sensor=false";
+                string requestUri = "http://maps.google.com/maps/api/geocode/xml?" + "address=" + HttpUtility.UrlEncode(Address) + "&sensor=false";
                 if (getDynamicMapRqstMdl.Lattitude == "")
                 {
                     
@@ -473,9 +475,11 @@ namespace WebTheme18.Modules
                     DataRow drlst;
                     DataTable dt = new DataTable();
                     WebRequest request = WebRequest.Create(requestUri);
-                    WebResponse response = request.GetResponse() as HttpWebResponse;
-                    System.IO.StreamReader g = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-                    ds.ReadXml(XmlReader.Create(g, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                    using (WebResponse response = request.GetResponse() as HttpWebResponse)
+                    using (System.IO.StreamReader g = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                    {
+                        ds.ReadXml(XmlReader.Create(g, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                    }
                     DataRow dr = ds.Tables[0].Rows[0];
                     status = dr.ItemArray.GetValue(0).ToString();
                     if (status == "OK")
@@ -551,7 +555,7 @@ namespace WebTheme18.Modules
             scrptstr.AppendLine("var locations = []; var polygonarry = []; var hiddenpolygon; var marposi = []; var returnposi = [];var polyOptions = { strokeWeight: 0, fillOpacity: 0.50 };");
             for (int j = 0; j <= getDynamicMapRqstMdl.Position.Count - 1; j++)
             {
-                scrptstr.AppendLine("locations[" + j + "] = { lat: '" + JsText(getDynamicMapRqstMdl.Position[j].Lattitude) + "', lng: '" + JsText(getDynamicMapRqstMdl.Position[j].Longitude) + "', title: '" + JsText(getDynamicMapRqstMdl.Position[j].Title) + "', description: '" + JsText(getDynamicMapRqstMdl.Position[j].Description) + "', icon: '" + JsText(getDynamicMapRqstMdl.Position[j].ImgUrl) + "' };");
+                scrptstr.AppendLine("locations[" + j + "] = { lat: Number('" + JsText(getDynamicMapRqstMdl.Position[j].Lattitude) + "'), lng: Number('" + JsText(getDynamicMapRqstMdl.Position[j].Longitude) + "'), title: '" + JsText(getDynamicMapRqstMdl.Position[j].Title) + "', description: '" + JsText(getDynamicMapRqstMdl.Position[j].Description) + "', icon: '" + JsText(getDynamicMapRqstMdl.Position[j].ImgUrl) + "' };");
             }
             scrptstr.AppendLine("function initMap() {");
             scrptstr.AppendLine("var map = new google.maps.Map(document.getElementById('" + getDynamicMapRqstMdl.ControlId + "'));");
@@ -569,7 +573,8 @@ namespace WebTheme18.Modules
             scrptstr.AppendLine("google.maps.event.addListener(marker, 'click', (function (marker, i) {");
             scrptstr.AppendLine("return function ()");
             scrptstr.AppendLine("{");
-            scrptstr.AppendLine("var contentString = '<h4>' + locations[i].title + '</h4><p>' + locations[i].description + '</p>';");
+            // The title and description go in as text, since marposi hands them back as given.
+            scrptstr.AppendLine("var contentString = document.createElement('div'); contentString.appendChild(document.createElement('h4')).textContent = locations[i].title; contentString.appendChild(document.createElement('p')).textContent = locations[i].description;");
             scrptstr.AppendLine("infowindow.setContent(contentString); if (locations[i].title != '')");
             scrptstr.AppendLine("{");
             scrptstr.AppendLine("infowindow.open(map, marker);");

@@ -265,10 +265,12 @@ namespace WebTheme18.Modules
                 HttpContext context = HttpContext.Current;
                 String url = "http://maps.google.com/maps/api/geocode/xml?address=" + HttpUtility.UrlEncode(add) + "&sensor=false";
                 WebRequest request = WebRequest.Create(url);
-                WebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
                 DataSet ds = new DataSet();
-                ds.ReadXml(reader);
+                using (WebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                {
+                    ds.ReadXml(reader);
+                }
 
                 DataRow sdr = ds.Tables[0].Rows[0];
                 string responsevaue = sdr.ItemArray.GetValue(0).ToString();
