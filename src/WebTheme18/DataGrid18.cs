@@ -4,6 +4,7 @@ namespace WebTheme18
     using System.Data;
     using System.Linq;
     using System.Text;
+    using System.Text.RegularExpressions;
     using SWC18;
     using System.Web;
     
@@ -447,6 +448,16 @@ namespace WebTheme18
             public string[] TooltipCol;
         }
 
+        /// <summary>
+        /// A link target taken whole from the data keeps a relative address or an http, https,
+        /// mailto or tel one; any other scheme, such as javascript:, gives "#".
+        /// </summary>
+        internal static string LinkUrl(string Url)
+        {
+            string Scheme = Regex.Replace(Regex.Match(Url, "^[^:/?#]*:").Value, "[\\s\\x00-\\x1f]", "").ToLowerInvariant();
+            return Scheme == "" || Scheme == "http:" || Scheme == "https:" || Scheme == "mailto:" || Scheme == "tel:" ? Url : "#";
+        }
+
         private string GetJavaScriptToolWindow(string Url, string Height, string Width)
         {
             try
@@ -468,6 +479,7 @@ namespace WebTheme18
         {
             try
             {
+                sb.Clear();
                 sb.Append("<div class='table-responsive log-table'><h3>" + TableName + "</h3>");
                 if (ColLists.AdditionalColumns != null)
                 {
@@ -508,12 +520,13 @@ namespace WebTheme18
                     {
                         hyperlink = ColLists.Caption[i].ToString();
                     }
+                    string ThWidth;
                     if (ColLists.Width[i] == "auto")
-                        ColLists.Width[i] = "";
+                        ThWidth = "";
                     else
-                        ColLists.Width[i] = "width:" + ColLists.Width[i] + "px";
+                        ThWidth = "width:" + ColLists.Width[i] + "px";
 
-                    sb.Append("<th style='" + ColLists.Width[i] + "'>" + hyperlink + "</th>");
+                    sb.Append("<th style='" + ThWidth + "'>" + hyperlink + "</th>");
                 }
 
                 if (ColLists.AdditionalColumns != null)
@@ -632,7 +645,7 @@ namespace WebTheme18
                                 string hyperlink = "";
 
                                 string url =  UrlLists.UrlField;
-                                url = UrlLists.UrlField + dt.Rows[j][UrlLists.FieldName].ToString();
+                                url = UrlLists.UrlField + Uri.EscapeDataString(dt.Rows[j][UrlLists.FieldName].ToString());
                                 
                                 if (UrlLists.IsPopup != null)
                                 {
@@ -681,7 +694,7 @@ namespace WebTheme18
                                 for (int k = 0; k <= FieldNameList.Length - 1; k++)
                                 {
                                     FieldValue = dt.Rows[j][FieldNameList[k]].ToString();
-                                    FieldValue = FieldValue.Replace(" ", "%20");
+                                    FieldValue = Uri.EscapeDataString(FieldValue);
 
                                     url = url.Replace("##" + FieldNameList[k] + "##", FieldValue);
                                 }
@@ -770,7 +783,7 @@ namespace WebTheme18
                                     string hyperlink = "";
 
                                     string url = ColLists.AdditionalColumns[i].UrlField;
-                                    url = ColLists.AdditionalColumns[i].UrlField + dt.Rows[j][ColLists.AdditionalColumns[i].FieldName].ToString();
+                                    url = ColLists.AdditionalColumns[i].UrlField + Uri.EscapeDataString(dt.Rows[j][ColLists.AdditionalColumns[i].FieldName].ToString());
 
                                     if (ColLists.AdditionalColumns[i].IsPopup == PopupCollection.Small)
                                     {
@@ -812,7 +825,7 @@ namespace WebTheme18
                                     for (int k = 0; k <= FieldNameList.Length - 1; k++)
                                     {
                                         FieldValue = dt.Rows[j][FieldNameList[k]].ToString();
-                                        FieldValue = FieldValue.Replace(" ", "%20");
+                                        FieldValue = Uri.EscapeDataString(FieldValue);
 
                                         url = url.Replace("##" + FieldNameList[k] + "##", FieldValue);
                                     }
@@ -849,7 +862,7 @@ namespace WebTheme18
                                     // Url Bind With another text field
 
                                     string hyperlink = "";
-                                    string celltext = dt.Rows[j][ColLists.AdditionalColumns[i].TextField].ToString();
+                                    string celltext = LinkUrl(dt.Rows[j][ColLists.AdditionalColumns[i].TextField].ToString());
 
                                     if (ColLists.AdditionalColumns[i].IsPopup == PopupCollection.Small)
                                     {
@@ -935,7 +948,8 @@ namespace WebTheme18
             }
             catch
             {
-                return sb.ToString();
+                // Partial, unclosed markup would break the rest of the page.
+                return "";
             }
         }
 

@@ -15,6 +15,7 @@ namespace WebTheme18
         {
             try
             {
+                sb.Clear();
                 sb.Append("<div class='panel panel-default'><div class='panel-body padding-10'><div class='cn-table-title'>" + TableName + "</div>");
                 sb.Append("<div class='table-responsive nomargin'><table class='table table-bordered table-striped table-hover table-vertical-middle'>");
 
@@ -89,10 +90,18 @@ namespace WebTheme18
                                                 u = Data.Rows[r][a[i]].ToString();
                                                 su = su.Replace("#" + a[i], u);
                                             }
-                                            string[] arrUrl = rows[0].ItemArray[clm].ToString().Split(',');
-                                            tdPopupWdHg = GetJavaScriptToolWindow(su, arrUrl[0], arrUrl[1]);
+                                            // A column with no popup size is a plain link.
+                                            if (string.IsNullOrEmpty(rows[0].ItemArray[clm].ToString()))
+                                            {
+                                                TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(su) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            }
+                                            else
+                                            {
+                                                string[] arrUrl = rows[0].ItemArray[clm].ToString().Split(',');
+                                                tdPopupWdHg = GetJavaScriptToolWindow(su, arrUrl[0], arrUrl[1]);
 
-                                            TDContent = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(tdPopupWdHg) + "\">" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                                TDContent = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(tdPopupWdHg) + "\">" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            }
                                         }
                                     }
 
@@ -178,7 +187,8 @@ namespace WebTheme18
             }
             catch
             {
-                return sb.ToString();
+                // Partial, unclosed markup would break the rest of the page.
+                return "";
             }
         }
 
@@ -314,7 +324,7 @@ namespace WebTheme18
                 sb.Append("<div class='pull-right'>");
                 if ((CurrentPage * PageSize) > TotalRows)
                 {
-                    sb.Append("Showing " + (((CurrentPage - 1) * PageSize) + 1).ToString() + " to " + TotalRows + " of " + TotalRows + " entries");
+                    sb.Append("Showing " + Math.Min(((CurrentPage - 1) * PageSize) + 1, TotalRows).ToString() + " to " + TotalRows + " of " + TotalRows + " entries");
                 }
                 else
                 {

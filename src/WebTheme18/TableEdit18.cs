@@ -50,6 +50,7 @@ namespace WebTheme18
             Label,
         }
 
+        [ThreadStatic]
         static bool IsImage = false;
         public static MvcHtmlString GetHtml(GetHtmlRqstMdl model) //control creation
         {
@@ -285,7 +286,7 @@ namespace WebTheme18
 
                     NewRowAdd += "this_row.find('[name$=\"." + model.Columns[i].Id + "\"]').attr('name', '" + model.ControlId + "[' + itemIndex + ']." + model.Columns[i].Id + "');";
                     NewRowAdd += "this_row.find('[id$=\"." + model.Columns[i].Id + "\"]').attr('id', '" + model.ControlId + "[' + itemIndex + ']." + model.Columns[i].Id + "');";
-                    NewRowAdd += "this_row.find('[onkeyup$=\")\"]').attr('onkeyup', '" + model.TableId + "MyFunction" + coltypeKey + "(' + itemIndex + ')');";
+                    NewRowAdd += "this_row.find('[name$=\"." + model.Columns[i].Id + "\"][onkeyup$=\")\"]').attr('onkeyup', '" + model.TableId + "MyFunction" + coltypeKey + "(' + itemIndex + ')');";
                     if (!string.IsNullOrEmpty(model.Columns[i].PostbackUrl))
                     {
                         PAFillUrl += "if ($(this).attr('name') === \"" + model.ControlId + "[\" + (parseInt(suffix) + 1) + \"]."+model.Columns[i].Id+"\") {";
@@ -307,8 +308,8 @@ namespace WebTheme18
                             else
                                 joinG += " var " + arr[j].ToLower() + " = $(\"input[name = '" + model.ControlId + "[\" + index + \"]." + arr[j] + "']\").val();";
                         }
-                        keyDecs = keyDecs.Remove(keyDecs.Length - 1);
-                        keyAllDecs = keyAllDecs.Remove(keyAllDecs.Length - 1);
+                        keyDecs = keyDecs.TrimEnd(',');
+                        keyAllDecs = keyAllDecs.TrimEnd(',');
 
                         NewRowAdd += "this_row.find('[onfocusout$=\")\"]').attr('onfocusout', 'MyAutoPostFunction" + i.ToString() + i.ToString() + "(event,' + itemIndex + ')');";
                         onfocusMethd += " function MyAutoPostFunction" + i.ToString() + i.ToString() + "(e,index) { " + joinG + " $.ajax({url: '" + model.Columns[i].PostbackUrl + "',type: 'POST',dataType: 'json',data: { " + keyAllDecs + " },success: function (data) {";
@@ -364,34 +365,46 @@ namespace WebTheme18
                       scripts = reader.ReadToEnd();
                   }
 
-                if(GroupKey != "")
+                // Each autocomplete column gets its own copy of the script, named after its index.
+                string AutoScript = scripts;
+                for (int i = 0; i <= model.Columns.Count - 1; i++)
                 {
-                    scripts = scripts.Replace("function MyFunction(index) {", " function MyFunction(index) { \n var Type = $(\"[name = '" + model.ControlId + "[\" + index + \"]." + GroupKey + "']\").val();");
-                }
-                scripts = scripts.Replace("MyFunction", model.TableId + "MyFunction" + coltypeKey);
-                scripts = scripts.Replace("ControlId", model.ControlId);
-                if (GroupKey != "")
-                {
-                    scripts = scripts.Replace("ColId: request.term", AutoColId + ": request.term, Key: Type");
-                }
-                else
-                {
-                    scripts = scripts.Replace("ColId: request.term", AutoColId + ": request.term");
-                }                 
-                scripts = scripts.Replace("ColId", AutoColId);
-                scripts = scripts.Replace("EntryUrl", AutoUrl); 
-                scripts = scripts.Replace("'#MinLength#'", minlen.ToString());
+                    if (string.IsNullOrEmpty(model.Columns[i].AutoCompleteUrl)) continue;
+                    AutoUrl = model.Columns[i].AutoCompleteUrl;
+                    minlen = model.Columns[i].MinLength;
+                    AutoColId = model.Columns[i].Id;
+                    coltypeKey = i.ToString();
+                    GroupKey = model.Columns[i].AutoCompleteGroupKey;
+                    scripts = AutoScript;
+                    if(GroupKey != "")
+                    {
+                        scripts = scripts.Replace("function MyFunction(index) {", " function MyFunction(index) { \n var Type = $(\"[name = '" + model.ControlId + "[\" + index + \"]." + GroupKey + "']\").val();");
+                    }
+                    scripts = scripts.Replace("MyFunction", model.TableId + "MyFunction" + coltypeKey);
+                    scripts = scripts.Replace("ControlId", model.ControlId);
+                    if (GroupKey != "")
+                    {
+                        scripts = scripts.Replace("ColId: request.term", AutoColId + ": request.term, Key: Type");
+                    }
+                    else
+                    {
+                        scripts = scripts.Replace("ColId: request.term", AutoColId + ": request.term");
+                    }                 
+                    scripts = scripts.Replace("ColId", AutoColId);
+                    scripts = scripts.Replace("EntryUrl", AutoUrl); 
+                    scripts = scripts.Replace("'#MinLength#'", minlen.ToString());
                 
-                string slct = "";
-                if (!string.IsNullOrEmpty(AFUrl))
-                {
-                    slct = "select: function (event, ui) {";
-                    slct += onChangeMethd;
-                    slct += "}";
-                    scripts = scripts.Replace("//select", slct);
-                }               
+                    string slct = "";
+                    if (!string.IsNullOrEmpty(model.Columns[i].AutoFillUrl))
+                    {
+                        slct = "select: function (event, ui) {";
+                        slct += onChangeMethd;
+                        slct += "}";
+                        scripts = scripts.Replace("//select", slct);
+                    }               
 
-                html += "<script>" + scripts + "</script> ";
+                    html += "<script>" + scripts + "</script> ";
+                }
                 html += "<script>" + AutoFillUrl + "</scrip";
                 html += "t>";
                 html += "<script>" + onfocusMethd + "</scrip";

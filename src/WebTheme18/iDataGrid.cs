@@ -382,6 +382,7 @@ namespace WebTheme18
         {
             try
             {
+                sb.Clear();
                 sb.Append("<div class='panel panel-default'><div class='panel-body padding-10'><div class='cn-table-title'>" + TableName + "</div>");                
                 if (ColLists.AdditionalColumns != null)
                 {
@@ -515,7 +516,7 @@ namespace WebTheme18
                             {
                                 string strPopUp = "";
                                 string strUrl = UrlLists.UrlField;
-                                strUrl = UrlLists.UrlField + dt.Rows[i][UrlLists.FieldName].ToString();
+                                strUrl = UrlLists.UrlField + Uri.EscapeDataString(dt.Rows[i][UrlLists.FieldName].ToString());
                                 if (UrlLists.IsPopup != null)
                                 {
                                     if (UrlLists.IsPopup[j] == PopupCollection.Small)
@@ -558,7 +559,7 @@ namespace WebTheme18
                                 for (int x = 0; x <= tmpSplit.Length - 1; x++)
                                 {
                                     tmpSplitInside = dt.Rows[i][tmpSplit[x]].ToString();
-                                    tmpSplitInside = tmpSplitInside.Replace(" ", "%20");
+                                    tmpSplitInside = Uri.EscapeDataString(tmpSplitInside);
                                     strUrl = strUrl.Replace("##" + tmpSplit[x] + "##", tmpSplitInside);
                                 }
                                 if (UrlLists.IsPopup != null)
@@ -644,7 +645,7 @@ namespace WebTheme18
                                 {
                                     string strPopUp = "";
                                     string strUrl = ColLists.AdditionalColumns[col].UrlField;
-                                    strUrl = ColLists.AdditionalColumns[col].UrlField + dt.Rows[i][ColLists.AdditionalColumns[col].FieldName].ToString();
+                                    strUrl = ColLists.AdditionalColumns[col].UrlField + Uri.EscapeDataString(dt.Rows[i][ColLists.AdditionalColumns[col].FieldName].ToString());
                                     if (ColLists.AdditionalColumns[col].IsPopup == PopupCollection.Small)
                                     {
                                         string strJavaScript = GetJavaScriptToolWindow(strUrl, "300", "500");
@@ -680,7 +681,7 @@ namespace WebTheme18
                                     for (int x = 0; x <= tmpSplit.Length - 1; x++)
                                     {
                                         tmpSplitInside = dt.Rows[i][tmpSplit[x]].ToString();
-                                        tmpSplitInside = tmpSplitInside.Replace(" ", "%20");
+                                        tmpSplitInside = Uri.EscapeDataString(tmpSplitInside);
                                         strUrl = strUrl.Replace("##" + tmpSplit[x] + "##", tmpSplitInside);
                                     }
                                     if (ColLists.AdditionalColumns[col].IsPopup == PopupCollection.Small)
@@ -712,7 +713,7 @@ namespace WebTheme18
                                 else if (ColLists.AdditionalColumns[col].TextField != "")
                                 {
                                     string strPopUp = "";
-                                    string strUrl = dt.Rows[i][ColLists.AdditionalColumns[col].TextField].ToString();                                    
+                                    string strUrl = DataGrid18.LinkUrl(dt.Rows[i][ColLists.AdditionalColumns[col].TextField].ToString());                                    
                                     if (ColLists.AdditionalColumns[col].IsPopup == PopupCollection.Small)
                                     {
                                         string strJavaScript = GetJavaScriptToolWindow(strUrl, "300", "500");
@@ -779,7 +780,8 @@ namespace WebTheme18
             }
             catch 
             {
-                return sb.ToString();
+                // Partial, unclosed markup would break the rest of the page.
+                return "";
             }
         }
 

@@ -24,10 +24,11 @@ namespace WebTheme18
         /// <param name="Order">asc or desc</param>
         public string CreateTable(string TableName, string Sort, string Order, string SortUrl, DataTable Column, DataTable Data, DataTable Page)
         {
-            // Any exception ends the build early and returns whatever markup was appended so far,
-            // so the result can be a partial, unclosed table.
+            // Any exception ends the build early and returns an empty string, since a partial,
+            // unclosed table would break the rest of the page.
             try
             {
+                sb.Clear();
                 sb.Append("<div class='panel panel-default'><div class='panel-body padding-10'><div class='cn-table-title'>" + TableName + "</div>");
                 sb.Append("<div class='table-responsive nomargin'><table class='table table-bordered table-striped table-hover table-vertical-middle'>");
                 sb.Append("<thead><tr class='sub-nav'>");
@@ -114,15 +115,22 @@ namespace WebTheme18
                                             }
                                               
                                             // The Popup entry for a column is "height,width" in
-                                            // that order. A value without a comma throws, and the
-                                            // catch returns the partial markup.
-                                            string[] sPopup = foundRows[0].ItemArray[c].ToString().Split(',');
-                                            string sFunction = GetJavaScriptToolWindow(sFinalUrl, sPopup[0], sPopup[1]);
-                                            // The onclick script is attribute-encoded as a whole,
-                                            // and the URL inside it was already
-                                            // JavaScript-string-encoded in
-                                            // GetJavaScriptToolWindow.
-                                            FormattedData = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(sFunction) + "\">" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            // that order. A blank entry gives a plain link; a value
+                                            // without a comma throws, and the catch returns "".
+                                            if (string.IsNullOrEmpty(foundRows[0].ItemArray[c].ToString()))
+                                            {
+                                                FormattedData = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            }
+                                            else
+                                            {
+                                                string[] sPopup = foundRows[0].ItemArray[c].ToString().Split(',');
+                                                string sFunction = GetJavaScriptToolWindow(sFinalUrl, sPopup[0], sPopup[1]);
+                                                // The onclick script is attribute-encoded as a
+                                                // whole, and the URL inside it was already
+                                                // JavaScript-string-encoded in
+                                                // GetJavaScriptToolWindow.
+                                                FormattedData = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(sFunction) + "\">" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            }
                                         }
                                     }
                                 }
@@ -218,8 +226,7 @@ namespace WebTheme18
                 int currentpage = System.Convert.ToInt32(Page.Rows[0][Page.Columns[1].Caption.ToString()]);
 
                 // The page bar appends to the same builder and its return value is not used. The
-                // builder is an instance field, so calling CreateTable twice on one object repeats
-                // the earlier output.
+                // builder is an instance field, cleared at the start of each CreateTable.
                 AddPageBar(totalrows, pagesize, currentpage, url);
 
                 sb.Append("</div></div>");
@@ -227,7 +234,7 @@ namespace WebTheme18
             }
             catch
             {
-                return sb.ToString();
+                return "";
             }
         }
 
@@ -384,7 +391,7 @@ namespace WebTheme18
                 // example, page 5 of 45 rows at 10 per page shows "41 to 45 of 45".
                 if ((CurrentPage * PageSize) > TotalRows)
                 {
-                    sb.Append(@"Showing " + ((CurrentPage - 1) * PageSize + 1) + " to " + TotalRows + " of " + TotalRows + " entries");
+                    sb.Append(@"Showing " + Math.Min((CurrentPage - 1) * PageSize + 1, TotalRows) + " to " + TotalRows + " of " + TotalRows + " entries");
                 }
                 else
                 {

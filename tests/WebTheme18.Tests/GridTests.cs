@@ -67,7 +67,9 @@ namespace WebTheme18.Tests
             };
             var urls = new DataGrid18.UrlCollection { Url = new[] { "", "", "", "" }, Icons = new DataGrid18.IconList[4] };
 
-            string html = new DataGrid18().CreateTable("Orders", cols, urls, null, "Due", "asc", "/orders", "", t, 2, 10, 1);
+            DataGrid18 grid = new DataGrid18();
+            string html = grid.CreateTable("Orders", cols, urls, null, "Due", "asc", "/orders", "", t, 2, 10, 1);
+            Assert.Equal(html, grid.CreateTable("Orders", cols, urls, null, "Due", "asc", "/orders", "", t, 2, 10, 1));
 
             Assert.Contains("<th style='width:80px'><a href='/orders/OrderNo/asc/1'>Order</a></th><th style=''>", html);
             Assert.Contains("<a href='/orders/Due/desc/1'>Due <i class='fa-angle-up fa'></i></a>", html);
@@ -76,6 +78,8 @@ namespace WebTheme18.Tests
             Assert.Contains("<td style='text-align:center;color:#333;'>&nbsp;01-Apr-2026</td><td style='text-align:right;color:green;'>&nbsp;80 %</td></tr></tbody>", html);
             Assert.Contains("Showing 1 to 2 of 2 entries", html);
             Assert.EndsWith("</table></div></div>", html);
+            cols.FieldName[3] = "Missing";
+            Assert.Equal("", grid.CreateTable("Orders", cols, urls, null, "Due", "asc", "/orders", "", t, 2, 10, 1));
         }
 
         [Fact]
@@ -87,16 +91,22 @@ namespace WebTheme18.Tests
                 AdditionalColumns = new[]
                 {
                     new iDataGrid.AdditionalColumnsCollection { Caption = "Edit", Text = "Edit", UrlField = "/orders/edit/", FieldName = "OrderNo", ColAlign = "center", Width = "40px" },
-                    new iDataGrid.AdditionalColumnsCollection { Caption = "Note", Text = "-", ColAlign = "left", Width = "60px" }
+                    new iDataGrid.AdditionalColumnsCollection { Caption = "Note", Text = "-", ColAlign = "left", Width = "60px" },
+                    new iDataGrid.AdditionalColumnsCollection { Caption = "Open", Text = "Open", TextField = "Link", ColAlign = "left", Width = "30px" }
                 }
             };
             var urls = new iDataGrid.UrlCollection { Url = new[] { "" }, Icons = new iDataGrid.IconList[1] };
+            DataTable t = Orders();
+            t.Columns.Add("Link");
+            t.Rows[0]["Link"] = "javascript:void(0)";
+            t.Rows[1]["Link"] = "/customers/ravi";
 
-            string html = new iDataGrid().CreateTable("Orders", cols, urls, null, "", "", "", "", Orders(), 0, 10, 1);
+            string html = new iDataGrid().CreateTable("Orders", cols, urls, null, "", "", "", "", t, 0, 10, 1);
 
             Assert.Contains("<td style='text-align:right;width:100px;color:#333;'>&nbsp;SO-2</td>"
                 + "<td style='text-align:center;width:40px'><a href='/orders/edit/SO-2' style='text-decoration:none;'>&nbsp;Edit</a></td>"
-                + "<td style='text-align:left;width:60px'> -</td></tr></tbody></table>", html);
+                + "<td style='text-align:left;width:60px'> -</td><td style='text-align:left;width:30px'><a href='/customers/ravi' style='text-decoration:none;'> Open</a></td></tr></tbody></table>", html);
+            Assert.Contains("<a href='#' style='text-decoration:none;'> Open</a>", html);
         }
 
         [Fact]
@@ -110,6 +120,7 @@ namespace WebTheme18.Tests
             column.Rows.Add("Align", "left", "left", "right");
             column.Rows.Add("Url", "/orders/#OrderNo", "", "");
             column.Rows.Add("Total", "", "", "2230.5");
+            column.Rows.Add("Popup", "", "", "");
             DataTable page = new DataTable();
             foreach (string c in new[] { "PageSize", "CurrentPage", "TotalRows" })
                 page.Columns.Add(c);
@@ -126,6 +137,9 @@ namespace WebTheme18.Tests
                 Assert.Contains("<tr class='sub-nav'><td>&nbsp;</td><td>&nbsp;</td><td style='text-align:right;'>2230.5</td></tr>", html);
                 Assert.Contains("/Amount/desc/1' style='text-decoration:none;color: inherit;'>Amount <i class='fa fa-angle-up'></i></a>", html);
             }
+            column.Rows[1]["Customer"] = "Missing";
+            Assert.Equal("", new iDynamicDataGrid().CreateTable("Orders", "Amount", "asc", "/orders", column, Orders(), page));
+            Assert.Equal("", new DynamicDataGrid18().CreateTable("Orders", "Amount", "asc", "/orders", column, Orders(), page));
         }
 
         [Fact]
@@ -188,10 +202,10 @@ namespace WebTheme18.Tests
         {
             DateTime now = DateTime.Now;
             DataTable t = new DataTable();
-            foreach (string c in new[] { "Id", "At", "Qty", "Due", "Late", "Seen", "Note" })
+            foreach (string c in new[] { "Id", "At", "Qty", "Due", "Late", "Seen", "Note", "Link" })
                 t.Columns.Add(c);
-            t.Rows.Add("7", "2026-03-05 14:07:09", "12345.6", now.AddDays(-1).ToString("yyyy-MM-dd"), now.AddDays(-3).ToString("yyyy-MM-dd"), now.AddHours(-2).AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss"), "<b>hot</b>");
-            t.Rows.Add("8", "not a date", "x", now.AddDays(2).ToString("yyyy-MM-dd"), now.ToString("yyyy-MM-dd"), now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), "<i>ok</i>");
+            t.Rows.Add("7", "2026-03-05 14:07:09", "12345.6", now.AddDays(-1).ToString("yyyy-MM-dd"), now.AddDays(-3).ToString("yyyy-MM-dd"), now.AddHours(-2).AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss"), "<b>hot</b>", "https://example.org/7");
+            t.Rows.Add("8", "not a date", "x", now.AddDays(2).ToString("yyyy-MM-dd"), now.ToString("yyyy-MM-dd"), now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), "<i>ok</i>", "javascript:void(0)");
             var F = new[] { DataGrid18.FieldTypeList.DateTime12, DataGrid18.FieldTypeList.DateTime24, DataGrid18.FieldTypeList.Numeric, DataGrid18.FieldTypeList.Overdue,
                 DataGrid18.FieldTypeList.OverdueWithDays, DataGrid18.FieldTypeList.LastActivity, DataGrid18.FieldTypeList.HTML };
             var cols = new DataGrid18.ColumnCollection
@@ -202,7 +216,8 @@ namespace WebTheme18.Tests
                 Alignment = new[] { "left", "left", "right", "left", "left", "left", "left" },
                 Width = new[] { "auto", "auto", "auto", "auto", "auto", "auto", "auto" },
                 TextColor = new[] { "", "", "", "", "", "", "" },
-                AdditionalColumns = new[] { new DataGrid18.AdditionalColumnsCollection { Caption = "Edit", Icon = DataGrid18.IconList.EditIcon, Text = "Edit", UrlField = "/edit/", FieldName = "Id", IsPopup = DataGrid18.PopupCollection.Small, ColAlign = "center" } }
+                AdditionalColumns = new[] { new DataGrid18.AdditionalColumnsCollection { Caption = "Edit", Icon = DataGrid18.IconList.EditIcon, Text = "Edit", UrlField = "/edit/", FieldName = "Id", IsPopup = DataGrid18.PopupCollection.Small, ColAlign = "center" },
+                    new DataGrid18.AdditionalColumnsCollection { Caption = "Site", Text = "Site", TextField = "Link", ColAlign = "left" } }
             };
             var urls = new DataGrid18.UrlCollection
             {
@@ -228,9 +243,11 @@ namespace WebTheme18.Tests
             Assert.Contains("color:#333;'>" + now.AddDays(2).ToString("dd-MMM-yyyy") + "</a></td>", html);
             Assert.Contains(">1d</a></td>", html);
             Assert.Contains("<td style='text-align:center;'><a onclick=javascript:window.open('/edit/8','_blank','width=500,height=300,", html);
+            Assert.Contains("<td style='text-align:left;'><a href='https://example.org/7' style='text-decoration:none;'> Site</a></td>", html);
+            Assert.Contains("<td style='text-align:left;'><a href='#' style='text-decoration:none;'> Site</a></td>", html);
 
             var none = new DataGrid18().CreateTable("Lines", cols, urls, null, "", "", "", "", t.Clone(), 0, 10, 1);
-            Assert.Contains("<tr><td colspan=8 style='text-align:center;'>- No data to display -</td></tr>", none);
+            Assert.Contains("<tr><td colspan=9 style='text-align:center;'>- No data to display -</td></tr>", none);
         }
     }
 }
