@@ -29,8 +29,7 @@ namespace WebTheme18
         /// <returns></returns>
         public static MvcHtmlString GetCheckbox<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression, string LabelText, bool IsChecked = false, bool IsRequired = false, bool IsAutoPostback = false, bool IsReadOnly = false, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null)
-                viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
 
             // The lambda body must be a member access, or this cast throws. Text after the first
             // dot is kept, e.g. "m.Address.City" gives "Address.City", so nested names bind the
@@ -38,14 +37,20 @@ namespace WebTheme18
             string mhsName = ((MemberExpression)expression.Body).ToString();
             mhsName = mhsName.Substring(mhsName.IndexOf('.') + 1);
 
-            // Add throws if the caller's dictionary already holds "class", "readonly" or
+            // The caller's dictionary is copied above, so it can serve several calls. A class of
+            // the caller's follows the box's own; Add throws if it already holds "readonly" or
             // "onclick", so those keys must not be passed in.
-            viewhtmlAttributes.Add("class", "checkbox-inline");
+            Helpers.HtmlHelpers.AddClass(viewhtmlAttributes, "checkbox-inline");
+            // Browsers ignore readonly on a checkbox, so a read-only box also cancels its clicks;
+            // unlike disabled, it still posts its value.
             if (IsReadOnly)
+            {
                 viewhtmlAttributes.Add("readonly", "");
+                viewhtmlAttributes.Add("onclick", "return false;");
+            }
             // This submits the enclosing form on every click, so the checkbox must sit inside a
             // form.
-            if (IsAutoPostback)
+            else if (IsAutoPostback)
                 viewhtmlAttributes.Add("onclick", "this.form.submit();");
             // The standard helper also emits a hidden false input, and both are placed inside the
             // right-hand div.

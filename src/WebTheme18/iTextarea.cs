@@ -67,9 +67,10 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(tb.ToString());
-                // The hidden input shares the textarea's name, so a post carries two values under
-                // one key.
-                sb.Append(GetHiddenInput(Id, DisplayProperty));
+                // The hidden input shares the textarea's name; it is written only when read-only,
+                // so an edited textarea does not post its old text beside the new.
+                if (IsReadOnly)
+                    sb.Append(GetHiddenInput(Id, DisplayProperty));
                 TagBuilder df = new TagBuilder("div");
                 df.AddCssClass("form-group");
                 TagBuilder divlabel = new TagBuilder("label");
@@ -156,8 +157,8 @@ namespace WebTheme18
         public static MvcHtmlString GetTextareaFollowUp(string Id, string DisplayProperty, string rows,
             bool IsRequired = false, bool IsReadOnly = false)
         {
-            // Renders the textarea and hidden input with no label or wrapping div; IsRequired is
-            // accepted but never used.
+            // Renders the textarea, and when read-only the hidden input, with no label or wrapping
+            // div; IsRequired is accepted but never used.
             try
             {
                 string sClasses = "form-control input-sm";
@@ -171,7 +172,8 @@ namespace WebTheme18
                     tb.Attributes.Add("readonly", "");
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(tb.ToString());
-                sb.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb.Append(GetHiddenInput(Id, DisplayProperty));
                 return MvcHtmlString.Create(sb.ToString());
             }
             catch

@@ -261,8 +261,8 @@ namespace WebTheme18
         }
 
         /// <summary>
-        /// Adds a read-only option, and after the visible input it writes a hidden input with the
-        /// same id, name and value.
+        /// Adds a read-only option; when read-only, after the visible input it writes a hidden
+        /// input with the same id, name and value.
         /// </summary>
         public static MvcHtmlString GetTextbox(string Id, Type TextboxType, string DisplayProperty, string LabelText, bool IsRequired = false, bool IsReadOnly = false)
         {
@@ -308,11 +308,11 @@ namespace WebTheme18
 
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine(builder.ToString());
-                // The hidden copy is always written, read-only or not. The form therefore always
-                // posts a value under Id, even when the visible box is disabled and left out of
-                // the submission. Because it carries the value as it was when the page was built,
-                // edits in the visible box are not mirrored into it.
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                // The hidden copy is written only when read-only, so the form still posts a value
+                // under Id while the visible box is disabled and left out of the submission. An
+                // editable box posts its own value alone.
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 TagBuilder builderdiv = new TagBuilder("div");
                 builderdiv.AddCssClass("form-group");
@@ -400,7 +400,8 @@ namespace WebTheme18
 
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 TagBuilder builderdiv = new TagBuilder("div");
                 builderdiv.AddCssClass("form-group");
@@ -496,11 +497,12 @@ namespace WebTheme18
                         // including the first one. Example: "1.2.3" becomes "1.23", and "12a4"
                         // becomes "124". Minus signs and exponents are removed too.
                         builder.Attributes.Add("oninput", "this.value = this.value.replace(/[^0-9.]/g, ''); this.value = this.value.replace(/(\\..*)\\./g, '$1');");
-                        // While the text is exactly MaxLength characters long, every key except
-                        // backspace (keyCode 8) is blocked. With MaxLength "5" and "12345" typed,
-                        // only backspace gets through. MaxLength is inserted into the script as
-                        // is, so it must be a plain integer string or the handler will not parse.
-                        builder.Attributes.Add("onKeyDown", "if(this.value.length=="+MaxLength+" && event.keyCode!=8) return false;");
+                        // While the text is exactly MaxLength characters long, every key that types
+                        // a character is blocked; backspace, delete, tab and the arrows, whose key
+                        // names are longer than one character, get through. MaxLength is inserted
+                        // into the script as is, so it must be a plain integer string or the
+                        // handler will not parse.
+                        builder.Attributes.Add("onKeyDown", "if(this.value.length=="+MaxLength+" && event.key.length==1) return false;");
                     }
                     else
                         builder.Attributes.Add("maxlength", MaxLength);
@@ -512,7 +514,8 @@ namespace WebTheme18
 
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 TagBuilder builderdiv = new TagBuilder("div");
                 builderdiv.AddCssClass("form-group");
@@ -771,8 +774,8 @@ namespace WebTheme18
         }
 
         /// <summary>
-        /// Autocomplete field with read-only support. It also writes a hidden input under the same
-        /// id and name that carries the initial value.
+        /// Autocomplete field with read-only support. When read-only it also writes a hidden input
+        /// under the same id and name that carries the initial value.
         /// </summary>
         public static MvcHtmlString GetTextbox(string Id, Type TextboxType, string DisplayProperty, string ActionUrl, string LabelText, bool IsRequired = false,bool IsReadOnly=false)
         {
@@ -811,7 +814,8 @@ namespace WebTheme18
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine("<script src='https://theme.webassets.example/WebTheme18/assets/js/autocomplete.js'></script>");
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 TagBuilder builderdiv = new TagBuilder("div");
                 builderdiv.AddCssClass("form-group");
@@ -884,7 +888,8 @@ namespace WebTheme18
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine("<script src='https://theme.webassets.example/WebTheme18/assets/js/autocomplete.js'></script>");
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 TagBuilder builderdiv = new TagBuilder("div");
                 builderdiv.AddCssClass("form-group");
@@ -1193,8 +1198,8 @@ namespace WebTheme18
         }
 
         /// <summary>
-        /// Edit layout with read-only support, plus a hidden input under the same id and name that
-        /// holds the initial value.
+        /// Edit layout with read-only support, plus, when read-only, a hidden input under the same
+        /// id and name that holds the initial value.
         /// </summary>
         public static MvcHtmlString GetTextboxEdit(string Id, Type TextboxType, string DisplayProperty, string LabelText, bool IsReadOnly=false)
         {
@@ -1237,7 +1242,8 @@ namespace WebTheme18
 
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 string divlen = GetEnumDescription(DivLength.L2);
 
@@ -1347,8 +1353,8 @@ namespace WebTheme18
         }
 
         /// <summary>
-        /// Edit layout with both a read-only option and a custom column span. It always writes the
-        /// hidden copy.
+        /// Edit layout with both a read-only option and a custom column span. When read-only it
+        /// writes the hidden copy.
         /// </summary>
         public static MvcHtmlString GetTextboxEdit(string Id, Type TextboxType, string DisplayProperty, string LabelText, bool IsReadOnly = false, DivLength TextboxLength = DivLength.L2)
         {
@@ -1391,7 +1397,8 @@ namespace WebTheme18
 
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 string divlen = GetEnumDescription(TextboxLength);
 
@@ -1475,7 +1482,7 @@ namespace WebTheme18
                         // becomes "1.23".
                         builder.Attributes.Add("oninput", "this.value = this.value.replace(/[^0-9.]/g, ''); this.value = this.value.replace(/(\\..*)\\./g, '$1');");
                         // Blocks every key except backspace once the length equals MaxLength.
-                        builder.Attributes.Add("onKeyDown", "if(this.value.length==" + MaxLength + " && event.keyCode!=8) return false;");
+                        builder.Attributes.Add("onKeyDown", "if(this.value.length==" + MaxLength + " && event.key.length==1) return false;");
                     }
                     else
                         builder.Attributes.Add("maxlength", MaxLength);
@@ -1489,7 +1496,8 @@ namespace WebTheme18
 
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 string divlen = GetEnumDescription(TextboxLength);
 
@@ -1618,7 +1626,8 @@ namespace WebTheme18
                 StringBuilder sb1 = new StringBuilder();
                 sb1.AppendLine("<script src='https://theme.webassets.example/WebTheme18/assets/js/autocomplete.js'></script>");
                 sb1.AppendLine(builder.ToString());
-                sb1.Append(GetHiddenInput(Id, DisplayProperty));
+                if (IsReadOnly)
+                    sb1.Append(GetHiddenInput(Id, DisplayProperty));
 
                 string divlen = GetEnumDescription(TextboxLength);
 

@@ -35,6 +35,8 @@ namespace WebTheme18.Tests
                 Html.GetCheckbox(x => x.Agree, "Agree", true, true, true, false).ToString());
             Assert.Contains("<input id=\"Agree\" name=\"Agree\" type=\"checkbox\" value=\"true\" /><input name=\"Agree\" type=\"hidden\" value=\"false\" />",
                 Html.GetCheckboxRpt(x => x.Agree, "Agree", false).ToString());
+            Assert.Contains("<input class=\"checkbox-inline\" id=\"Agree\" name=\"Agree\" onclick=\"return false;\" readonly=\"\" type=\"checkbox\" value=\"true\" />",
+                Html.GetCheckbox(x => x.Agree, "Agree", false, false, false, true).ToString());
         }
 
         [Fact]
@@ -71,9 +73,12 @@ namespace WebTheme18.Tests
                 Views.Text(HtmlRpt.Checkboxfor(Html, x => x.Agree, "Agree")));
 
             Assert.Contains("<label class=\"filter-col\" style=\"margin-right:0;\">Customer:</label>", AutoCompleteHelper.AutocompleteFor(Html, x => x.Name, "As", "/cust/find", "Customer").ToString());
-            string byId = AutoCompleteHelper.AutocompleteIdFor(Html, x => x.CustomerId, "Asha", "/cust/find").ToString();
+            var wide = new Dictionary<string, object> { { "class", "wide" } };
+            string byId = AutoCompleteHelper.AutocompleteIdFor(Html, x => x.CustomerId, "Asha", "/cust/find", wide).ToString();
             Assert.Contains("<input id=\"CustomerId\" name=\"CustomerId\" type=\"hidden\" value=\"42\" />", byId);
-            Assert.Contains("data-sourceurl=\"/cust/find\" data-valuetarget=\"CustomerId\" id=\"CustomerId\" name=\"CustomerId\" type=\"text\" value=\"Asha\" />", byId);
+            Assert.Contains("<input class=\"form-control input-sm wide\" data-autocomplete=\"True\" data-sourceurl=\"/cust/find\" data-valuetarget=\"CustomerId\" id=\"CustomerId_Text\" name=\"CustomerId_Text\" type=\"text\" value=\"Asha\" />", byId);
+            Assert.Contains("class=\"form-control input-sm wide\"", AutoCompleteHelper.AutocompleteFor(Html, x => x.Name, "As", "/cust/find", "Customer", wide).ToString());
+            Assert.Contains("<input class=\"form-control input-sm wide\" id=\"Name\" name=\"Name\" type=\"text\" value=\"A\" />", HtmlRpt.Textboxfor(Html, x => x.Name, "A", "From", false, wide).ToString());
         }
     }
 }

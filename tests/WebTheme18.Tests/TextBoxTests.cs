@@ -12,7 +12,7 @@ namespace WebTheme18.Tests
             Assert.Contains("<input   id='City' name='City' type='Text' value='Madurai' class='form-control' maxlength='40'  />", text);
 
             string number = TextBox18.GetHTMLForTextBoxRpt("Qty", TextBox18.Type.Number, "5", "Qty", true, true, "3").ToString();
-            Assert.Contains("<input id='Qty' name='Qty' type='hidden' value='5' onkeypress='if (this.value.length == 3) return false; ' />", number);
+            Assert.Contains("<input   id='Qty' type='Number' value='5' class='form-control' readonly  /><input id='Qty' name='Qty' type='hidden' value='5' onkeypress='if (this.value.length == 3) return false; ' />", number);
         }
 
         [Fact]
@@ -68,6 +68,7 @@ namespace WebTheme18.Tests
                 Assert.Contains("<input onkeyup=\"CustMyFunction()\"  id='Cust' name='Cust' type='text' value='As'", html);
                 Assert.Contains("url:'/cust/find',", html);
                 Assert.Contains("data: { Cust: request.term },", html);
+                Assert.Contains("<script>window.jQuery || document.write(\"<script src='https://code.jquery.com/jquery-1.12.4.js'><\\/script>\");</script>", html);
             }
         }
 
@@ -76,11 +77,12 @@ namespace WebTheme18.Tests
         {
             Assert.Contains("<label class=\"width-100 pull-left control-label\">Qty <span style='color:red;'>*</span></label><div class=\"width-200 pull-left\"><input class=\"form-control inp\" disabled=\"\" id=\"Qty\" name=\"Qty\" type=\"Number\" value=\"5\"></input>\n<input id=\"Qty\" name=\"Qty\" type=\"hidden\" value=\"5\" />",
                 Views.Text(iTextbox.GetTextbox("Qty", iTextbox.Type.Number, "5", "Qty", true, true, iTextbox.Length.L3, iTextbox.Length.L1)));
+            Assert.DoesNotContain("hidden", iTextbox.GetTextbox("Qty", iTextbox.Type.Number, "5", "Qty", true, false, iTextbox.Length.L3, iTextbox.Length.L1).ToString());
             Assert.Contains("<label class=\"filter-col\" style=\"margin-right:0;\">Qty: </label><input class=\"form-control input-sm\" id=\"Qty\" name=\"Qty\" type=\"Number\" value=\"5\">",
                 iTextbox.GetTextboxRpt("Qty", iTextbox.Type.Number, "5", "Qty").ToString());
             string edit = iTextbox.GetTextboxEdit("Qty", iTextbox.Type.Number, "5", "Qty", true, iTextbox.DivLength.L3, "4", "Quantity").ToString();
             Assert.Contains("<div class=\"form-group col-md-8 col-no-pad\">", edit);
-            Assert.Contains("onKeyDown=\"if(this.value.length==4 &amp;&amp; event.keyCode!=8) return false;\"", edit);
+            Assert.Contains("onKeyDown=\"if(this.value.length==4 &amp;&amp; event.key.length==1) return false;\"", edit);
             Assert.Contains("placeholder=\"Quantity\"", edit);
         }
 

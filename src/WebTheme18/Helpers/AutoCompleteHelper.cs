@@ -13,7 +13,7 @@ namespace WebTheme18.Helpers
 
         public static MvcHtmlString AutocompleteFor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression, string DisplayProperty, string actionurl, string LabelText, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
 
             viewhtmlAttributes.Add("data-autocomplete", true);
             viewhtmlAttributes.Add("data-sourceurl", actionurl);
@@ -26,7 +26,7 @@ namespace WebTheme18.Helpers
 
             BoundName = BoundName.Substring(BoundName.IndexOf('.') + 1);
             viewhtmlAttributes.Add("data-valuetarget", BoundName);
-            viewhtmlAttributes.Add("class", "form-control input-sm");
+            HtmlHelpers.AddClass(viewhtmlAttributes, "form-control input-sm");
 
             MvcHtmlString textbox = htmlHelper.TextBox(BoundName, DisplayProperty, viewhtmlAttributes);
             StringBuilder sb = new StringBuilder();
@@ -49,7 +49,7 @@ namespace WebTheme18.Helpers
 
         public static MvcHtmlString AutocompleteIdFor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression, string DisplayProperty, string actionurl, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
 
             viewhtmlAttributes.Add("data-autocomplete", true);
             viewhtmlAttributes.Add("data-sourceurl", actionurl);
@@ -61,10 +61,12 @@ namespace WebTheme18.Helpers
             string BoundName = expression.Body.ToString();
             BoundName = BoundName.Substring(BoundName.IndexOf('.') + 1);
             viewhtmlAttributes.Add("data-valuetarget", BoundName);
-            viewhtmlAttributes.Add("class", "form-control input-sm");
+            HtmlHelpers.AddClass(viewhtmlAttributes, "form-control input-sm");
 
             MvcHtmlString hvalue = htmlHelper.HiddenFor(expression);
-            MvcHtmlString textbox = htmlHelper.TextBox(BoundName, DisplayProperty, viewhtmlAttributes);
+            // The shown text gets its own name, so the hidden field alone posts the value under
+            // BoundName and is the only element that data-valuetarget names.
+            MvcHtmlString textbox = htmlHelper.TextBox(BoundName + "_Text", DisplayProperty, viewhtmlAttributes);
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<script src='https://theme.zenvevex.com/WebTheme18/assets/js/autocompleteId.js'></script>");
             sb.AppendLine(hvalue.ToHtmlString());

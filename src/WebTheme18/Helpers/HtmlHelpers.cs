@@ -11,10 +11,10 @@ namespace WebTheme18.Helpers
 {
     /// <summary>
     /// Extension methods that wrap one form control in a "form-group" div with a left-floated label
-    /// and a fixed-width control column. Every method writes into the caller's attribute
-    /// dictionary, so a dictionary passed in must not already hold "class" or "required" (or
-    /// "rows", "type", "checked", "disabled", "data-*" where those are added), or Add throws;
-    /// reusing one dictionary across two calls fails the same way.
+    /// and a fixed-width control column. Every method writes into a copy of the caller's attribute
+    /// dictionary, so one dictionary can serve several calls; a class in it follows the control's
+    /// own. It must not already hold "required" (or "rows", "type", "checked", "disabled",
+    /// "data-*" where those are added), or Add throws.
     /// </summary>
     public static class HtmlHelpers
     {
@@ -43,7 +43,7 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString Textboxfor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string DisplayProperty, string LabelText,bool IsRequired=false, bool IsDate=false, Length TextboxLength = Length.S, Length LabelLength = Length.S,IDictionary<string, object> viewhtmlAttributes = null )
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             // The cast throws InvalidCastException unless the lambda body is a plain member access
             // such as m => m.Name; a conversion or method call in the lambda fails here.
             string inputName = ((MemberExpression)expression.Body).ToString();
@@ -62,7 +62,7 @@ namespace WebTheme18.Helpers
                 if (IsDate) DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
             }
            
-            viewhtmlAttributes.Add("class", txcssclass);
+            AddClass(viewhtmlAttributes, txcssclass);
             // An empty value still renders the attribute, and HTML treats the field as required.
             if (IsRequired) viewhtmlAttributes.Add("required", "");
             // The explicit value wins over the model value, which the MVC TextBox helper otherwise
@@ -100,10 +100,10 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString Textareafor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string LabelText, bool IsRequired = false, int rows=3, Length TextboxLength = Length.S, Length LabelLength = Length.S, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             string inputName = ((MemberExpression)expression.Body).ToString();
             inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-            viewhtmlAttributes.Add("class", "form-control inp");
+            AddClass(viewhtmlAttributes, "form-control inp");
             viewhtmlAttributes.Add("rows", rows);
             if (IsRequired) viewhtmlAttributes.Add("required", "");
             MvcHtmlString mvctextarea = TextAreaExtensions.TextArea(htmlHelper, inputName, viewhtmlAttributes);
@@ -137,11 +137,11 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString Checkboxfor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string LabelText, bool IsRequired = false, bool IsChecked = false, Length LabelLength = Length.S, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             string inputName = ((MemberExpression)expression.Body).ToString();
             inputName = inputName.Substring(inputName.IndexOf('.') + 1);
 
-            viewhtmlAttributes.Add("class", "checkbox-inline");
+            AddClass(viewhtmlAttributes, "checkbox-inline");
             if (IsChecked) viewhtmlAttributes.Add("checked", "checked");
             if (IsRequired) viewhtmlAttributes.Add("required", "");
             // The MVC CheckBox helper also emits a hidden "false" input with the same name, so an
@@ -182,10 +182,10 @@ namespace WebTheme18.Helpers
             // and the field then renders as nothing.
             try
             {
-                if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+                viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
                 string inputName = ((MemberExpression)expression.Body).ToString();
                 inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-                viewhtmlAttributes.Add("class", "form-control pointer");
+                AddClass(viewhtmlAttributes, "form-control pointer");
                 if (IsRequired) viewhtmlAttributes.Add("required", "");
                 // A disabled select is not posted with the form, so the model property arrives
                 // empty on submit.
@@ -223,10 +223,10 @@ namespace WebTheme18.Helpers
         {
             try
             {
-                if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+                viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
                 string inputName = ((MemberExpression)expression.Body).ToString();
                 inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-                viewhtmlAttributes.Add("class", "form-control margin-right-10");
+                AddClass(viewhtmlAttributes, "form-control margin-right-10");
                 if (IsRequired) viewhtmlAttributes.Add("required", "");
                 if (IsReadOnly) viewhtmlAttributes.Add("disabled", "");
                 MvcHtmlString mvcddl = SelectExtensions.DropDownList(htmlHelper, inputName, selectList, viewhtmlAttributes);
@@ -265,10 +265,10 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString FileUpload<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string LabelText, bool IsRequired = false, Length UploaderLength = Length.S, Length LabelLength = Length.S, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             string inputName = ((MemberExpression)expression.Body).ToString();
             inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-            viewhtmlAttributes.Add("class", "form-control inp");
+            AddClass(viewhtmlAttributes, "form-control inp");
             // Added to the attributes so it overrides the "text" type that TextBox would otherwise
             // write.
             viewhtmlAttributes.Add("type", "file");
@@ -303,10 +303,10 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString RadioButtonfor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string DisplayProperty, string LabelText, bool IsRequired = false, Length RadioButtonLength = Length.S, Length LabelLength = Length.S, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             string inputName = ((MemberExpression)expression.Body).ToString();
             inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-            viewhtmlAttributes.Add("class", "");
+            AddClass(viewhtmlAttributes, "");
             if (IsRequired) viewhtmlAttributes.Add("required", "");
             MvcHtmlString mvcradiobutton = InputExtensions.RadioButton(htmlHelper, inputName, DisplayProperty, viewhtmlAttributes);
             StringBuilder sb = new StringBuilder();
@@ -339,10 +339,10 @@ namespace WebTheme18.Helpers
         {
             try
             {
-                if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+                viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
                 string inputName = ((MemberExpression)expression.Body).ToString();
                 inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-                viewhtmlAttributes.Add("class", "form-control pointer");
+                AddClass(viewhtmlAttributes, "form-control pointer");
                 if (IsRequired) viewhtmlAttributes.Add("required", "");
                 MvcHtmlString mvcddl = SelectExtensions.ListBox(htmlHelper, inputName, selectList, viewhtmlAttributes);
                 StringBuilder sb = new StringBuilder();
@@ -380,7 +380,7 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString AutocompleteFor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,string DisplayProperty,string actionurl,
             string LabelText, bool IsRequired = false, Length DropdownLength = Length.S, Length LabelLength = Length.S, IDictionary<string, object> viewhtmlAttributes = null)
         {
-                if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+                viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
 
                 viewhtmlAttributes.Add("data-autocomplete", true);
                 viewhtmlAttributes.Add("data-sourceurl", actionurl);
@@ -395,7 +395,7 @@ namespace WebTheme18.Helpers
                 string inputName = ((MemberExpression)expression.Body).ToString();
                 inputName = inputName.Substring(inputName.IndexOf('.') + 1);
                 viewhtmlAttributes.Add("data-valuetarget", inputName);
-                viewhtmlAttributes.Add("class", "form-control input-sm");
+                AddClass(viewhtmlAttributes, "form-control input-sm");
                 if (IsRequired) viewhtmlAttributes.Add("required", "");
                 MvcHtmlString mvcExt = InputExtensions.TextBox(htmlHelper, inputName, DisplayProperty, viewhtmlAttributes);
                 StringBuilder sb = new StringBuilder();
@@ -432,10 +432,10 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString Labelfor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string DisplayProperty, string LabelText, bool IsRequired = false, Length LabelRightLength = Length.S, Length LabelLeftLength = Length.S, IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             string inputName = ((MemberExpression)expression.Body).ToString();
             inputName = inputName.Substring(inputName.IndexOf('.') + 1);
-            viewhtmlAttributes.Add("class", "form-control inp");
+            AddClass(viewhtmlAttributes, "form-control inp");
             if (IsRequired) viewhtmlAttributes.Add("required", "");
             MvcHtmlString mvctextbox = LabelExtensions.Label(htmlHelper, inputName, DisplayProperty, viewhtmlAttributes);
             StringBuilder sb = new StringBuilder();
@@ -459,6 +459,16 @@ namespace WebTheme18.Helpers
             divform.InnerHtml = labelcontrol.ToString() + divcontrol.ToString();
             //Generate Result
             return MvcHtmlString.Create(divform.ToString());
+        }
+
+        /// <summary>
+        /// Puts the control's class into the attributes, before any class the caller gave, so a
+        /// caller's class neither throws nor is lost.
+        /// </summary>
+        internal static void AddClass(IDictionary<string, object> viewhtmlAttributes, string cssClass)
+        {
+            object callerClass;
+            viewhtmlAttributes["class"] = viewhtmlAttributes.TryGetValue("class", out callerClass) ? cssClass + " " + callerClass : cssClass;
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace WebTheme18.Helpers
         public static MvcHtmlString Textboxfor<TModel, TValue>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValue>> expression,
             string DisplayProperty, string LabelText,  bool IsDate = false,  IDictionary<string, object> viewhtmlAttributes = null)
         {
-            if (viewhtmlAttributes == null) viewhtmlAttributes = new Dictionary<string, object>();
+            viewhtmlAttributes = new Dictionary<string, object>(viewhtmlAttributes ?? new Dictionary<string, object>());
             string inputName = ((MemberExpression)expression.Body).ToString();
             inputName = inputName.Substring(inputName.IndexOf('.') + 1);
             string txcssclass = "form-control input-sm";
@@ -33,7 +33,7 @@ namespace WebTheme18.Helpers
             {
                 if (IsDate) DisplayProperty = DateTime.Now.ToString("dd-MMM-yyyy");
             }
-            viewhtmlAttributes.Add("class", txcssclass);
+            HtmlHelpers.AddClass(viewhtmlAttributes, txcssclass);
             MvcHtmlString mvctextbox = InputExtensions.TextBox(htmlHelper, inputName, DisplayProperty, viewhtmlAttributes);
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(mvctextbox.ToHtmlString());

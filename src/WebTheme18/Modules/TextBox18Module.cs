@@ -496,8 +496,9 @@ namespace WebTheme18.Modules
                     else
                     {
                         // Here the visible input is readonly rather than disabled, so it keeps the
-                        // field's look while the hidden copy also carries the value.
-                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + MaxLengthOption + " readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' />");
+                        // field's look. A readonly input would still post, so it has no name and the
+                        // hidden copy alone carries the value.
+                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' " + MaxLengthOption + " readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' />");
                     }
                 }
                 else
@@ -509,7 +510,7 @@ namespace WebTheme18.Modules
                     }
                     else
                     {
-                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' name='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' " + MaxLengthOption + " />");
+                        innerHtml.AppendLine("<input " + TextBoxLen + "  id='" + ControlId + "' type='" + TextboxType + "' value='" + Value + "' class='form-control' readonly " + Pattern + " /><input id='" + ControlId + "' name='" + ControlId + "' type='hidden' value='" + Value + "' " + MaxLengthOption + " />");
                     }
                 }
                 if (IsDate)
@@ -590,10 +591,11 @@ namespace WebTheme18.Modules
                 // The keyup handler calls a function named ControlId + "MyFunction", so ControlId
                 // must also be usable as a JavaScript identifier. Autocomplete is set up again on
                 // every key release.
-                innerHtml.AppendLine("<input onkeyup=\"" + ControlId + "MyFunction()\"  id='" + ControlId + "' name='" + ControlId + "' type='text' value='" + Value + "' class='form-control width-" + TextBoxLen + "' />");
-                // jQuery and jQuery UI are loaded inline by each autocomplete box, after the input
-                // and before the function that uses them.
-                innerHtml.AppendLine("<script src='https://code.jquery.com/jquery-1.12.4.js'></script>");
+                innerHtml.AppendLine("<input onkeyup=\"" + ControlId + "MyFunction()\"  id='" + ControlId + "' name='" + ControlId + "' type='text' value='" + Value + "' class='form-control width-" + TextBoxLen + "'" + (IsReadOnly ? " readonly" : "") + " />");
+                // jQuery UI is loaded inline by each autocomplete box, after the input and before
+                // the function that uses it; jQuery only when the page has none, since loading it
+                // again would drop the plugins already registered on the page's copy.
+                innerHtml.AppendLine("<script>window.jQuery || document.write(\"<script src='https://code.jquery.com/jquery-1.12.4.js'><\\/script>\");</script>");
                 innerHtml.AppendLine("<script src='https://assets.uicdn.example/WebTheme18/assets/js/jquery-ui.js'></script>");
                 innerHtml.AppendLine("<link href='https://assets.uicdn.example/WebTheme18/assets/css/custom/jquery-ui.css' rel='stylesheet' type='text/css' />");
                 innerHtml.AppendLine("<script> ");
@@ -644,8 +646,8 @@ namespace WebTheme18.Modules
 
                 System.Text.StringBuilder innerHtml = new System.Text.StringBuilder();
                 innerHtml.AppendLine("<label>" + LabelText + "</label>");
-                innerHtml.AppendLine("<input onkeyup=\"" + ControlId + "MyFunction()\"  id='" + ControlId + "' name='" + ControlId + "' type='text' value='" + Value + "' class='form-control' />");
-                innerHtml.AppendLine("<script src='https://code.jquery.com/jquery-1.12.4.js'></script>");
+                innerHtml.AppendLine("<input onkeyup=\"" + ControlId + "MyFunction()\"  id='" + ControlId + "' name='" + ControlId + "' type='text' value='" + Value + "' class='form-control'" + (IsReadOnly ? " readonly" : "") + " />");
+                innerHtml.AppendLine("<script>window.jQuery || document.write(\"<script src='https://code.jquery.com/jquery-1.12.4.js'><\\/script>\");</script>");
                 innerHtml.AppendLine("<script src='https://assets.uicdn.example/WebTheme18/assets/js/jquery-ui.js'></script>");
                 innerHtml.AppendLine("<link href='https://assets.uicdn.example/WebTheme18/assets/css/custom/jquery-ui.css' rel='stylesheet' type='text/css' />");
                 innerHtml.AppendLine("<script> ");
