@@ -44,9 +44,9 @@ public class Login18
 
         TagBuilder tbremeber = new TagBuilder("div");
         tbremeber.Attributes.Add(new KeyValuePair<string, string>("class", "form-check rpt-chk"));
-        // Outputs a checkbox and a hidden input that share the same Id and Value, so the form
-        // posts that name twice when the box is checked.
-        tbremeber.InnerHtml = "<label class='form-check-label'><input class='form-check-input' id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='checkbox' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Value) + "'></input>Remember Me<input id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='hidden' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Value) + "'></input></label>";
+        // Outputs a checkbox and a hidden "false" input under the same Id, so an unchecked box
+        // posts false and a checked one posts its Value first.
+        tbremeber.InnerHtml = "<label class='form-check-label'><input class='form-check-input' id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='checkbox' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Value) + "'></input>Remember Me<input id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='hidden' value='false'></input></label>";
 
         TagBuilder tbLink = new TagBuilder("p");
         StringBuilder sbLink = new StringBuilder();

@@ -47,11 +47,11 @@ namespace WebTheme18
                 }
                 if (ProfileUrl != "")
                 {
-                    HeaderBuilder.AppendLine("<a class='dropdown-item' onclick=\"window.open('" + HttpUtility.JavaScriptStringEncode(ProfileUrl) + "', '_blank', 'height=600,width=550')\" href='#'><i class='fa fa-user'></i>User Profile</a>");
+                    HeaderBuilder.AppendLine("<a class='dropdown-item' onclick=\"window.open('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(ProfileUrl)) + "', '_blank', 'height=600,width=550')\" href='#'><i class='fa fa-user'></i>User Profile</a>");
                 }
                 if (PasswordUrl != "")
                 {
-                    HeaderBuilder.AppendLine("<a class='dropdown-item' onclick=\"window.open('" + HttpUtility.JavaScriptStringEncode(PasswordUrl) + "', '_blank', 'height=600,width=550')\" href='#'><i class='fa fa-key'></i>Change Password</a>");
+                    HeaderBuilder.AppendLine("<a class='dropdown-item' onclick=\"window.open('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(PasswordUrl)) + "', '_blank', 'height=600,width=550')\" href='#'><i class='fa fa-key'></i>Change Password</a>");
                 }
                 HeaderBuilder.AppendLine("<a class='dropdown-item' href='" + HttpUtility.HtmlAttributeEncode(LogOutUrl) + "'><i class='fa fa-sign-out'></i>Logout</a>");
                 HeaderBuilder.AppendLine("</div>");
@@ -142,7 +142,7 @@ namespace WebTheme18
                     }
                     else
                     {
-                        HeaderBuilder.AppendLine("<a class='dropdown-item' href='#' onclick=\"window.open('" + HttpUtility.JavaScriptStringEncode(getHeaderRqstMdl.links[i].Url) + "', '_blank', 'height=600,width=550')\"><i class='fa fa-" + getHeaderRqstMdl.links[i].Icon + "'></i>" + HttpUtility.HtmlEncode(getHeaderRqstMdl.links[i].Text) + "</a>");
+                        HeaderBuilder.AppendLine("<a class='dropdown-item' href='#' onclick=\"window.open('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(getHeaderRqstMdl.links[i].Url)) + "', '_blank', 'height=600,width=550')\"><i class='fa fa-" + getHeaderRqstMdl.links[i].Icon + "'></i>" + HttpUtility.HtmlEncode(getHeaderRqstMdl.links[i].Text) + "</a>");
 
                     }
                 }

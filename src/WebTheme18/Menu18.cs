@@ -34,9 +34,9 @@ namespace WebTheme18
                     {
                         StringBuilder innerHTMLParent = new StringBuilder();
                         if (getMenuRqstMdl.MenuList[i].MenuLink != "")
-                            innerHTMLParent.AppendLine("<a href='" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuLink) + "'><i class='fa fa-" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuIcon) + "' title='" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "'></i><span name='menusidename'>" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "<span></a>");
+                            innerHTMLParent.AppendLine("<a href='" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuLink) + "'><i class='fa fa-" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuIcon) + "' title='" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "'></i><span name='menusidename'>" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "</span></a>");
                         else
-                            innerHTMLParent.AppendLine("<a href='#'><i class='fa fa-" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuIcon) + "' title='" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "'></i><span name='menusidename'>" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "<span></a>");
+                            innerHTMLParent.AppendLine("<a href='#'><i class='fa fa-" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuIcon) + "' title='" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "'></i><span name='menusidename'>" + HttpUtility.HtmlEncode(getMenuRqstMdl.MenuList[i].MenuTitle) + "</span></a>");
 
                         for (int j = 0; j <= getMenuRqstMdl.MenuList[i].SubMenuList.Count - 1; j++)
                         {

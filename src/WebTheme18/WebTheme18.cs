@@ -133,10 +133,10 @@ namespace WebTheme18
         {
             StringBuilder wrkStyleString = new StringBuilder();
 
-            // Order matters: theme.css is emitted before bootstrap.min.css, so Bootstrap rules
-            // override theme rules of equal specificity.
-            wrkStyleString.AppendLine("<link href='https://theme.themevendor.example/WebTheme18/default/assets/Content/theme.css' rel='stylesheet' type='text/css' />");
+            // Order matters: bootstrap.min.css is emitted before theme.css, so theme rules
+            // override Bootstrap rules of equal specificity.
             wrkStyleString.AppendLine("<link href='https://theme.themevendor.example/WebTheme18/default/assets/Content/bootstrap.min.css' rel='stylesheet' type='text/css' />");
+            wrkStyleString.AppendLine("<link href='https://theme.themevendor.example/WebTheme18/default/assets/Content/theme.css' rel='stylesheet' type='text/css' />");
             wrkStyleString.AppendLine("<script src='https://theme.themevendor.example/WebTheme18/default/assets/Scripts/modernizr-2.8.3.js'></script>");
             // jQuery must load before bootstrap.min.js, whose plugins need it at load time.
             // Swapping these two lines breaks Bootstrap's scripts.

@@ -59,17 +59,25 @@ namespace WebTheme18
                 string mhsScpt = "";
 
                 // The script is fetched synchronously on every render. A network error or a
-                // non-success response is caught below and the whole control renders as empty.
-                WebRequest myRqst = WebRequest.Create("https://theme.portal.example/WebTheme18/assets/js/comboid.js");
-                using (WebResponse myRspn = myRqst.GetResponse())
+                // non-success response leaves the script empty, so the select still renders and
+                // posts as a plain select.
+                try
                 {
-                    using (Stream myStrm = myRspn.GetResponseStream())
+                    WebRequest myRqst = WebRequest.Create("https://theme.portal.example/WebTheme18/assets/js/comboid.js");
+                    using (WebResponse myRspn = myRqst.GetResponse())
                     {
-                        using (StreamReader myRdr = new StreamReader(myStrm))
+                        using (Stream myStrm = myRspn.GetResponseStream())
                         {
-                            mhsScpt = myRdr.ReadToEnd();
+                            using (StreamReader myRdr = new StreamReader(myStrm))
+                            {
+                                mhsScpt = myRdr.ReadToEnd();
+                            }
                         }
                     }
+                }
+                catch (WebException)
+                {
+                    mhsScpt = "";
                 }
                 // Every occurrence of the marker in the fetched script is replaced with the
                 // JavaScript-encoded id, which ties the script to this select.

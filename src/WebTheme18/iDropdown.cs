@@ -219,9 +219,10 @@ namespace WebTheme18
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
                 // This hidden input carries DisplayProperty under the same name as the select, so
-                // the form still posts a value for Id when the select is disabled. When the select
-                // is enabled, both fields post under that name.
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                // the form still posts a value for Id when the select is disabled. It is written
+                // only then, so an enabled select posts its own choice alone.
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 TagBuilder div1 = new TagBuilder("div");
                 div1.AddCssClass("form-group");
@@ -286,7 +287,8 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 TagBuilder div1 = new TagBuilder("div");
                 div1.AddCssClass("form-group");
@@ -352,7 +354,8 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 TagBuilder div1 = new TagBuilder("div");
                 div1.AddCssClass("form-group");
@@ -385,8 +388,8 @@ namespace WebTheme18
         }
        
         /// <summary>
-        /// This is the width-aware variant without auto-postback. It still writes the hidden input
-        /// that mirrors DisplayProperty.
+        /// This is the width-aware variant without auto-postback. When read-only it still writes
+        /// the hidden input that mirrors DisplayProperty.
         /// </summary>
         public static MvcHtmlString GetDropdown(string Id, string DisplayProperty, List<string> selectList, string LabelText, bool IsRequired = false, bool IsReadOnly = false,
             Length DdlLength = Length.L2, Length LabelLength = Length.L2)
@@ -417,7 +420,8 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 TagBuilder div1 = new TagBuilder("div");
                 div1.AddCssClass("form-group");
@@ -644,7 +648,8 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 var dLength = GetEnumDescription(DivLength.L2);
                 TagBuilder div1 = new TagBuilder("div");
@@ -697,7 +702,8 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 var dLength = GetEnumDescription(DivLength.L2);
                 TagBuilder div1 = new TagBuilder("div");
@@ -753,7 +759,8 @@ namespace WebTheme18
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(ddlGroup.ToString());
-                sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
+                if (IsReadOnly)
+                    sb.Append("<input type='hidden' id='" + HttpUtility.HtmlEncode(Id) + "' name='" + HttpUtility.HtmlEncode(Id) + "' value='" + HttpUtility.HtmlEncode(DisplayProperty) + "' />");
 
                 var dLength = GetEnumDescription(TextboxLength);
                 TagBuilder div1 = new TagBuilder("div");

@@ -278,10 +278,10 @@ namespace WebTheme18
             {
                 // Check Last Character is </ul> or not
                 string sLastChar = sb.ToString().Substring(sb.ToString().Length - 5);
-                // After a megamenu the marker is removed and no extra "</ul>" is added, since that
-                // markup is already closed.
+                // After a megamenu the marker and the "</li>" before it are removed, since that
+                // markup is already closed and "</li>" is written again below.
                 if (sLastChar == "lists")
-                    sb.Length -= 5;
+                    sb.Length -= 10;
                 else if (sLastChar != "</ul>")
                     sb.Append("</ul>");
                 sb.Append("</li>");

@@ -71,6 +71,7 @@ namespace WebTheme18.Tests
             Assert.Contains("<select class=\"form-control pointer\" disabled=\"\" id=\"St\" name=\"St\" onchange=\"this.form.submit();\" required=\"\">", full);
             Assert.Contains("<option value='Closed' selected='selected'>Closed</option>", full);
             Assert.Contains("<input type='hidden' id='St' name='St' value='Closed' />", full);
+            Assert.DoesNotContain("type='hidden'", iDropdown.GetDropdown("St", "Closed", Statuses, "Status", true, false).ToString());
 
             string rpt = iDropdown.GetDropdownRpt("St", "Open", Statuses, "Status", true).ToString();
             Assert.Contains("<label class=\"filter-col\" style=\"margin-right:0;\">Status: </label><select class=\"form-control pointer\" id=\"St\" name=\"St\" onchange=\"this.form.submit();\"><option value='Open' selected='selected'>Open</option>", rpt);
@@ -103,12 +104,14 @@ namespace WebTheme18.Tests
             var model = new Radio18Model.GetRadioRqstMdl { ControlID = "Pay", InputLabel = "Payment", InputLabelLength = "150", IsRequired = true, IsPostBack = true };
             model.InputItem.Add(new Radio18Model.Radio { ID = "cash", Text = "Cash", Value = "C", IsActive = true });
             model.InputItem.Add(new Radio18Model.Radio { ID = "card", Text = "Card", Value = "K", IsReadOnly = true });
+            model.InputItem.Add(new Radio18Model.Radio { ID = "upi", Text = "UPI <new>", Value = "U" });
 
             string html = Radio18.GetHTMLForRadioButton(model).ToString();
 
             Assert.Contains("<label class=\"width-150\">Payment<span style='color:red;'>*</span></label>", html);
             Assert.Contains("<input type='radio' class='form-check-input' id='cash' name='Pay' value='C'  checked onchange='this.form.submit();'>Cash", html);
             Assert.Contains("<input type='radio' class='form-check-input' id='card' name='Pay' value='K'  disabled onchange='this.form.submit();'>Card", html);
+            Assert.Contains("onchange='this.form.submit();'>UPI &lt;new&gt;", html);
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace WebTheme18.Tests
         {
             string common = Common18.LoadTheme().ToString();
             Assert.True(common.IndexOf("jquery-3.3.1.min.js") < common.IndexOf("bootstrap.min.js"));
-            Assert.True(common.IndexOf("theme.css") < common.IndexOf("bootstrap.min.css"));
+            Assert.True(common.IndexOf("bootstrap.min.css") < common.IndexOf("theme.css"));
 
             string portal = iCommon.LoadTheme().ToString();
             Assert.True(portal.IndexOf("jquery-2.1.4.min.js") < portal.IndexOf("main.js"));
@@ -48,7 +48,7 @@ namespace WebTheme18.Tests
             Assert.Contains("<input  id='User' name='User' type='Text' value='asha' class='form-control width-150' maxlength='20' />", html);
             Assert.Contains("<input  id='Pwd' name='Pwd' type='Password' value='' class='form-control width-150' maxlength='' />", html);
             Assert.Contains("</a>\n&nbsp;&nbsp;|&nbsp;&nbsp;\n<a href='/help' target='_blank'>", html);
-            Assert.Contains("type='checkbox' value='true'></input>Remember Me", html);
+            Assert.Contains("type='checkbox' value='true'></input>Remember Me<input id='Remember' name='Remember' type='hidden' value='false'></input>", html);
             Assert.Contains("onclick=\"window.open('/notes?v=\\u00271\\u0027', '_blank', 'height=600,width=550')\"", html);
         }
 
@@ -78,11 +78,13 @@ namespace WebTheme18.Tests
             var model = new Header18Model.GetHeaderRqstMdl { ControlId = "top", LogoText = "Acme", LogoLink = "/", LabelText = "Asha", LabelIcon = "user" };
             model.links.Add(new Header18Model.link { Url = "/profile", Text = "Profile", Icon = "user", IsNewTab = true });
             model.links.Add(new Header18Model.link { Url = "/settings", Text = "Settings", Icon = "cog", IsPopup = true });
+            model.links.Add(new Header18Model.link { Url = "/find?q=\"red\"", Text = "Find", Icon = "search", IsPopup = true });
             model.InfoIcons.Add(new Header18Model.InfoIcon { Icon = "bell", Count = "9+", Content = "<p>New order</p>" });
             string full = Header18.GetHTMLForHeader(model).ToString();
             Assert.Contains("<i class='fa-bell fa'></i><span>9+</span>", full);
             Assert.Contains("<a class='dropdown-item' target='_blank' href='/profile'><i class='fa fa-user'></i>Profile</a>", full);
             Assert.Contains("<a class='dropdown-item' href='#' onclick=\"window.open('/settings', '_blank', 'height=600,width=550')\"><i class='fa fa-cog'></i>Settings</a>", full);
+            Assert.Contains("onclick=\"window.open('/find?q=\\&quot;red\\&quot;', '_blank', 'height=600,width=550')\"><i class='fa fa-search'></i>Find</a>", full);
 
             string old = new iHeader().AddHeader("Acme", "Asha", "/logout", "", "/me");
             Assert.Contains("<span class='hidden-xs'> Asha</span>", old);
@@ -107,7 +109,7 @@ namespace WebTheme18.Tests
 
             string html = Menu18.GetHTMLForMenu(model).ToString();
 
-            Assert.Contains("<a href='#'><i class='fa fa-shopping-cart' title='Sales'></i><span name='menusidename'>Sales<span></a>", html);
+            Assert.Contains("<a href='#'><i class='fa fa-shopping-cart' title='Sales'></i><span name='menusidename'>Sales</span></a>", html);
             Assert.Contains("<ul style=\"z-index:2\"><li class='submenu-heading'><a>Orders</a></li>", html);
             Assert.Contains("<li><a href='/orders/new' target='_blank'>New order</a></li>", html);
             Assert.Contains("<li><a onclick=\"window.open('/rates','_blank','height=675,width=550')\">Rates</a></li>", html);

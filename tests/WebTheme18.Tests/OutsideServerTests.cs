@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Net;
 using System.Web;
 using System.Web.SessionState;
 using WebTheme18.Stubs;
@@ -19,6 +20,7 @@ namespace WebTheme18.Tests
         public OutsideServerTests()
         {
             StubServer.Start();
+            WebRequest.RegisterPrefix("https://theme.portal.example/WebTheme18/assets/js/comboid.js", new Unreachable());
         }
 
         [Fact]
@@ -30,6 +32,32 @@ namespace WebTheme18.Tests
             Assert.Contains("<option value='South' selected='selected'>South</option>", html);
             Assert.Contains("$('#Region').combobox();", html);
             Assert.DoesNotContain("Malini", html);
+
+            Unreachable.On = true;
+            try
+            {
+                string plain = iCombobox.GetComboRpt("Region", "South", new List<string> { "North", "South" }, "Region").ToString();
+                Assert.Contains("<select class=\"form-control pointer\" id=\"Region\" name=\"Region\">", plain);
+                Assert.DoesNotContain("combobox()", plain);
+            }
+            finally
+            {
+                Unreachable.On = false;
+            }
+        }
+
+        /// <summary>
+        /// Makes the theme server's comboid.js unreachable for the calling thread while On is set.
+        /// </summary>
+        class Unreachable : IWebRequestCreate
+        {
+            [ThreadStatic]
+            internal static bool On;
+
+            public WebRequest Create(Uri uri)
+            {
+                return On ? WebRequest.CreateDefault(new Uri(Path.Combine(Path.GetTempPath(), "no-such-dir", "comboid.js"))) : new StubServer().Create(uri);
+            }
         }
 
         [Fact]
@@ -38,6 +66,8 @@ namespace WebTheme18.Tests
             var model = new TableEdit18.GetHtmlRqstMdl { ControlId = "Lines", TableId = "tbl3", Data = null };
             model.Columns.Add(new TableEdit18.Column { Caption = "Item", Id = "Item", AutoCompleteUrl = "/items/search", MinLength = 2, Width = 60 });
             model.Columns.Add(new TableEdit18.Column { Caption = "Qty", Id = "Qty", Type = TableEdit18.TypeList.Number, Width = 20 });
+            model.Columns.Add(new TableEdit18.Column { Caption = "Unit", Id = "Unit", AutoCompleteUrl = "/units/search", MinLength = 1, Width = 10 });
+            model.Columns.Add(new TableEdit18.Column { Caption = "Rate", Id = "Rate", PostbackUrl = "/rates/find", PostEventColumnIds = "Rate", Width = 10 });
 
             string html = TableEdit18.GetHtml(model).ToString();
 
@@ -55,6 +85,9 @@ namespace WebTheme18.Tests
             foreach (string marker in new[] { "#dataTable", "//rowindexhook", "//Attrhook", "ControlId", "EntryUrl", "#MinLength#", "ColId" })
                 Assert.DoesNotContain(marker, html);
             Assert.Contains("<div class='pull-right'><a href='#' id='addNewtbl3'>", html);
+            Assert.Contains("function tbl3MyFunction2(index) {", html);
+            Assert.Contains("url: '/units/search',", html);
+            Assert.Contains("function MyAutoPostFunction33(e,index) {  $.ajax({url: '/rates/find',type: 'POST',dataType: 'json',data: {  },", html);
         }
 
         [Fact]

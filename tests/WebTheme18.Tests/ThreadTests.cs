@@ -26,7 +26,7 @@ namespace WebTheme18.Tests
             Assert.Contains("<th colspan='2'>Notes</th>", html);
             Assert.Contains("<td>Ann &lt;A&gt;</td>", html);
             Assert.Contains("Posted on :05-Mar-2026 02:07:09 PM", html);
-            Assert.Contains("First <b>post</b></td>", html);
+            Assert.Contains("First &lt;b&gt;post&lt;/b&gt;</td>", html);
             Assert.Contains("<a href='/files/plan.pdf' download><i class='fa fa-download'></i>&nbsp;&nbsp;plan.pdf</a>", html);
             Assert.Contains("<td></td>\n<td class='text-right'>IP: 10.0.0.2</td>", html);
             Assert.Contains("<td>Dee</td>\n<td>Third post</td>", html);
@@ -39,6 +39,7 @@ namespace WebTheme18.Tests
             Assert.Contains("<th colspan='2'>Thread</th>", html);
             Assert.Contains("Posted on :06-Mar-2026 09:01:02 AM", html);
             Assert.Contains("Second post</td>", html);
+            Assert.Contains("First &lt;b&gt;post&lt;/b&gt;</td>", html);
             Assert.Contains("plan.pdf</a></td>", html);
             Assert.Contains("<td></td>\n<td class='text-right'>IP: 10.0.0.2</td>", html);
             Assert.Contains("<td>Dee</td>\n<td>Third post</td>", html);

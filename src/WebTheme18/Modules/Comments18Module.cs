@@ -34,7 +34,7 @@ namespace WebTheme18.Modules
                     DateTime Datevalue = DateTime.Parse(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Date"));
                     SBInr.AppendLine("<strong>Posted on :" + Datevalue.ToString("dd-MMM-yyyy hh:mm:ss tt") + "</strong><br />");
                 }
-                SBInr.AppendLine("" + DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Post") + "</td>");
+                SBInr.AppendLine("" + HttpUtility.HtmlEncode(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Post")) + "</td>");
                 SBInr.AppendLine("</tr>");
                 SBInr.AppendLine("<tr>");
                 if (DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Attachment") != "")

@@ -35,7 +35,7 @@ namespace WebTheme18.Modules
                 }
                 StringBuilder sb;
                 sb = new StringBuilder();
-                sb.Append(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Post"));
+                sb.Append(HttpUtility.HtmlEncode(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Post")));
                 MvcHtmlString postHtml = new MvcHtmlString(sb.ToString());
                 IHtmlString result = postHtml;
                 SBInr.AppendLine("" + result + "</td>");

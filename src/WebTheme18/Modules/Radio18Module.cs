@@ -49,9 +49,9 @@ namespace WebTheme18.Modules
 
                     de.AppendLine("<div class='form-check-inline'>");
                     de.AppendLine("<label class='form-check-label'>");
-                    de.AppendLine("<input type='radio' class='form-check-input' id='" + getRadioRqstMdl.InputItem[i].ID + "' name='" + getRadioRqstMdl.ControlID + "' value='" 
+                    de.AppendLine("<input type='radio' class='form-check-input' id='" + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].ID) + "' name='" + getRadioRqstMdl.ControlID + "' value='" 
                         + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].Value) + "' " + isChecked + ">"
-                        + getRadioRqstMdl.InputItem[i].Text ?? "");
+                        + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].Text));
                     de.AppendLine("</label>");
                     de.AppendLine("</div>");
 

@@ -1,4 +1,5 @@
 using System.Text;
+using System.Web;
 using System.Web.Mvc;
 using System;
 
@@ -36,8 +37,8 @@ namespace WebTheme18.Modules
 
                     Niner.AppendLine("<a class='nav-item nav-link " + isActive + "' data-toggle='tab' role='tab' id='" + getTabRqstMdl.TabItem[i].TabId 
                         + "' href='#nav-" + getTabRqstMdl.TabItem[i].TabId + "' aria-selected='" + sIsActive.ToString() 
-                        + "' title='" + getTabRqstMdl.TabItem[i].Title  
-                        + "'>" + getTabRqstMdl.TabItem[i].Title + "</a>");
+                        + "' title='" + HttpUtility.HtmlEncode(getTabRqstMdl.TabItem[i].Title)
+                        + "'>" + HttpUtility.HtmlEncode(getTabRqstMdl.TabItem[i].Title) + "</a>");
                 }
 
                 #endregion Tab name
