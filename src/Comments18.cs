@@ -14,12 +14,6 @@ public class Comments18
     /// <returns>Entire Comments18 Control HTML</returns>
     public static MvcHtmlString GetHTMLForComments(Comments18Model.GetCommentsRqstMdl getCommentsRqstMdl)
     {
-        MvcHtmlString Comments = new MvcHtmlString("");
-
-        // The empty string set above is always replaced here, so the output comes entirely from
-        // the module.
-        Comments = Comments18Module.GetHTMLForComments(getCommentsRqstMdl);
-
-        return Comments;
+        return Comments18Module.GetHTMLForComments(getCommentsRqstMdl);
     }
 }

@@ -15,13 +15,7 @@ public class Communication18
     /// <returns>Entire Communication18 Control HTML</returns>
     public static MvcHtmlString GetHTMLForCommunication(GetCommunicationRqstMdl getCommunicationRqstMdl)
     {
-        MvcHtmlString PageHeader = new MvcHtmlString("");
-
-        // Overwrites the empty placeholder, so callers always receive whatever markup the module
-        // produced.
-        PageHeader = Communication18Module.GetHTMLForCommunication(getCommunicationRqstMdl);
-
-        return PageHeader;
+        return Communication18Module.GetHTMLForCommunication(getCommunicationRqstMdl);
     }
 
 

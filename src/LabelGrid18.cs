@@ -16,11 +16,6 @@ public class LabelGrid18
     /// <returns>Entire LabelGrid18 Control HTML</returns>
     public static MvcHtmlString GetHTMLForLabelGrid(LabelGrid18Model.GetLabelGridRqstMdl getLabelGridRqstMdl)
     {
-        MvcHtmlString PageHeader = new MvcHtmlString("");
-
-        // Replaces the empty placeholder; the result comes entirely from the module.
-        PageHeader = LabelGrid18Module.GetHTMLForLabelGrid(getLabelGridRqstMdl);
-
-        return PageHeader;
+        return LabelGrid18Module.GetHTMLForLabelGrid(getLabelGridRqstMdl);
     }
 }

@@ -15,11 +15,6 @@ public class Radio18
     /// <returns>Entire Radio18 Control HTML</returns>
     public static MvcHtmlString GetHTMLForRadioButton(Radio18Model.GetRadioRqstMdl getRadioRqstMdl)
     {
-        MvcHtmlString PageHeader = new MvcHtmlString("");
-
-        // Replaces the empty placeholder; the output comes entirely from the module.
-        PageHeader = Radio18Module.GetHTMLForRadioGroup(getRadioRqstMdl);
-
-        return PageHeader;
+        return Radio18Module.GetHTMLForRadioGroup(getRadioRqstMdl);
     }
 }

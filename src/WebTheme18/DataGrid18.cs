@@ -73,14 +73,11 @@ namespace WebTheme18
             {
                 StringBuilder html = new StringBuilder();
                 html.Append(StringVal);
-                System.Web.Mvc.MvcHtmlString ss = new System.Web.Mvc.MvcHtmlString(html.ToString());
-                IHtmlString htmlstring = ss;
-                return htmlstring;
+                return new System.Web.Mvc.MvcHtmlString(html.ToString());
             }
             catch
             {
-                System.Web.Mvc.MvcHtmlString ss = new System.Web.Mvc.MvcHtmlString(StringVal);
-                return ss;
+                return new System.Web.Mvc.MvcHtmlString(StringVal);
             }
         }
         private void ShowNoDataToDisplay()

@@ -31,9 +31,7 @@ namespace WebTheme18
         /// <returns>MVC Pre Formatted HTML Control(Dropdown) to add in a view</returns>
         public static MvcHtmlString GetHTMLForDropDown(string ControlId, string DisplayValue, List<string> ValueList, string LabelText, bool IsRequired = false, bool IsReadOnly = false, bool IsAutoPostback = false, Length TextboxLength = Length.L2, Length LabelLength = Length.L2)
         {
-            MvcHtmlString Mvcstring = new MvcHtmlString("");
-            Mvcstring = Modules.DropDown18Module.GetHTMLForDropDown(ControlId, DisplayValue, ValueList, LabelText, IsRequired, IsReadOnly, IsAutoPostback, TextboxLength, LabelLength);
-            return Mvcstring;
+            return Modules.DropDown18Module.GetHTMLForDropDown(ControlId, DisplayValue, ValueList, LabelText, IsRequired, IsReadOnly, IsAutoPostback, TextboxLength, LabelLength);
         }
 
         /// <summary>
@@ -49,9 +47,7 @@ namespace WebTheme18
         /// <returns>MVC Pre Formatted HTML Control(Dropdown) to add in a view which uses for Reporting purpose</returns>
         public static MvcHtmlString GetHTMLForDropDownRpt(string ControlId, string DisplayValue, List<string> ValueList, string LabelText, bool IsRequired = false, bool IsReadOnly = false, bool IsAutoPostback = false)
         {
-            MvcHtmlString Mvcstring = new MvcHtmlString("");
-            Mvcstring = Modules.DropDown18Module.GetHTMLForDropDownRpt(ControlId, DisplayValue, ValueList, LabelText, IsRequired, IsReadOnly, IsAutoPostback);
-            return Mvcstring;
+            return Modules.DropDown18Module.GetHTMLForDropDownRpt(ControlId, DisplayValue, ValueList, LabelText, IsRequired, IsReadOnly, IsAutoPostback);
         }
 
         public enum Length { L1, L2, L3, L4, L5 }

@@ -38,9 +38,7 @@ namespace WebTheme18
         /// <returns>MVC Pre Formatted HTML Control(Listbox) to add in a view</returns>
         public static MvcHtmlString GetHTMLForListBox(string ControlId, string LabelText, List<string> ValueList, List<string> SelectedValueList, int Rows, SelectMode SelectMode = SelectMode.Single, bool IsAutoPostback = false, bool IsReadOnly = false, Length BoxLength = Length.L2, Length LabelLength = Length.L2)
         {
-            MvcHtmlString Mvcstring = new MvcHtmlString("");
-            Mvcstring = Modules.ListBox18Module.GetHTMLForListBox(ControlId, LabelText, ValueList, SelectedValueList, Rows, SelectMode, IsAutoPostback, IsReadOnly, BoxLength, LabelLength);
-            return Mvcstring;
+            return Modules.ListBox18Module.GetHTMLForListBox(ControlId, LabelText, ValueList, SelectedValueList, Rows, SelectMode, IsAutoPostback, IsReadOnly, BoxLength, LabelLength);
         }      
     }
 }

@@ -110,8 +110,7 @@ namespace WebTheme18
                     Longitude = getStaticMapRqstMdl.Position[0].Longitude };
             }
             // Rendering is left to the module; this method only normalises size and centre.
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, mapType);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, mapType);
         }
         public static MvcHtmlString GetHTMLForLiveMap(GetLiveMapRqstMdl getLiveMapRqstMdl)
         {
@@ -145,8 +144,7 @@ namespace WebTheme18
         {
             if (getLiveMapRqstMdl.MapWidth == "") getLiveMapRqstMdl.MapWidth = "600px";else getLiveMapRqstMdl.MapWidth = getLiveMapRqstMdl.MapWidth + "px";
             if (getLiveMapRqstMdl.MapHeight == "") getLiveMapRqstMdl.MapHeight = "400px"; else getLiveMapRqstMdl.MapHeight = getLiveMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForLiveMap(getLiveMapRqstMdl, MapZoom, mapType);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForLiveMap(getLiveMapRqstMdl, MapZoom, mapType);
         }
 
         /// <summary>
@@ -156,8 +154,7 @@ namespace WebTheme18
         {
             if (getLiveMapRqstMdl.MapWidth == "") getLiveMapRqstMdl.MapWidth = "600px"; else getLiveMapRqstMdl.MapWidth = getLiveMapRqstMdl.MapWidth + "px";
             if (getLiveMapRqstMdl.MapHeight == "") getLiveMapRqstMdl.MapHeight = "400px"; else getLiveMapRqstMdl.MapHeight = getLiveMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForLiveMapWithOriginandDestination(getLiveMapRqstMdl, mapType);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForLiveMapWithOriginandDestination(getLiveMapRqstMdl, mapType);
         }
 
         /// <summary>
@@ -175,8 +172,7 @@ namespace WebTheme18
         {
             if (getRouteMapRqstMdl.MapWidth == "") getRouteMapRqstMdl.MapWidth = "600px";else getRouteMapRqstMdl.MapWidth = getRouteMapRqstMdl.MapWidth + "px";
             if (getRouteMapRqstMdl.MapHeight == "") getRouteMapRqstMdl.MapHeight = "400px"; else getRouteMapRqstMdl.MapHeight = getRouteMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForRouteMap(getRouteMapRqstMdl, mapType);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForRouteMap(getRouteMapRqstMdl, mapType);
         }
 
         /// <summary>
@@ -187,32 +183,28 @@ namespace WebTheme18
         {
             if (getDynamicMapRqstMdl.MapWidth == "") getDynamicMapRqstMdl.MapWidth = "600px"; else getDynamicMapRqstMdl.MapWidth = getDynamicMapRqstMdl.MapWidth + "px";
             if (getDynamicMapRqstMdl.MapHeight == "") getDynamicMapRqstMdl.MapHeight = "400px"; else getDynamicMapRqstMdl.MapHeight = getDynamicMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
         }
 
         public static MvcHtmlString GetHTMLForDynamicMap(GetDynamicMapRqstMdl1 getDynamicMapRqstMdl, GetDynamicMapRspnMdl getDynamicMapRspnMdl)
         {
             if (getDynamicMapRqstMdl.MapWidth == "") getDynamicMapRqstMdl.MapWidth = "600px"; else getDynamicMapRqstMdl.MapWidth = getDynamicMapRqstMdl.MapWidth + "px";
             if (getDynamicMapRqstMdl.MapHeight == "") getDynamicMapRqstMdl.MapHeight = "400px"; else getDynamicMapRqstMdl.MapHeight = getDynamicMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
         }
 
         public static MvcHtmlString GetHTMLForDynamicMap2(GetDynamicMap2RqstMdl getDynamicMapRqstMdl, GetDynamicMap2RspnMdl getDynamicMapRspnMdl)
         {
             if (getDynamicMapRqstMdl.MapWidth == "") getDynamicMapRqstMdl.MapWidth = "600px"; else getDynamicMapRqstMdl.MapWidth = getDynamicMapRqstMdl.MapWidth + "px";
             if (getDynamicMapRqstMdl.MapHeight == "") getDynamicMapRqstMdl.MapHeight = "400px"; else getDynamicMapRqstMdl.MapHeight = getDynamicMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap2(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap2(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
         }
 
         public static MvcHtmlString GetHTMLForDynamicMap3(GetDynamicMap3RqstMdl getDynamicMapRqstMdl, GetDynamicMap3RspnMdl getDynamicMapRspnMdl)
         {
             if (getDynamicMapRqstMdl.MapWidth == "") getDynamicMapRqstMdl.MapWidth = "600px"; else getDynamicMapRqstMdl.MapWidth = getDynamicMapRqstMdl.MapWidth + "px";
             if (getDynamicMapRqstMdl.MapHeight == "") getDynamicMapRqstMdl.MapHeight = "400px"; else getDynamicMapRqstMdl.MapHeight = getDynamicMapRqstMdl.MapHeight + "px";
-            MvcHtmlString t = WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap3(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
-            return t;
+            return WebTheme18.Modules.GoogleMap18Module.GetHTMLForDynamicMap3(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
         }
     }
 }

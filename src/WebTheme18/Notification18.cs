@@ -13,29 +13,27 @@ namespace WebTheme18
         /// </summary>
         public static MvcHtmlString LoadNotification(string Title, string Icon, string Url)
         {
-            MvcHtmlString t = new MvcHtmlString("");
-            StringBuilder v = new StringBuilder();
-            v.AppendLine("<script> $(document).ready(function () { setInterval(function () {");
-            v.AppendLine("$.ajax({");
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("<script> $(document).ready(function () { setInterval(function () {");
+            sb.AppendLine("$.ajax({");
             // Title, Icon and Url are placed inside single-quoted JavaScript strings, so each is
             // JavaScript-string-encoded.
-            v.AppendLine("type: 'POST', contentType: 'application/json; charset=utf-8', url: '" + HttpUtility.JavaScriptStringEncode(Url) + "', datatype: 'json',");
-            v.AppendLine("success: function (data) {");
-            v.AppendLine("if (data.length > 0) {");
-            v.AppendLine("for (var i = 0; i < data.length; i++) { notifyUser(data[i]); }");
-            v.AppendLine("} } }); }, 50000);  });");
-            v.AppendLine("function notifyUser(options1) {");
-            v.AppendLine("var options = {");
-            v.AppendLine("body: options1, icon: '" + HttpUtility.JavaScriptStringEncode(Icon) + "' };");
+            sb.AppendLine("type: 'POST', contentType: 'application/json; charset=utf-8', url: '" + HttpUtility.JavaScriptStringEncode(Url) + "', datatype: 'json',");
+            sb.AppendLine("success: function (data) {");
+            sb.AppendLine("if (data.length > 0) {");
+            sb.AppendLine("for (var i = 0; i < data.length; i++) { notifyUser(data[i]); }");
+            sb.AppendLine("} } }); }, 50000);  });");
+            sb.AppendLine("function notifyUser(options1) {");
+            sb.AppendLine("var options = {");
+            sb.AppendLine("body: options1, icon: '" + HttpUtility.JavaScriptStringEncode(Icon) + "' };");
             // Permission is requested before every notification; the browser only asks the user
             // once.
-            v.AppendLine("Notification.requestPermission(function () {");
-            v.AppendLine("var notification = new Notification('" + HttpUtility.JavaScriptStringEncode(Title) + "', options);");
-            v.AppendLine("notification.onclick = function () { window.focus(); };");
-            v.AppendLine("}); }");
-            v.AppendLine("</script>");
-            t = new MvcHtmlString(v.ToString());
-            return t;
+            sb.AppendLine("Notification.requestPermission(function () {");
+            sb.AppendLine("var notification = new Notification('" + HttpUtility.JavaScriptStringEncode(Title) + "', options);");
+            sb.AppendLine("notification.onclick = function () { window.focus(); };");
+            sb.AppendLine("}); }");
+            sb.AppendLine("</script>");
+            return new MvcHtmlString(sb.ToString());
         }
     }
 }

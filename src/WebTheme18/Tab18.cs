@@ -12,9 +12,7 @@ namespace WebTheme18
         /// </summary>
         public static MvcHtmlString GetHTMLForTabs(GetTabRqstMdl getTabRqstMdl)
         {
-            MvcHtmlString t = new MvcHtmlString("");
-            t = Tab18Module.GetHTMLForTabs(getTabRqstMdl);
-            return t;
+            return Tab18Module.GetHTMLForTabs(getTabRqstMdl);
         }
     }
 }

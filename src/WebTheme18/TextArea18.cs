@@ -13,11 +13,7 @@ namespace WebTheme18
         {
             try
             {
-                MvcHtmlString Html = new MvcHtmlString("");
-
-                Html = Modules.TextArea18Module.GetHTMLForTextArea(ControlId, Value, LabelText, IsRequired, IsReadOnly, Rows, BoxWidth, LabelWidth, MaxLength);
-
-                return Html;
+                return Modules.TextArea18Module.GetHTMLForTextArea(ControlId, Value, LabelText, IsRequired, IsReadOnly, Rows, BoxWidth, LabelWidth, MaxLength);
 
 
             }

@@ -19,47 +19,27 @@ namespace WebTheme18
 
         public static MvcHtmlString GetHTMLForTextBox(string ControlId, Type TextboxType, string Value, string LabelText, bool IsRequired = false, bool IsReadOnly = false, Length TextboxLength = Length.L2, Length LabelLength = Length.L2, string MaxLength = "250", string CodeValue = "")
         {
-            MvcHtmlString Html = new MvcHtmlString("");
-
-            Html = Modules.TextBox18Module.GetHTMLForTextBox(ControlId, TextboxType, Value, LabelText, IsRequired, IsReadOnly, TextboxLength,LabelLength, MaxLength,CodeValue);
-
-            return Html;
+            return Modules.TextBox18Module.GetHTMLForTextBox(ControlId, TextboxType, Value, LabelText, IsRequired, IsReadOnly, TextboxLength,LabelLength, MaxLength,CodeValue);
         }
      
 
         public static MvcHtmlString GetHTMLForTextBoxwithIcon(string ControlId, Type TextboxType, string Value, string LabelText, string Icon="",bool IsRequired = false, bool IsReadOnly = false, Length TextboxLength = Length.L2, Length LabelLength = Length.L2, string MaxLength = "250", string CodeValue = "")
         {
-            MvcHtmlString Html = new MvcHtmlString("");
-
-            Html = Modules.TextBox18Module.GetHTMLForTextBoxwithIcon(ControlId, TextboxType, Value, LabelText, Icon,IsRequired, IsReadOnly, TextboxLength, LabelLength, MaxLength, CodeValue);
-
-            return Html;
+            return Modules.TextBox18Module.GetHTMLForTextBoxwithIcon(ControlId, TextboxType, Value, LabelText, Icon,IsRequired, IsReadOnly, TextboxLength, LabelLength, MaxLength, CodeValue);
         }
 
 
         public static MvcHtmlString GetHTMLForAutoFillBox(string ControlId, string Value, string LabelText, string ActionUrl,  bool IsRequired = false, bool IsReadOnly = false, Length TextboxLength = Length.L2, Length LabelLength = Length.L2)
         {
-            MvcHtmlString Html = new MvcHtmlString("");
-
-            Html = Modules.TextBox18Module.GetHTMLForAutoFillBox(ControlId, Value, LabelText, ActionUrl, IsRequired, IsReadOnly, TextboxLength,LabelLength);
-            
-            return Html;
+            return Modules.TextBox18Module.GetHTMLForAutoFillBox(ControlId, Value, LabelText, ActionUrl, IsRequired, IsReadOnly, TextboxLength,LabelLength);
         }
         public static MvcHtmlString GetHTMLForTextBoxRpt(string ControlId, Type TextboxType, string Value, string LabelText, bool IsRequired = false, bool IsReadOnly = false, string MaxLength = "250")
         {
-            MvcHtmlString Html = new MvcHtmlString("");
-
-            Html = Modules.TextBox18Module.GetHTMLForTextBoxRpt(ControlId, TextboxType, Value, LabelText, IsRequired, IsReadOnly, MaxLength);
-
-            return Html;
+            return Modules.TextBox18Module.GetHTMLForTextBoxRpt(ControlId, TextboxType, Value, LabelText, IsRequired, IsReadOnly, MaxLength);
         }
         public static MvcHtmlString GetHTMLForAutoFillBoxRpt(string ControlId, string Value, string LabelText, string ActionUrl, bool IsRequired = false, bool IsReadOnly = false)
         {
-            MvcHtmlString Html = new MvcHtmlString("");
-
-            Html = Modules.TextBox18Module.GetHTMLForAutoFillBoxRpt(ControlId, Value, LabelText, ActionUrl, IsRequired, IsReadOnly);
-
-            return Html;
+            return Modules.TextBox18Module.GetHTMLForAutoFillBoxRpt(ControlId, Value, LabelText, ActionUrl, IsRequired, IsReadOnly);
         }
         
     }

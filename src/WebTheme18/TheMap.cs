@@ -203,8 +203,7 @@ namespace WebTheme18
 
             // All sizing and centring defaults must be settled before this call, since the module
             // receives the values as they now stand.
-            MvcHtmlString mhsRslt = Modules.TheGoogleMapModule.GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, mapType);
-            return mhsRslt;
+            return Modules.TheGoogleMapModule.GetHTMLForStaticMap(getStaticMapRqstMdl, MapCenter, MapZoom, mapType);
         }
         /// <summary>
         /// Represents live map property
@@ -275,8 +274,7 @@ namespace WebTheme18
             else getLiveMapRqstMdl.MapHeight = getLiveMapRqstMdl.MapHeight + "px";
 
             // No center is computed for live maps; only the zoom and the type are passed on.
-            MvcHtmlString mhsRslt = Modules.TheGoogleMapModule.GetHTMLForLiveMap(getLiveMapRqstMdl, MapZoom, mapType);
-            return mhsRslt;
+            return Modules.TheGoogleMapModule.GetHTMLForLiveMap(getLiveMapRqstMdl, MapZoom, mapType);
         }
         /// <summary>
         /// Represents route map property
@@ -310,8 +308,7 @@ namespace WebTheme18
             if (getRouteMapRqstMdl.MapHeight == "") getRouteMapRqstMdl.MapHeight = "400px";
             else getRouteMapRqstMdl.MapHeight = getRouteMapRqstMdl.MapHeight + "px";
 
-            MvcHtmlString mhsRslt = Modules.TheGoogleMapModule.GetHTMLForRouteMap(getRouteMapRqstMdl, mapType);
-            return mhsRslt;
+            return Modules.TheGoogleMapModule.GetHTMLForRouteMap(getRouteMapRqstMdl, mapType);
         }
         /// <summary>
         /// Represents dynamic map property
@@ -329,8 +326,7 @@ namespace WebTheme18
             else getDynamicMapRqstMdl.MapHeight = getDynamicMapRqstMdl.MapHeight + "px";
 
             // This overload has no try/catch, so exceptions from the module reach the caller.
-            MvcHtmlString mhsRslt = Modules.TheGoogleMapModule.GetHTMLForDynamicMap(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
-            return mhsRslt;
+            return Modules.TheGoogleMapModule.GetHTMLForDynamicMap(getDynamicMapRqstMdl, getDynamicMapRspnMdl);
         }
     }
 }

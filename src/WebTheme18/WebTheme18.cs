@@ -24,20 +24,15 @@ namespace WebTheme18
         public static MvcHtmlString GetHTMLForCheckBox(string ControlId, string LabelText, bool IsChecked = false,
             bool IsRequired = false, bool IsReadOnly = false, bool IsPostback = false, Length Labellength = Length.L2)
         {
-            // This empty value is always replaced by the module's result before it is returned.
-            MvcHtmlString wrkReturnValue = new MvcHtmlString("");
-            wrkReturnValue = WebTheme18.Modules.CheckBox18Module.GetHTMLForCheckBox(ControlId, LabelText, IsChecked,
+            return WebTheme18.Modules.CheckBox18Module.GetHTMLForCheckBox(ControlId, LabelText, IsChecked,
                 IsRequired, IsReadOnly, IsPostback, Labellength);
-            return wrkReturnValue;
         }
 
         public static MvcHtmlString GetHTMLForCheckBoxRpt(string ControlId, string LabelText, bool IsChecked = false,
             bool IsRequired = false, bool IsReadOnly = false, bool IsPostback = false, Length Labellength = Length.L2)
         {
-            MvcHtmlString wrkReturnValue = new MvcHtmlString("");
-            wrkReturnValue = WebTheme18.Modules.CheckBox18Module.GetHTMLForCheckBoxRpt(ControlId, LabelText, IsChecked,
+            return WebTheme18.Modules.CheckBox18Module.GetHTMLForCheckBoxRpt(ControlId, LabelText, IsChecked,
                 IsRequired, IsReadOnly, IsPostback, Labellength);
-            return wrkReturnValue;
         }
 
         /// <summary>
@@ -66,10 +61,8 @@ namespace WebTheme18
             string LabelText, bool IsAutoPostback = false, bool IsReadOnly = false, bool IsRequired = false,
             Length comboboxlength = Length.L2, Length LabelLength = Length.L2, List<string> ValueList = null)
         {
-            MvcHtmlString wrkReturnValue = new MvcHtmlString("");
-            wrkReturnValue = WebTheme18.Modules.ComboBox18Module.GetHTMLForComboBox(ControlId, Value, SelectList,
+            return WebTheme18.Modules.ComboBox18Module.GetHTMLForComboBox(ControlId, Value, SelectList,
                 LabelText, IsAutoPostback, IsReadOnly, IsRequired, comboboxlength, LabelLength, ValueList);
-            return wrkReturnValue;
         }
 
         /// <summary>
@@ -79,10 +72,8 @@ namespace WebTheme18
             string LabelText, bool IsAutoPostback = false, bool IsReadOnly = false, bool IsRequired = false,
             List<string> ValueList = null)
         {
-            MvcHtmlString wrkReturnValue = new MvcHtmlString("");
-            wrkReturnValue = WebTheme18.Modules.ComboBox18Module.GetHTMLForComboBoxRpt(ControlId, Value, SelectList,
+            return WebTheme18.Modules.ComboBox18Module.GetHTMLForComboBoxRpt(ControlId, Value, SelectList,
                 LabelText, IsAutoPostback, IsReadOnly, IsRequired, ValueList);
-            return wrkReturnValue;
         }
 
 
@@ -94,20 +85,16 @@ namespace WebTheme18
             List<string> SelectedItem, string LabelText, string ReturnID, bool IsReadOnly = false,
             Length comboboxlength = Length.L2, Length LabelLength = Length.L2)
         {
-            MvcHtmlString wrkReturnValue = new MvcHtmlString("");
-            wrkReturnValue = WebTheme18.Modules.ComboBox18Module.GetHTMLForMultiSelectBox(ControlId, SelectList,
+            return WebTheme18.Modules.ComboBox18Module.GetHTMLForMultiSelectBox(ControlId, SelectList,
                 SelectedItem, LabelText, ReturnID, IsReadOnly, comboboxlength, LabelLength);
-            return wrkReturnValue;
         }
 
         public static MvcHtmlString GetHTMLForMultiSelectBoxWithListBox(string ControlId, List<string> SelectList,
             List<string> SelectedItem, string LabelText, string ReturnID, bool IsReadOnly = false,
             Length comboboxlength = Length.L2, Length LabelLength = Length.L2)
         {
-            MvcHtmlString wrkReturnValue = new MvcHtmlString("");
-            wrkReturnValue = WebTheme18.Modules.ComboBox18Module.GetHTMLForMultiSelectBoxWithListBox(ControlId,
+            return WebTheme18.Modules.ComboBox18Module.GetHTMLForMultiSelectBoxWithListBox(ControlId,
                 SelectList, SelectedItem, LabelText, ReturnID, IsReadOnly, comboboxlength, LabelLength);
-            return wrkReturnValue;
         }
 
         /// <summary>

@@ -52,8 +52,7 @@ namespace WebTheme18.Modules
                     CheckBox.Attributes.Add("onclick", "this.form.submit();");
                 LabelForCheckBox.InnerHtml = CheckBox.ToString() + CheckBoxHidden.ToString();
                 OutermostDiv.InnerHtml = LabelForText.ToString() + LabelForCheckBox.ToString();
-                MvcHtmlString OutputHTML = new MvcHtmlString(OutermostDiv.ToString());
-                return OutputHTML;
+                return new MvcHtmlString(OutermostDiv.ToString());
             }
             catch
             {
@@ -103,8 +102,7 @@ namespace WebTheme18.Modules
                     CheckBox.Attributes.Add("onclick", "this.form.submit();");
                 LabelForCheckBox.InnerHtml = CheckBox.ToString() + LabelText + CheckBoxHidden.ToString();
                 OutermostDiv.InnerHtml = LabelForCheckBox.ToString();
-                MvcHtmlString OutputHTML = new MvcHtmlString(OutermostDiv.ToString());
-                return OutputHTML;
+                return new MvcHtmlString(OutermostDiv.ToString());
             }
             catch (Exception)
             {

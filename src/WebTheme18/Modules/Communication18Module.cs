@@ -55,8 +55,7 @@ namespace WebTheme18.Modules
             SBInr.AppendLine("</tbody>");
             SBInr.AppendLine("</table>");
             SBInr.AppendLine("</div>");
-            MvcHtmlString OutputHTML = new MvcHtmlString(SBInr.ToString());
-            return OutputHTML;
+            return new MvcHtmlString(SBInr.ToString());
         }
     }
 }

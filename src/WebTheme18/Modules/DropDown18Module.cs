@@ -87,8 +87,7 @@ namespace WebTheme18.Modules
                 stringBuilderOutput.AppendLine("});");
                 stringBuilderOutput.AppendLine("</script>");
                 OutermostDiv.InnerHtml = stringBuilderOutput.ToString();
-                MvcHtmlString OutputHTML = new MvcHtmlString(OutermostDiv.ToString());
-                return OutputHTML;
+                return new MvcHtmlString(OutermostDiv.ToString());
             }
             catch
             {
@@ -153,8 +152,7 @@ namespace WebTheme18.Modules
                 stringBuilderOutput.AppendLine("});");
                 stringBuilderOutput.AppendLine("</script>");
                 OutermostDiv.InnerHtml = stringBuilderOutput.ToString();
-                MvcHtmlString OutputHTML = new MvcHtmlString(OutermostDiv.ToString());
-                return OutputHTML;
+                return new MvcHtmlString(OutermostDiv.ToString());
             }
             catch
             {
