@@ -34,8 +34,8 @@ namespace WebTheme18
             // The lambda body must be a member access, or this cast throws. Text after the first
             // dot is kept, e.g. "m.Address.City" gives "Address.City", so nested names bind the
             // same way as in the standard helpers.
-            string mhsName = ((MemberExpression)expression.Body).ToString();
-            mhsName = mhsName.Substring(mhsName.IndexOf('.') + 1);
+            string inputName = ((MemberExpression)expression.Body).ToString();
+            inputName = inputName.Substring(inputName.IndexOf('.') + 1);
 
             // The caller's dictionary is copied above, so it can serve several calls. A class of
             // the caller's follows the box's own; Add throws if it already holds "readonly" or
@@ -54,27 +54,27 @@ namespace WebTheme18
                 viewhtmlAttributes.Add("onclick", "this.form.submit();");
             // The standard helper also emits a hidden false input, and both are placed inside the
             // right-hand div.
-            var checkBox = htmlHelper.CheckBox(mhsName, IsChecked, viewhtmlAttributes);
+            var checkBox = htmlHelper.CheckBox(inputName, IsChecked, viewhtmlAttributes);
 
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(checkBox.ToHtmlString());
 
-            TagBuilder oStr1 = new TagBuilder("div");
-            oStr1.AddCssClass("form-group");
-            TagBuilder oStr3 = new TagBuilder("label");
-            oStr3.AddCssClass("width-150 pull-left control-label");
+            TagBuilder divform = new TagBuilder("div");
+            divform.AddCssClass("form-group");
+            TagBuilder labelcontrol = new TagBuilder("label");
+            labelcontrol.AddCssClass("width-150 pull-left control-label");
 
-            string mhsReqFlg = "";
-            if (IsRequired) mhsReqFlg = " <span style='color:red;'>*</span>";
+            string strreqd = "";
+            if (IsRequired) strreqd = " <span style='color:red;'>*</span>";
             // InnerHtml is not encoded, so the label text is treated as markup; the required
             // asterisk depends on this.
-            oStr3.InnerHtml = LabelText + mhsReqFlg;
-            TagBuilder oStr4 = new TagBuilder("div");
-            oStr4.AddCssClass("width-150 pull-left");
-            oStr4.InnerHtml = sb.ToString();
-            oStr1.InnerHtml = oStr3.ToString() + oStr4.ToString();
+            labelcontrol.InnerHtml = LabelText + strreqd;
+            TagBuilder divcontrol = new TagBuilder("div");
+            divcontrol.AddCssClass("width-150 pull-left");
+            divcontrol.InnerHtml = sb.ToString();
+            divform.InnerHtml = labelcontrol.ToString() + divcontrol.ToString();
 
-            return new MvcHtmlString(oStr1.ToString());
+            return new MvcHtmlString(divform.ToString());
         }
 
         /// <summary>
@@ -94,25 +94,25 @@ namespace WebTheme18
                 viewhtmlAttributes = new Dictionary<string, object>();
 
             // Uses the same name rule as GetCheckbox: the member path after the first dot.
-            string mhsName = ((MemberExpression)expression.Body).ToString();
-            mhsName = mhsName.Substring(mhsName.IndexOf('.') + 1);
+            string inputName = ((MemberExpression)expression.Body).ToString();
+            inputName = inputName.Substring(inputName.IndexOf('.') + 1);
 
             // Caller attributes are accepted but never passed on to the checkbox in this variant.
-            var checkBox = htmlHelper.CheckBox(mhsName, IsChecked);
+            var checkBox = htmlHelper.CheckBox(inputName, IsChecked);
 
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(checkBox.ToHtmlString());
             sb.Append("<i></i>");
 
-            TagBuilder oStr1 = new TagBuilder("div");
-            oStr1.AddCssClass("form-group");
-            TagBuilder oStr3 = new TagBuilder("label");
+            TagBuilder divform = new TagBuilder("div");
+            divform.AddCssClass("form-group");
+            TagBuilder labelcontrol = new TagBuilder("label");
             // Unlike GetCheckbox, the label text is HTML-encoded here, and the leading space
             // separates it from the box.
-            oStr3.SetInnerText(" " + LabelText);
-            oStr1.InnerHtml = sb.ToString() + oStr3.ToString();
+            labelcontrol.SetInnerText(" " + LabelText);
+            divform.InnerHtml = sb.ToString() + labelcontrol.ToString();
 
-            return new MvcHtmlString(oStr1.ToString());
+            return new MvcHtmlString(divform.ToString());
         }
     }
 }

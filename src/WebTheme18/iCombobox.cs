@@ -37,16 +37,16 @@ namespace WebTheme18
 
                 foreach (string oData in selectList)
                 {
-                    string mhsSel = "";
+                    string selected = "";
                     // Matching uses the raw, unencoded value, so the display value must equal an
                     // entry exactly, case included. Duplicate entries are each marked selected.
                     if (DisplayProperty == oData)
                     {
-                        mhsSel = " selected='selected'";
+                        selected = " selected='selected'";
                     }
                     // The same encoded text is used for both the value and the visible label.
-                    string mhsOpt = HttpUtility.HtmlEncode(oData);
-                    mysb.AppendFormat("<option value='{0}'" + mhsSel + ">{1}</option>\r\n", mhsOpt, mhsOpt);
+                    string option = HttpUtility.HtmlEncode(oData);
+                    mysb.AppendFormat("<option value='{0}'" + selected + ">{1}</option>\r\n", option, option);
                 }
 
                 if (IsAutoPostback)
@@ -56,7 +56,7 @@ namespace WebTheme18
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("<script src='https://theme.portal.example/WebTheme18/assets/js/combo.js'></script>");
 
-                string mhsScpt = "";
+                string script = "";
 
                 // The script is fetched synchronously on every render. A network error or a
                 // non-success response leaves the script empty, so the select still renders and
@@ -70,42 +70,42 @@ namespace WebTheme18
                         {
                             using (StreamReader myRdr = new StreamReader(myStrm))
                             {
-                                mhsScpt = myRdr.ReadToEnd();
+                                script = myRdr.ReadToEnd();
                             }
                         }
                     }
                 }
                 catch (WebException)
                 {
-                    mhsScpt = "";
+                    script = "";
                 }
                 // Every occurrence of the marker in the fetched script is replaced with the
                 // JavaScript-encoded id, which ties the script to this select.
-                mhsScpt = mhsScpt.Replace("Malini", HttpUtility.JavaScriptStringEncode(Id));
+                script = script.Replace("Malini", HttpUtility.JavaScriptStringEncode(Id));
 
                 sb.AppendLine("<link rel='stylesheet' href='https://theme.portal.example/WebTheme18/assets/css/custom/combo.css' />");
                 sb.AppendLine(myCombo.ToString());
 
-                TagBuilder oStr1 = new TagBuilder("div");
-                oStr1.AddCssClass("form-group");
-                TagBuilder oStr3 = new TagBuilder("label");
-                oStr3.AddCssClass("filter-col");
-                oStr3.Attributes["style"] = "margin-right:0;";
+                TagBuilder divform = new TagBuilder("div");
+                divform.AddCssClass("form-group");
+                TagBuilder labelcontrol = new TagBuilder("label");
+                labelcontrol.AddCssClass("filter-col");
+                labelcontrol.Attributes["style"] = "margin-right:0;";
                 // The separator is added only when there is label text, so an empty label renders
                 // as an empty label element.
                 if (LabelText != "") LabelText += ": ";
-                oStr3.SetInnerText(LabelText);
-                oStr1.InnerHtml = oStr3.ToString() + sb.ToString();
+                labelcontrol.SetInnerText(LabelText);
+                divform.InnerHtml = labelcontrol.ToString() + sb.ToString();
 
-                StringBuilder oStr4 = new StringBuilder();
-                oStr4.AppendLine(oStr1.ToString());
+                StringBuilder stringBuilderOutput = new StringBuilder();
+                stringBuilderOutput.AppendLine(divform.ToString());
                 // The script is placed after the markup so that the select exists when the script
                 // runs.
-                oStr4.Append("<script>");
-                oStr4.Append(mhsScpt);
-                oStr4.Append("</script>");
+                stringBuilderOutput.Append("<script>");
+                stringBuilderOutput.Append(script);
+                stringBuilderOutput.Append("</script>");
 
-                return new MvcHtmlString(oStr4.ToString());
+                return new MvcHtmlString(stringBuilderOutput.ToString());
             }
             catch
             {

@@ -78,21 +78,21 @@ namespace WebTheme18
                 // The hidden input carries the displayed value on form post, because a label
                 // element is never submitted.
                 sb.Append(GetHiddenInput(Id, DisplayProperty));
-                TagBuilder df = new TagBuilder("div");
-                df.AddCssClass("form-group");
+                TagBuilder divform = new TagBuilder("div");
+                divform.AddCssClass("form-group");
                 TagBuilder divlabel = new TagBuilder("label");
-                string x = GetEnumDescription(LabelLength);
-                divlabel.AddCssClass("width-" + x + " pull-left control-label");
+                string lblLength = GetEnumDescription(LabelLength);
+                divlabel.AddCssClass("width-" + lblLength + " pull-left control-label");
                 // InnerHtml is not encoded, so LabelText is inserted as raw markup.
                 divlabel.InnerHtml = LabelText;
-                TagBuilder dv = new TagBuilder("div");
-                x = GetEnumDescription(TextboxLength);
-                dv.AddCssClass("width-" + x + " pull-left");
-                dv.InnerHtml = sb.ToString();
+                TagBuilder divcontrol = new TagBuilder("div");
+                lblLength = GetEnumDescription(TextboxLength);
+                divcontrol.AddCssClass("width-" + lblLength + " pull-left");
+                divcontrol.InnerHtml = sb.ToString();
                 // Output shape: div.form-group > label.width-L + div.width-T containing the
                 // visible label and the hidden input.
-                df.InnerHtml = divlabel.ToString() + dv.ToString();
-                return MvcHtmlString.Create(df.ToString());
+                divform.InnerHtml = divlabel.ToString() + divcontrol.ToString();
+                return MvcHtmlString.Create(divform.ToString());
             }
             catch
             {
@@ -119,16 +119,16 @@ namespace WebTheme18
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(tb.ToString());
                 sb.Append(GetHiddenInput(Id, DisplayProperty));
-                TagBuilder df = new TagBuilder("div");
-                df.AddCssClass("form-group");
+                TagBuilder divform = new TagBuilder("div");
+                divform.AddCssClass("form-group");
                 TagBuilder divlabel = new TagBuilder("label");
                 divlabel.AddCssClass("filter-col");
                 divlabel.Attributes["style"] = "margin-right:0;";
                 // SetInnerText encodes LabelText here, unlike GetLabel, and a colon is always
                 // appended.
                 divlabel.SetInnerText(LabelText + ":");
-                df.InnerHtml = divlabel.ToString() + sb.ToString();
-                return MvcHtmlString.Create(df.ToString());
+                divform.InnerHtml = divlabel.ToString() + sb.ToString();
+                return MvcHtmlString.Create(divform.ToString());
             }
             catch
             {
@@ -158,16 +158,16 @@ namespace WebTheme18
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(tb.ToString());
                 sb.Append(GetHiddenInput(Id, DisplayProperty));
-                string x = GetEnumDescription(LabelLength);
-                TagBuilder df = new TagBuilder("div");
+                string lblLength = GetEnumDescription(LabelLength);
+                TagBuilder divform = new TagBuilder("div");
                 // With the default L2 this gives "form-group col-md-4 col-no-pad".
-                df.AddCssClass("form-group col-md-" + x + " col-no-pad");
+                divform.AddCssClass("form-group col-md-" + lblLength + " col-no-pad");
                 TagBuilder divlabel = new TagBuilder("label");
                 divlabel.AddCssClass("filter-col task-lab");
                 divlabel.Attributes["style"] = "margin-right:0;";
                 divlabel.SetInnerText(LabelText + ":");
-                df.InnerHtml = divlabel.ToString() + sb.ToString();
-                return MvcHtmlString.Create(df.ToString());
+                divform.InnerHtml = divlabel.ToString() + sb.ToString();
+                return MvcHtmlString.Create(divform.ToString());
             }
             catch
             {

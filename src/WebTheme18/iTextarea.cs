@@ -71,23 +71,23 @@ namespace WebTheme18
                 // so an edited textarea does not post its old text beside the new.
                 if (IsReadOnly)
                     sb.Append(GetHiddenInput(Id, DisplayProperty));
-                TagBuilder df = new TagBuilder("div");
-                df.AddCssClass("form-group");
+                TagBuilder divform = new TagBuilder("div");
+                divform.AddCssClass("form-group");
                 TagBuilder divlabel = new TagBuilder("label");
-                string x = GetEnumDescription(LabelLength);
-                divlabel.AddCssClass("width-" + x + " pull-left control-label");
-                string isr = "";
+                string lblLength = GetEnumDescription(LabelLength);
+                divlabel.AddCssClass("width-" + lblLength + " pull-left control-label");
+                string strreqd = "";
                 if (IsRequired)
-                    isr = " <span style='color:red;'>*</span>";
+                    strreqd = " <span style='color:red;'>*</span>";
                 // LabelText is raw markup here, and the red asterisk is added only when IsRequired
                 // is true.
-                divlabel.InnerHtml = LabelText + isr;
-                TagBuilder dv = new TagBuilder("div");
-                x = GetEnumDescription(TextboxLength);
-                dv.AddCssClass("width-" + x + " pull-left");
-                dv.InnerHtml = sb.ToString();
-                df.InnerHtml = divlabel.ToString() + dv.ToString();
-                return MvcHtmlString.Create(df.ToString());
+                divlabel.InnerHtml = LabelText + strreqd;
+                TagBuilder divcontrol = new TagBuilder("div");
+                lblLength = GetEnumDescription(TextboxLength);
+                divcontrol.AddCssClass("width-" + lblLength + " pull-left");
+                divcontrol.InnerHtml = sb.ToString();
+                divform.InnerHtml = divlabel.ToString() + divcontrol.ToString();
+                return MvcHtmlString.Create(divform.ToString());
             }
             catch
             {
@@ -123,21 +123,21 @@ namespace WebTheme18
                 sb.AppendLine(tb.ToString());
                 // Layout matches the other overload: label column of LabelLength width beside a
                 // textarea column of TextboxLength width.
-                TagBuilder df = new TagBuilder("div");
-                df.AddCssClass("form-group");
+                TagBuilder divform = new TagBuilder("div");
+                divform.AddCssClass("form-group");
                 TagBuilder divlabel = new TagBuilder("label");
-                string x = GetEnumDescription(LabelLength);
-                divlabel.AddCssClass("width-" + x + " pull-left control-label");
-                string isr = "";
+                string lblLength = GetEnumDescription(LabelLength);
+                divlabel.AddCssClass("width-" + lblLength + " pull-left control-label");
+                string strreqd = "";
                 if (IsRequired)
-                    isr = " <span style='color:red;'>*</span>";
-                divlabel.InnerHtml = LabelText + isr;
-                TagBuilder dv = new TagBuilder("div");
-                x = GetEnumDescription(TextboxLength);
-                dv.AddCssClass("width-" + x + " pull-left");
-                dv.InnerHtml = sb.ToString();
-                df.InnerHtml = divlabel.ToString() + dv.ToString();
-                return MvcHtmlString.Create(df.ToString());
+                    strreqd = " <span style='color:red;'>*</span>";
+                divlabel.InnerHtml = LabelText + strreqd;
+                TagBuilder divcontrol = new TagBuilder("div");
+                lblLength = GetEnumDescription(TextboxLength);
+                divcontrol.AddCssClass("width-" + lblLength + " pull-left");
+                divcontrol.InnerHtml = sb.ToString();
+                divform.InnerHtml = divlabel.ToString() + divcontrol.ToString();
+                return MvcHtmlString.Create(divform.ToString());
             }
             catch
             {

@@ -74,7 +74,7 @@ namespace WebTheme18
 
         /// <summary>
         /// Basic entry-screen field. The label and the input wrapper both use the L2 width, and
-        /// there is no required marker, because eq stays empty.
+        /// there is no required marker, because strreqd stays empty.
         /// </summary>
         public static MvcHtmlString GetTextbox(string Id, Type TextboxType, string DisplayProperty, string LabelText)
         {
@@ -135,10 +135,10 @@ namespace WebTheme18
                 // wrapper width.
                 string Lenlabel = GetEnumDescription(Length.L2);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 // InnerHtml does not encode, so LabelText is written as raw HTML. This is what
                 // lets the required marker's span render in the other overloads.
-                builderlab.InnerHtml = LabelText + eq;
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(Length.L2);
@@ -225,12 +225,12 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(Length.L2);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 // The asterisk is raw HTML appended to the label, which relies on InnerHtml not
                 // encoding it.
                 if(IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq ;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd ;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(Length.L2);
@@ -320,10 +320,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(Length.L2);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(Length.L2);
@@ -411,10 +411,10 @@ namespace WebTheme18
                 // wrapper width further down.
                 string Lenlabel = GetEnumDescription(LabelLength);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(TextboxLength);
@@ -523,10 +523,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(LabelLength);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(TextboxLength);
@@ -605,10 +605,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(LabelLength);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(TextboxLength);
@@ -749,10 +749,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(Length.L2);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(Length.L2);
@@ -823,10 +823,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(Length.L2);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(Length.L2);
@@ -897,10 +897,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(LabelLength);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(TextboxLength);
@@ -963,10 +963,10 @@ namespace WebTheme18
                 TagBuilder builderlab = new TagBuilder("label");
                 string Lenlabel = GetEnumDescription(LabelLength);
                 builderlab.AddCssClass("width-" + Lenlabel + " pull-left control-label");
-                string eq = "";
+                string strreqd = "";
                 if (IsRequired)
-                    eq = " <span style='color:red;'>*</span>";
-                builderlab.InnerHtml = LabelText + eq;
+                    strreqd = " <span style='color:red;'>*</span>";
+                builderlab.InnerHtml = LabelText + strreqd;
 
                 TagBuilder builderdiv2 = new TagBuilder("div");
                 Lenlabel = GetEnumDescription(TextboxLength);

@@ -112,11 +112,11 @@ namespace WebTheme18.Modules
 
                 #region Content Area
 
-                string de = "";
+                string separator = "";
 
                 if (LabelTitle != "")
                 {
-                    de = ":&nbsp;";
+                    separator = ":&nbsp;";
                     
                     Content
                     .AppendLine("<label class='label-title width-" + strLabelLength + "'>"
@@ -129,14 +129,14 @@ namespace WebTheme18.Modules
                 {
                     Content
                     .AppendLine("<label " + LabelStyle + " class='width-" + strLength + "' id='" + ControlId + "'  name='" + ControlId + "'>"
-                    + de + label + "&nbsp;" + Value + "</label><input id='" + ControlId 
+                    + separator + label + "&nbsp;" + Value + "</label><input id='" + ControlId 
                     + "' name='" + ControlId + "' type='hidden' value='" + Value + "' />");
                 }
                 else
                 {
                     Content
                     .AppendLine("<label " + LabelStyle + " class='width-" + strLength + "' id='" + ControlId + "'  name='" + ControlId + "'>"
-                    + de + Value + "&nbsp;" + label + "</label><input id='" + ControlId + "' name='" 
+                    + separator + Value + "&nbsp;" + label + "</label><input id='" + ControlId + "' name='" 
                     + ControlId + "' type='hidden' value='" + Value +"' />");
                 }
                 #endregion alignment

@@ -16,8 +16,8 @@ namespace WebTheme18.Modules
                 var innerDiv  = new TagBuilder ("div");
                 innerDiv.AddCssClass   ("col-md-12");
                 
-                var NinerDiv  = new TagBuilder ("div");
-                NinerDiv.AddCssClass   ("row");
+                var rowDiv    = new TagBuilder ("div");
+                rowDiv.AddCssClass     ("row");
 
                 for (int i = 0; i <= getLabelGridRqstMdl.LabelGroup.Count - 1; i++)
                 {
@@ -33,10 +33,10 @@ namespace WebTheme18.Modules
                     }
 
                     div.InnerHtml = div1.ToString  ();
-                    NinerDiv.InnerHtml += div.ToString ();
+                    rowDiv.InnerHtml += div.ToString ();
                 }
 
-                innerDiv.InnerHtml = NinerDiv.ToString ();
+                innerDiv.InnerHtml = rowDiv.ToString ();
 
                 parentDiv.InnerHtml = innerDiv.ToString ();
                 return                MvcHtmlString.Create (parentDiv.ToString());

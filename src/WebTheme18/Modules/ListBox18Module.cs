@@ -53,7 +53,7 @@ namespace WebTheme18.Modules
 
                 var parentDiv = new TagBuilder ("div");
 
-                var NinerDiv        = new TagBuilder ("label");
+                var label           = new TagBuilder ("label");
                 var listBox         = new TagBuilder ("select");
                 var option          = new StringBuilder ();
 
@@ -61,8 +61,8 @@ namespace WebTheme18.Modules
 
                 #region For Label
                 
-                NinerDiv.Attributes.Add ("class", "width-" + labelLength + "");
-                NinerDiv.InnerHtml = LabelText;
+                label.Attributes.Add ("class", "width-" + labelLength + "");
+                label.InnerHtml = LabelText;
 
                 #endregion For Label
 
@@ -112,7 +112,7 @@ namespace WebTheme18.Modules
 
                 parentDiv.Attributes.Add ("class", "form-group form-inline");
 
-                parentDiv.InnerHtml      = NinerDiv.ToString () + listBox.ToString ();
+                parentDiv.InnerHtml      = label.ToString () + listBox.ToString ();
 
                 #endregion Par
 

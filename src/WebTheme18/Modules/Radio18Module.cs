@@ -21,25 +21,25 @@ namespace WebTheme18.Modules
                     getRadioRqstMdl.InputLabelLength = "150";
                 }                
 
-                var NinerDiv        = new TagBuilder ("label");
-                var Niner           = new StringBuilder ();
+                var label           = new TagBuilder ("label");
+                var radios          = new StringBuilder ();
 
                 #endregion declaration
 
                 #region For Label                
 
-                NinerDiv.Attributes.Add ("class", "width-" + getRadioRqstMdl.InputLabelLength+ "");
+                label.Attributes.Add ("class", "width-" + getRadioRqstMdl.InputLabelLength+ "");
 
-                NinerDiv.InnerHtml = getRadioRqstMdl.InputLabel;
+                label.InnerHtml = getRadioRqstMdl.InputLabel;
 
-                if    (getRadioRqstMdl.IsRequired) NinerDiv.InnerHtml += "<span style='color:red;'>*</span>";
+                if    (getRadioRqstMdl.IsRequired) label.InnerHtml += "<span style='color:red;'>*</span>";
                 #endregion For Label
 
                 #region For Radio Button
 
                 for (int i = 0; i <= getRadioRqstMdl.InputItem.Count - 1; i++)
                 {
-                    var de = new StringBuilder ();
+                    var radio = new StringBuilder ();
                     string isChecked = "";
 
 
@@ -47,16 +47,16 @@ namespace WebTheme18.Modules
                     if    (getRadioRqstMdl.InputItem[i].IsReadOnly)     isChecked += " disabled";
                     if    (getRadioRqstMdl.IsPostBack)                  isChecked += " onchange='this.form.submit();'";
 
-                    de.AppendLine("<div class='form-check-inline'>");
-                    de.AppendLine("<label class='form-check-label'>");
-                    de.AppendLine("<input type='radio' class='form-check-input' id='" + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].ID) + "' name='" + getRadioRqstMdl.ControlID + "' value='" 
+                    radio.AppendLine("<div class='form-check-inline'>");
+                    radio.AppendLine("<label class='form-check-label'>");
+                    radio.AppendLine("<input type='radio' class='form-check-input' id='" + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].ID) + "' name='" + getRadioRqstMdl.ControlID + "' value='" 
                         + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].Value) + "' " + isChecked + ">"
                         + HttpUtility.HtmlEncode(getRadioRqstMdl.InputItem[i].Text));
-                    de.AppendLine("</label>");
-                    de.AppendLine("</div>");
+                    radio.AppendLine("</label>");
+                    radio.AppendLine("</div>");
 
 
-                    Niner.AppendLine(de.ToString ());
+                    radios.AppendLine(radio.ToString ());
                 }
 
                 #endregion For Radio Button
@@ -65,7 +65,7 @@ namespace WebTheme18.Modules
 
                 parentDiv.Attributes.Add ("class", "form-group form-inline");
 
-                parentDiv.InnerHtml = NinerDiv.ToString() + Niner.ToString();
+                parentDiv.InnerHtml = label.ToString() + radios.ToString();
 
                 #endregion Par
 

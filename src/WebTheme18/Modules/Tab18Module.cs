@@ -15,12 +15,12 @@ namespace WebTheme18.Modules
 
                 var nav = new TagBuilder ("nav");
 
-                var NinerDiv = new TagBuilder ("div");
-                NinerDiv.Attributes.Add ("class", "nav nav-tabs");
-                NinerDiv.Attributes.Add ("id", "nav-tab");
-                NinerDiv.Attributes.Add ("role", "tablist");
+                var tabList = new TagBuilder ("div");
+                tabList.Attributes.Add ("class", "nav nav-tabs");
+                tabList.Attributes.Add ("id", "nav-tab");
+                tabList.Attributes.Add ("role", "tablist");
 
-                var Niner = new StringBuilder ();
+                var tabLinks = new StringBuilder ();
 
                 #region Tab name
 
@@ -35,7 +35,7 @@ namespace WebTheme18.Modules
                         sIsActive = true;
                     }
 
-                    Niner.AppendLine("<a class='nav-item nav-link " + isActive + "' data-toggle='tab' role='tab' id='" + getTabRqstMdl.TabItem[i].TabId 
+                    tabLinks.AppendLine("<a class='nav-item nav-link " + isActive + "' data-toggle='tab' role='tab' id='" + getTabRqstMdl.TabItem[i].TabId 
                         + "' href='#nav-" + getTabRqstMdl.TabItem[i].TabId + "' aria-selected='" + sIsActive.ToString() 
                         + "' title='" + HttpUtility.HtmlEncode(getTabRqstMdl.TabItem[i].Title)
                         + "'>" + HttpUtility.HtmlEncode(getTabRqstMdl.TabItem[i].Title) + "</a>");
@@ -43,7 +43,7 @@ namespace WebTheme18.Modules
 
                 #endregion Tab name
 
-                NinerDiv.InnerHtml = Niner.ToString();
+                tabList.InnerHtml = tabLinks.ToString();
 
                 #endregion------------ Navigation bar
 
@@ -51,14 +51,14 @@ namespace WebTheme18.Modules
 
                 #region declaration
 
-                var NineDiv  = new TagBuilder ("div");
+                var tabContent = new TagBuilder ("div");
 
-                var Ni       = new StringBuilder ();
+                var tabPanes   = new StringBuilder ();
 
                 #endregion declaration
 
-                NineDiv.Attributes.Add ("class", "tab-content");
-                NineDiv.Attributes.Add ("id", "nav-tabContent");
+                tabContent.Attributes.Add ("class", "tab-content");
+                tabContent.Attributes.Add ("id", "nav-tabContent");
 
                 
 
@@ -80,18 +80,18 @@ namespace WebTheme18.Modules
                     pane.Attributes.Add ("aria-labelledby", getTabRqstMdl.TabItem[i].TabId);
                     pane.InnerHtml = getTabRqstMdl.TabItem[i].content;
 
-                    Ni.AppendLine(pane.ToString ());
+                    tabPanes.AppendLine(pane.ToString ());
                 }
                 #endregion Content inside tabs
 
-                NineDiv.InnerHtml = Ni.ToString ();
+                tabContent.InnerHtml = tabPanes.ToString ();
 
                 #endregion------------ Tab bar
 
                 #region PAR
-                nav.InnerHtml = NinerDiv.ToString ();
+                nav.InnerHtml = tabList.ToString ();
 
-                return MvcHtmlString.Create(nav.ToString () + NineDiv.ToString());
+                return MvcHtmlString.Create(nav.ToString () + tabContent.ToString());
                 #endregion  PAR
 
 

@@ -40,7 +40,7 @@ namespace WebTheme18.Modules
 
                 #endregion Width
 
-                string ml = "maxlength='" + HttpUtility.HtmlEncode(MaxLength) + "'"  + "";
+                string maxlengthAttribute = "maxlength='" + HttpUtility.HtmlEncode(MaxLength) + "'"  + "";
 
                 Value = HttpUtility.HtmlEncode(Value);
 
@@ -60,13 +60,13 @@ namespace WebTheme18.Modules
                     if (IsReadOnly)// is requried and readonly
                     {
                         txt.AppendLine("<label class='width-"+"" + labelWidth + "" + "'>"+"" + LabelText + "&nbsp;<span style='color:red;'>*</span></label>");
-                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "" + "' disabled " + ml + ">"
+                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "" + "' disabled " + maxlengthAttribute + ">"
                             + Value + "</textarea>");
                     }
                     else//is requried and not readonly
                     {
                         txt.AppendLine("<label class='width-" + labelWidth + "'>" + LabelText + "&nbsp;<span style='color:red;'>*</span></label>");
-                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "' "+ ml + ">"
+                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "' "+ maxlengthAttribute + ">"
                             + Value + "</textarea>");
                         
                     }
@@ -76,14 +76,14 @@ namespace WebTheme18.Modules
                     if (IsReadOnly)//is not requried and readonly
                     {
                         txt.AppendLine("<label class='width-" + labelWidth + "'>" + LabelText + "</label>");
-                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "' disabled " + ml + ">"
+                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "' disabled " + maxlengthAttribute + ">"
                             + Value + "</textarea>");
                         
                     }
                     else//is not requried and not readonly
                     {
                         txt.AppendLine("<label class='width-" + labelWidth + "" + "'>" + LabelText + "" + "</label>");
-                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "' " + ml + ">"
+                        txt.AppendLine("<textarea id='" + ControlId + "' name='" + ControlId + "' rows='" + Rows + "' class='form-control width-" + boxWidth + "' " + maxlengthAttribute + ">"
                             + Value + "</textarea>");
 
                     }
