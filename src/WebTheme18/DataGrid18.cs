@@ -960,13 +960,13 @@ namespace WebTheme18
                 }
 
                 int TotalPage = 0;
-                double temp1 = (float)TotalRows / (float)PageSize;
-                int temp2 = TotalRows / PageSize;
+                double dbpage = (float)TotalRows / (float)PageSize;
+                int intpage = TotalRows / PageSize;
 
-                if ((temp1 - temp2) == 0)
-                    TotalPage = temp2;
-                if ((temp1 - temp2) != 0)
-                    TotalPage = temp2 + 1;
+                if ((dbpage - intpage) == 0)
+                    TotalPage = intpage;
+                if ((dbpage - intpage) != 0)
+                    TotalPage = intpage + 1;
 
                 // Pagination Starts
                 sb.Append("<ul class='page-bar'>");

@@ -69,36 +69,36 @@ namespace WebTheme18
                             {
                                 string TDContent = HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString());
                                 string tdPopupWdHg = "";
-                                string Popup = "PropertyName = 'Popup'";
-                                DataRow[] rows = Column.Select(Popup);
+                                string sFilter = "PropertyName = 'Popup'";
+                                DataRow[] rows = Column.Select(sFilter);
                                 if (rows.Length != 0)
                                 {
-                                    string Url = "PropertyName = 'Url'";
-                                    DataRow[] rowsUrl = Column.Select(Url);
+                                    string sFilter2 = "PropertyName = 'Url'";
+                                    DataRow[] rowsUrl = Column.Select(sFilter2);
                                     if (rowsUrl.Length != 0)
                                     {
                                         // Set href value
                                         if (!string.IsNullOrEmpty(rowsUrl[0].ItemArray[clm].ToString()))
                                         {
 
-                                            string su = rowsUrl[0].ItemArray[clm].ToString();
-                                            string u = "";
-                                            string[] a = rowsUrl[0].ItemArray[clm].ToString().Split('#');
+                                            string sFinalUrl = rowsUrl[0].ItemArray[clm].ToString();
+                                            string sFinalData = "";
+                                            string[] sFindItem = rowsUrl[0].ItemArray[clm].ToString().Split('#');
 
-                                            for (int i = 1; i <= a.Length - 1; i++)
+                                            for (int i = 1; i <= sFindItem.Length - 1; i++)
                                             {
-                                                u = Data.Rows[r][a[i]].ToString();
-                                                su = su.Replace("#" + a[i], u);
+                                                sFinalData = Data.Rows[r][sFindItem[i]].ToString();
+                                                sFinalUrl = sFinalUrl.Replace("#" + sFindItem[i], sFinalData);
                                             }
                                             // A column with no popup size is a plain link.
                                             if (string.IsNullOrEmpty(rows[0].ItemArray[clm].ToString()))
                                             {
-                                                TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(su) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                                TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
                                             }
                                             else
                                             {
                                                 string[] arrUrl = rows[0].ItemArray[clm].ToString().Split(',');
-                                                tdPopupWdHg = GetJavaScriptToolWindow(su, arrUrl[0], arrUrl[1]);
+                                                tdPopupWdHg = GetJavaScriptToolWindow(sFinalUrl, arrUrl[0], arrUrl[1]);
 
                                                 TDContent = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(tdPopupWdHg) + "\">" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
                                             }
@@ -109,23 +109,23 @@ namespace WebTheme18
                                 else
                                 {
 
-                                    string Url = "PropertyName = 'Url'";
-                                    DataRow[] rowsUrl = Column.Select(Url);
+                                    string sFilter2 = "PropertyName = 'Url'";
+                                    DataRow[] rowsUrl = Column.Select(sFilter2);
                                     if (rowsUrl.Length != 0)
                                     {
                                         if (!string.IsNullOrEmpty(rowsUrl[0].ItemArray[clm].ToString()))
                                         {
 
-                                            string su = rowsUrl[0].ItemArray[clm].ToString();
-                                            string u = "";
-                                            string[] a = rowsUrl[0].ItemArray[clm].ToString().Split('#');
+                                            string sFinalUrl = rowsUrl[0].ItemArray[clm].ToString();
+                                            string sFinalData = "";
+                                            string[] sFindItem = rowsUrl[0].ItemArray[clm].ToString().Split('#');
 
-                                            for (int i = 1; i <= a.Length - 1; i++)
+                                            for (int i = 1; i <= sFindItem.Length - 1; i++)
                                             {
-                                                u = Data.Rows[r][a[i]].ToString();
-                                                su = su.Replace("#" + a[i], u);
+                                                sFinalData = Data.Rows[r][sFindItem[i]].ToString();
+                                                sFinalUrl = sFinalUrl.Replace("#" + sFindItem[i], sFinalData);
                                             }
-                                            TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(su) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
                                         }
                                     }
                                     else
@@ -201,10 +201,10 @@ namespace WebTheme18
                     CurrentPage = 1;
                 }
                 int pagecount = 0;
-                double z = (float)TotalRows / (float)PageSize;
-                int y = TotalRows / PageSize;
-                if ((z - y) == 0) pagecount = y;
-                if ((z - y) != 0) pagecount = y + 1;
+                double dbpage = (float)TotalRows / (float)PageSize;
+                int intpage = TotalRows / PageSize;
+                if ((dbpage - intpage) == 0) pagecount = intpage;
+                if ((dbpage - intpage) != 0) pagecount = intpage + 1;
 
                 sb.Append("<ul class='pagination-xs right pagination'>");
                 if (pagecount == 1)
@@ -258,64 +258,63 @@ namespace WebTheme18
                 }
                 else if (pagecount > 3)
                 {
-                    int ufc = CurrentPage;
                     if (CurrentPage == 1)
                     {
 
-                        sb.Append(" <li class='active'><a href='" + Url + "/" + ufc + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc + 2) + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc + 3) + "' >" + (CurrentPage + 3) + "</a></li>");
+                        sb.Append(" <li class='active'><a href='" + Url + "/" + CurrentPage + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 2) + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 3) + "' >" + (CurrentPage + 3) + "</a></li>");
 
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc + 1) + "' >" + "Next" + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + "Next" + "</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + pagecount + "' >" + "Last" + "</a></li>");
                     }
                     else if (pagecount == CurrentPage)
                     {
                         sb.Append("<li><a href='" + Url + "/1" + "' >" + "First" + "</a></li> ");
-                        sb.Append("  <li><a href='" + Url + "/" + (ufc - 1) + "' >" + "Prev" + "</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + "Prev" + "</a></li>");
 
-                        sb.Append("  <li ><a href='" + Url + "/" + (ufc - 3) + "' >" + (CurrentPage - 3) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc - 2) + "' >" + (CurrentPage - 2) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc - 1) + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append("<li class='active'><a href='" + Url + "/" + ufc + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 3) + "' >" + (CurrentPage - 3) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage - 2) + "' >" + (CurrentPage - 2) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("<li class='active'><a href='" + Url + "/" + CurrentPage + "' >" + CurrentPage + "</a></li>");
                     }
                     else if (pagecount == (CurrentPage + 1))
                     {
                         sb.Append("<li><a href='" + Url + "/1" + "' >" + "First" + "</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (ufc - 1) + "' >" + "Prev" + "</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + "Prev" + "</a></li>");
 
-                        sb.Append("  <li ><a href='" + Url + "/" + (ufc - 2) + "' >" + (CurrentPage - 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc - 1) + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 2) + "' >" + (CurrentPage - 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + (CurrentPage - 1) + "</a></li>");
 
-                        sb.Append(" <li class='active'><a href='" + Url + "/" + ufc + "' >" + CurrentPage + "</a></li>");
+                        sb.Append(" <li class='active'><a href='" + Url + "/" + CurrentPage + "' >" + CurrentPage + "</a></li>");
 
-                        sb.Append("<li><a href='" + Url + "/" + (ufc + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc + 1) + "' >" + "Next" + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + "Next" + "</a></li>");
                     }
                     else if (pagecount == (CurrentPage + 2))
                     {
                         sb.Append("<li><a href='" + Url + "/1" + "' >" + "First" + "</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (ufc - 1) + "' >" + "Prev" + "</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + "Prev" + "</a></li>");
 
-                        sb.Append("  <li ><a href='" + Url + "/" + (ufc - 1) + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append("<li class='active'><a href='" + Url + "/" + ufc + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("<li class='active'><a href='" + Url + "/" + CurrentPage + "' >" + CurrentPage + "</a></li>");
 
-                        sb.Append(" <li ><a href='" + Url + "/" + (ufc + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc + 2) + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc + 1) + "' >" + "Next" + "</a></li>");
+                        sb.Append(" <li ><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 2) + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + "Next" + "</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + pagecount + "' >" + "Last" + "</a></li> ");
                     }
                     else
                     {
                         sb.Append("<li><a href='" + Url + "/1" + "' >" + "First" + "</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (ufc - 1) + "' >" + "Prev" + "</a></li>");
-                        sb.Append("  <li class='active'><a href='" + Url + "/" + ufc + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + "' >" + "Prev" + "</a></li>");
+                        sb.Append("  <li class='active'><a href='" + Url + "/" + CurrentPage + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + (CurrentPage + 1) + "</a></li>");
 
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc + 2) + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ufc + 3) + "' >" + (CurrentPage + 3) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ufc + 1) + "' >" + "Next" + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 2) + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 3) + "' >" + (CurrentPage + 3) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + "' >" + "Next" + "</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + pagecount + "' >" + "Last" + "</a></li> ");
                     }
                 }

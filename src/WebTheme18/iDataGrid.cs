@@ -800,12 +800,12 @@ namespace WebTheme18
                     CurrentPage = 1;
                 }
                 int Pages = 0;
-                double Pagr = ((float)TotalRows / (float)PageSize);
-                int Pagr2 = TotalRows / PageSize;
-                if (Pagr - Pagr2 == 0)
-                    Pages = Pagr2;
-                if (Pagr - Pagr2 != 0)
-                    Pages = Pagr2 + 1;
+                double dbpage = ((float)TotalRows / (float)PageSize);
+                int intpage = TotalRows / PageSize;
+                if (dbpage - intpage == 0)
+                    Pages = intpage;
+                if (dbpage - intpage != 0)
+                    Pages = intpage + 1;
                 sb.Append("<ul class='pagination-xs right pagination'>");
                 if (Pages == 1)
                 {
