@@ -50,7 +50,7 @@ namespace WebTheme18
                 for (int i = 0; i <= Latitude.Count - 1; i++) { Title.Add(""); Desc.Add(""); ImgUrl.Add(""); }
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, "", "", "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -65,7 +65,7 @@ namespace WebTheme18
 
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, "", "", "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -80,7 +80,7 @@ namespace WebTheme18
                 for (int i = 0; i <= Latitude.Count - 1; i++) { ImgUrl.Add(""); }
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, "", "", "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -93,7 +93,7 @@ namespace WebTheme18
             {
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, "", "", "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -109,7 +109,7 @@ namespace WebTheme18
                 for (int i = 0; i <= Latitude.Count - 1; i++) { Title.Add(""); Desc.Add(""); ImgUrl.Add(""); }
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, Width, Height, "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -124,7 +124,7 @@ namespace WebTheme18
                 for (int i = 0; i <= Latitude.Count - 1; i++) { Desc.Add(""); ImgUrl.Add(""); }
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, Width, Height, "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -140,7 +140,7 @@ namespace WebTheme18
                 for (int i = 0; i <= Latitude.Count - 1; i++) { ImgUrl.Add(""); }
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, Width, Height, "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -154,7 +154,7 @@ namespace WebTheme18
             {
                 return GetHTMLForMap(ControlId, Latitude, Longitude, Title, Desc, ImgUrl, Width, Height, "", "");
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -172,7 +172,7 @@ namespace WebTheme18
         {
             try
             {
-                TagBuilder Mainld = new TagBuilder("div");
+                TagBuilder MainDiv = new TagBuilder("div");
                 TagBuilder MapCtrl = new TagBuilder("div");
                 if (Width == "") { Width = "600px"; } else { Width = Width + "px"; }
                 if (Height == "") { Height = "400px"; } else { Height = Height + "px"; }
@@ -229,10 +229,10 @@ namespace WebTheme18
                 // Building is deferred to page load, after the container div and the Maps script
                 // exist.
                 sb.AppendLine("<script>addLoadEvent(" + ControlId + "fun);</script>");
-                Mainld.InnerHtml = input.ToString() + input1.ToString() + MapCtrl.ToString() + sb.ToString();
-                return new MvcHtmlString(Mainld.ToString());
+                MainDiv.InnerHtml = input.ToString() + input1.ToString() + MapCtrl.ToString() + sb.ToString();
+                return new MvcHtmlString(MainDiv.ToString());
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -250,7 +250,7 @@ namespace WebTheme18
         {
             try
             {
-                TagBuilder Mainld = new TagBuilder("div");
+                TagBuilder MainDiv = new TagBuilder("div");
                 TagBuilder MapCtrl = new TagBuilder("div");
                 if (Width == "") { Width = "600px"; } else { Width = Width + "px"; }
                 if (Height == "") { Height = "400px"; } else { Height = Height + "px"; }
@@ -315,10 +315,10 @@ namespace WebTheme18
                 sb.AppendLine("};");
                 sb.AppendLine("</script>");
                 sb.AppendLine("<script>addLoadEvent(" + ControlId + "Mainfun);</script>");
-                Mainld.InnerHtml = MapCtrl.ToString() + sb.ToString();
-                return new MvcHtmlString(Mainld.ToString());
+                MainDiv.InnerHtml = MapCtrl.ToString() + sb.ToString();
+                return new MvcHtmlString(MainDiv.ToString());
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
@@ -337,7 +337,7 @@ namespace WebTheme18
         {
             try
             {
-                TagBuilder Mainld = new TagBuilder("div");
+                TagBuilder MainDiv = new TagBuilder("div");
                 TagBuilder MapCtrl = new TagBuilder("div");
                 if (Width == "") { Width = "600px"; } else { Width = Width + "px"; }
                 if (Height == "") { Height = "400px"; } else { Height = Height + "px"; }
@@ -385,10 +385,10 @@ namespace WebTheme18
                 sb.AppendLine("}");
                 sb.AppendLine("</script>");
                 sb.AppendLine("<script>addLoadEvent(" + ControlId + "fun);</script>");
-                Mainld.InnerHtml = MapCtrl.ToString() + sb.ToString();
-                return new MvcHtmlString(Mainld.ToString());
+                MainDiv.InnerHtml = MapCtrl.ToString() + sb.ToString();
+                return new MvcHtmlString(MainDiv.ToString());
             }
-            catch (Exception rrr)
+            catch (Exception)
             {
                 return new MvcHtmlString("");
             }
