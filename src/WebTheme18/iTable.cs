@@ -48,7 +48,7 @@ namespace WebTheme18
 
                 sbTable +="<div class='table-responsive nomargin'><table class='table table-bordered table-striped table-hover table-vertical-middle'>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -95,7 +95,7 @@ namespace WebTheme18
                 }
                 sbTable +="</tr></thead><tbody class='sts-striped-cl'>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -106,7 +106,7 @@ namespace WebTheme18
             {
                 sbTable +="<tbody class='sts-striped-cl'><tr><td colspan=" + this.Header.Length + " style='text-align:center;'>- No data to display -</td></tr></tbody></table></div>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -135,7 +135,7 @@ namespace WebTheme18
                   
                 sbTable += "<td style='text-align:" + ColAlign[Col] + ";width:" + WidthVal[Col] + ";'>" +readText +"</td>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -163,7 +163,7 @@ namespace WebTheme18
 
                 sbTable +="<td style='text-align:"+ColAlign[Col] +";width:"+WidthVal[Col] +";color:"+ TextColor +";'>"+ readText +"</td>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -190,7 +190,7 @@ namespace WebTheme18
                 colCnt = Col;
                 sbTable +="<td style='text-align:" + ColAlign[Col] + ";width:" + WidthVal[Col] + ";color:" + TextColor + ";'>" + readText + "</td>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -230,7 +230,7 @@ namespace WebTheme18
                 }
                 sbTable += "</tr>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -373,7 +373,7 @@ namespace WebTheme18
                 
                 sbTable += "</div>";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
@@ -459,7 +459,7 @@ namespace WebTheme18
                     return "";
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "";
             }

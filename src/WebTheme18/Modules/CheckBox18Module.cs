@@ -23,7 +23,6 @@ namespace WebTheme18.Modules
                     LabelWidth = "300";
                 TagBuilder OutermostDiv = new TagBuilder("div");
                 OutermostDiv.Attributes.Add("class", "form-check form-inline");
-                StringBuilder stringBuilderOutput = new StringBuilder();
                 TagBuilder LabelForText = new TagBuilder("label");
                 LabelForText.Attributes.Add("class", "width-" + LabelWidth + "");
                 LabelForText.InnerHtml = LabelText;
@@ -63,20 +62,8 @@ namespace WebTheme18.Modules
         {
             try
             {
-                string LabelWidth = "";
-                if (Labellength == CheckBox18.Length.L1)
-                    LabelWidth = "100";
-                else if (Labellength == CheckBox18.Length.L2)
-                    LabelWidth = "150";
-                else if (Labellength == CheckBox18.Length.L3)
-                    LabelWidth = "200";
-                else if (Labellength == CheckBox18.Length.L4)
-                    LabelWidth = "250";
-                else if (Labellength == CheckBox18.Length.L5)
-                    LabelWidth = "300";
                 TagBuilder OutermostDiv = new TagBuilder("div");
                 OutermostDiv.Attributes.Add("class", "form-check rpt-chk");
-                StringBuilder stringBuilderOutput = new StringBuilder();
                 if (IsRequired)
                 {
                     LabelText += "<span style='color:red;'>*</span>";
