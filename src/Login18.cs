@@ -16,7 +16,6 @@ public class Login18
     /// <returns></returns>
     public static MvcHtmlString GetHTMLForPageHeader(LoginModel.GetLoginRqstMdl getLoginRqstMdl)
     {
-        StringBuilder sbLoginBox = new StringBuilder();
         TagBuilder tbLoginbox = new TagBuilder("section");
         tbLoginbox.Attributes.Add(new KeyValuePair<string, string>("class", "LoginBox18"));
 
@@ -28,25 +27,25 @@ public class Login18
 
         TagBuilder tbfieldset = new TagBuilder("fieldset");
 
-        StringBuilder SBTextbox = new StringBuilder();
+        StringBuilder sbMsgField = new StringBuilder();
         // MsgField is placed first in the fieldset, above the inputs, exactly as given.
-        SBTextbox.AppendLine(getLoginRqstMdl.MsgField);
-        StringBuilder StringBuilder = new StringBuilder();
+        sbMsgField.AppendLine(getLoginRqstMdl.MsgField);
+        StringBuilder sbTextbox = new StringBuilder();
         // Each input becomes its own form-inline row. Id is used as both id and name, so the
         // posted field key equals Id.
         for (int i = 0; i <= getLoginRqstMdl.Inputs.Count - 1; i++)
         {
-            StringBuilder.AppendLine("<div class='form-inline'>");
-            StringBuilder.AppendLine("<label class='width-150'>" + getLoginRqstMdl.Inputs[i].Label + "</label>");
-            StringBuilder.AppendLine("<input  id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].Id) + "' type='" + getLoginRqstMdl.Inputs[i].Type + "' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].Value) + "' class='form-control width-150' maxlength='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].maxlength) + "' />");
-            StringBuilder.AppendLine("</div>");
+            sbTextbox.AppendLine("<div class='form-inline'>");
+            sbTextbox.AppendLine("<label class='width-150'>" + getLoginRqstMdl.Inputs[i].Label + "</label>");
+            sbTextbox.AppendLine("<input  id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].Id) + "' type='" + getLoginRqstMdl.Inputs[i].Type + "' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].Value) + "' class='form-control width-150' maxlength='" + HttpUtility.HtmlEncode(getLoginRqstMdl.Inputs[i].maxlength) + "' />");
+            sbTextbox.AppendLine("</div>");
         }
 
-        TagBuilder tbremeber = new TagBuilder("div");
-        tbremeber.Attributes.Add(new KeyValuePair<string, string>("class", "form-check rpt-chk"));
+        TagBuilder tbremember = new TagBuilder("div");
+        tbremember.Attributes.Add(new KeyValuePair<string, string>("class", "form-check rpt-chk"));
         // Outputs a checkbox and a hidden "false" input under the same Id, so an unchecked box
         // posts false and a checked one posts its Value first.
-        tbremeber.InnerHtml = "<label class='form-check-label'><input class='form-check-input' id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='checkbox' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Value) + "'></input>Remember Me<input id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='hidden' value='false'></input></label>";
+        tbremember.InnerHtml = "<label class='form-check-label'><input class='form-check-input' id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='checkbox' value='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Value) + "'></input>Remember Me<input id='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' name='" + HttpUtility.HtmlEncode(getLoginRqstMdl.isremeber.Id) + "' type='hidden' value='false'></input></label>";
 
         TagBuilder tbLink = new TagBuilder("p");
         StringBuilder sbLink = new StringBuilder();
@@ -73,15 +72,15 @@ public class Login18
 
         // This order sets the visual layout: message, inputs, remember-me row, links, then the
         // submit button.
-        tbfieldset.InnerHtml = SBTextbox.ToString() + StringBuilder.ToString() + tbremeber + tbLink + SubmitButton;
+        tbfieldset.InnerHtml = sbMsgField.ToString() + sbTextbox.ToString() + tbremember + tbLink + SubmitButton;
 
-        StringBuilder sb10 = new StringBuilder();
-        sb10.AppendLine("<p>");
+        StringBuilder sbReleaseNotes = new StringBuilder();
+        sbReleaseNotes.AppendLine("<p>");
         // The URL is JavaScript-string-encoded for the window.open argument and then HTML-encoded
         // for the onclick attribute. Both steps are needed because the value sits inside a script
         // inside an attribute.
-        sb10.AppendLine("<a style='font-family:Roboto' onclick=\"window.open('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(getLoginRqstMdl.ReleaseNotesUrl)) + "', '_blank', 'height=600,width=550')\" href='#'>Release Notes</a>");
-        sb10.AppendLine("</p>");
+        sbReleaseNotes.AppendLine("<a style='font-family:Roboto' onclick=\"window.open('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(getLoginRqstMdl.ReleaseNotesUrl)) + "', '_blank', 'height=600,width=550')\" href='#'>Release Notes</a>");
+        sbReleaseNotes.AppendLine("</p>");
 
         TagBuilder tblogo = new TagBuilder("div");
         tblogo.Attributes.Add(new KeyValuePair<string, string>("class", "logo"));
@@ -90,7 +89,7 @@ public class Login18
         tblogo.InnerHtml = "<img src='" + HttpUtility.HtmlEncode(getLoginRqstMdl.logo.url) + "' alt='" + HttpUtility.HtmlEncode(getLoginRqstMdl.logo.name) + "' style='height:" + HttpUtility.HtmlEncode(getLoginRqstMdl.logo.height) + "px' />";
 
         // The release notes paragraph sits outside the form box but inside the section.
-        tbLoginbox.InnerHtml = tblogo + "<div class='login18-form-box'>" + tbheader + tbfieldset + "</div>" + sb10.ToString();
+        tbLoginbox.InnerHtml = tblogo + "<div class='login18-form-box'>" + tbheader + tbfieldset + "</div>" + sbReleaseNotes.ToString();
         return new MvcHtmlString(tbLoginbox.ToString());
     }
 }

@@ -133,11 +133,11 @@ namespace WebTheme18
                 {
                     if (getHeaderRqstMdl.links[i].IsPopup == false)
                     {
-                        string creatnNewTab = "";
+                        string newtabstring = "";
                         if (getHeaderRqstMdl.links[i].IsNewTab == true)
-                            creatnNewTab = "target='_blank'";
+                            newtabstring = "target='_blank'";
 
-                        HeaderBuilder.AppendLine("<a class='dropdown-item' " + creatnNewTab + " href='" + HttpUtility.HtmlAttributeEncode(getHeaderRqstMdl.links[i].Url) + "'><i class='fa fa-" + getHeaderRqstMdl.links[i].Icon + "'></i>" + HttpUtility.HtmlEncode(getHeaderRqstMdl.links[i].Text) + "</a>");
+                        HeaderBuilder.AppendLine("<a class='dropdown-item' " + newtabstring + " href='" + HttpUtility.HtmlAttributeEncode(getHeaderRqstMdl.links[i].Url) + "'><i class='fa fa-" + getHeaderRqstMdl.links[i].Icon + "'></i>" + HttpUtility.HtmlEncode(getHeaderRqstMdl.links[i].Text) + "</a>");
 
                     }
                     else
