@@ -258,7 +258,7 @@ namespace WebTheme18
                         AFUrl = model.Columns[i].AutoFillUrl;
                         keyColIds = model.Columns[i].PostEventColumnIds;
                         TIndex = i.ToString();
-                        string joinG = "";
+                        string keyVarDecs = "";
                         string keyDecs = "";
                         string keyAllDecs = "";
                         string[] arr = keyColIds.Split(',');
@@ -267,11 +267,11 @@ namespace WebTheme18
                             keyDecs += arr[j].ToLower().Replace("#", "").Replace("$", "") + ",";
                             keyAllDecs += arr[j].Replace("#", "").Replace("$", "") + ": " + arr[j].ToLower().Replace("#", "").Replace("$", "") + " ,";
                             if (arr[j].StartsWith("#"))
-                                joinG += " var " + arr[j].ToLower().Replace("#", "") + " = document.getElementById('" + arr[j].Replace("#", "") + "').value;";
+                                keyVarDecs += " var " + arr[j].ToLower().Replace("#", "") + " = document.getElementById('" + arr[j].Replace("#", "") + "').value;";
                             else if (arr[j].StartsWith("$"))
-                                joinG += " var " + arr[j].ToLower().Replace("$", "") + " = ui.item.label;";
+                                keyVarDecs += " var " + arr[j].ToLower().Replace("$", "") + " = ui.item.label;";
                             else
-                                joinG += " var " + arr[j].ToLower() + " = $(\"[name = '" + model.ControlId + "[\" + index + \"]." + arr[j] + "']\").val();";
+                                keyVarDecs += " var " + arr[j].ToLower() + " = $(\"[name = '" + model.ControlId + "[\" + index + \"]." + arr[j] + "']\").val();";
                         }
                         keyDecs = keyDecs.Remove(keyDecs.Length - 1);
                         keyAllDecs = keyAllDecs.Remove(keyAllDecs.Length - 1);
@@ -280,7 +280,7 @@ namespace WebTheme18
                         AutoFillUrl += "$(\"input[name = '" + model.ControlId + "[\" + index + \"]." + AFColId + "']\").val(data[0]);";
                         AutoFillUrl += "},failure: function (data) {console.log(data);}});} ";
 
-                        onChangeMethd += joinG;
+                        onChangeMethd += keyVarDecs;
                         onChangeMethd += " AutoFillSelect" + TIndex + "(index," + keyDecs + ");";
                     }
 
@@ -293,7 +293,7 @@ namespace WebTheme18
                         PAFillUrl += "$(this).attr('onfocusout', 'MyAutoPostFunction" +i.ToString()+i.ToString() + "(event,' + (parseInt(suffix) + 1) + ')'); }";
 
 
-                        string joinG = "";
+                        string keyVarDecs = "";
                         string keyDecs = "";
                         string keyAllDecs = "";
                         string[] arr = model.Columns[i].PostEventColumnIds.Split(',');
@@ -302,17 +302,17 @@ namespace WebTheme18
                             keyDecs += arr[j].ToLower().Replace("#", "").Replace("$", "") + ",";
                             keyAllDecs += arr[j].Replace("#", "").Replace("$", "") + ": " + arr[j].ToLower().Replace("#", "").Replace("$", "") + " ,";
                             if (arr[j].StartsWith("#"))
-                                joinG += " var " + arr[j].ToLower().Replace("#", "") + " = document.getElementById('" + arr[j].Replace("#", "") + "').value;";
+                                keyVarDecs += " var " + arr[j].ToLower().Replace("#", "") + " = document.getElementById('" + arr[j].Replace("#", "") + "').value;";
                             else if (arr[j].StartsWith("$"))
-                                joinG += " var " + arr[j].ToLower().Replace("$", "") + " = ui.item.label;";
+                                keyVarDecs += " var " + arr[j].ToLower().Replace("$", "") + " = ui.item.label;";
                             else
-                                joinG += " var " + arr[j].ToLower() + " = $(\"input[name = '" + model.ControlId + "[\" + index + \"]." + arr[j] + "']\").val();";
+                                keyVarDecs += " var " + arr[j].ToLower() + " = $(\"input[name = '" + model.ControlId + "[\" + index + \"]." + arr[j] + "']\").val();";
                         }
                         keyDecs = keyDecs.TrimEnd(',');
                         keyAllDecs = keyAllDecs.TrimEnd(',');
 
                         NewRowAdd += "this_row.find('[onfocusout$=\")\"]').attr('onfocusout', 'MyAutoPostFunction" + i.ToString() + i.ToString() + "(event,' + itemIndex + ')');";
-                        onfocusMethd += " function MyAutoPostFunction" + i.ToString() + i.ToString() + "(e,index) { " + joinG + " $.ajax({url: '" + model.Columns[i].PostbackUrl + "',type: 'POST',dataType: 'json',data: { " + keyAllDecs + " },success: function (data) {";
+                        onfocusMethd += " function MyAutoPostFunction" + i.ToString() + i.ToString() + "(e,index) { " + keyVarDecs + " $.ajax({url: '" + model.Columns[i].PostbackUrl + "',type: 'POST',dataType: 'json',data: { " + keyAllDecs + " },success: function (data) {";
                         onfocusMethd += "$(\"input[name = '" + model.ControlId + "[\" + index + \"]." + arr[0] + "']\").val(data[0]);";
                         onfocusMethd += "},failure: function (data) {console.log(data);}});} ";
                     }
@@ -320,12 +320,11 @@ namespace WebTheme18
                 NewRowAdd += "itemIndex++;  });";
                 if (model.AutoUpdateUrl != "")
                 {
-                    string AUFscr = "";
-                    AUFscr = "function ConfirmDeleteCart(element) {";
-                    AUFscr += "var rowidn = element.parentNode.parentNode.rowIndex -1; var titem = $(\"[name = '" + model.ControlId + "[\" + rowidn + \"]."+model.AutoUpdateItem+"']\").val(); var x = confirm(\"Are you sure you want to remove ? \"); if (x)return location.replace(\"" + model.AutoUpdateUrl + "/\"+titem+\"/\");";
-                    AUFscr += "else return false; }";
+                    string AutoUpdateScript = "function ConfirmDeleteCart(element) {";
+                    AutoUpdateScript += "var rowidn = element.parentNode.parentNode.rowIndex -1; var titem = $(\"[name = '" + model.ControlId + "[\" + rowidn + \"]."+model.AutoUpdateItem+"']\").val(); var x = confirm(\"Are you sure you want to remove ? \"); if (x)return location.replace(\"" + model.AutoUpdateUrl + "/\"+titem+\"/\");";
+                    AutoUpdateScript += "else return false; }";
                     
-                    html += "<script>" + AUFscr + "</script>";
+                    html += "<script>" + AutoUpdateScript + "</script>";
                 }
 
                 string CBScript = "if ($(this)[0].type == 'text') { $(this)[0].value = ''; } else if ($(this)[0].type == 'checkbox') { $(this)[0].value = 'true'; var nxt = $(this)[0].nextSibling; if (nxt != null) { $(nxt)[0].value = 'false'; } }";
@@ -394,13 +393,13 @@ namespace WebTheme18
                     scripts = scripts.Replace("EntryUrl", AutoUrl); 
                     scripts = scripts.Replace("'#MinLength#'", minlen.ToString());
                 
-                    string slct = "";
+                    string selectHandler = "";
                     if (!string.IsNullOrEmpty(model.Columns[i].AutoFillUrl))
                     {
-                        slct = "select: function (event, ui) {";
-                        slct += onChangeMethd;
-                        slct += "}";
-                        scripts = scripts.Replace("//select", slct);
+                        selectHandler = "select: function (event, ui) {";
+                        selectHandler += onChangeMethd;
+                        selectHandler += "}";
+                        scripts = scripts.Replace("//select", selectHandler);
                     }               
 
                     html += "<script>" + scripts + "</script> ";
