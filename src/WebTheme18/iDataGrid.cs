@@ -857,57 +857,52 @@ namespace WebTheme18
                 {
                     if (CurrentPage == 1)
                     {
-                        int pre = CurrentPage;
                         sb.Append(" <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + Pages + SelectTab + "' >Last</a></li>");
                     }
                     else if (Pages == CurrentPage)
                     {
-                        int pre = (CurrentPage);
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li> ");
-                        sb.Append("  <li><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li ><a href='" + Url + "/" + (pre - 3) + SelectTab + "' >" + (CurrentPage - 3) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append("<li class='active'><a href='" + Url + "/" + pre + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 3) + SelectTab + "' >" + (CurrentPage - 3) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("<li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
                     }
                     else if (Pages == CurrentPage + 1)
                     {
-                        int pre = (CurrentPage);
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li ><a href='" + Url + "/" + (pre - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append(" <li class='active'><a href='" + Url + "/" + pre + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append(" <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                     }
                     else if (Pages == CurrentPage + 2)
                     {
-                        int pre = (CurrentPage);
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li ><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append("<li class='active'><a href='" + Url + "/" + pre + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append(" <li ><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("<li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append(" <li ><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + Pages + SelectTab + "' >Last</a></li> ");
                     }
                     else
                     {
-                        int pre = CurrentPage;
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (pre - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li class='active'><a href='" + Url + "/" + pre + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (pre + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (pre + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + Pages + SelectTab + "' >Last</a></li> ");
                     }
                 }
