@@ -400,10 +400,10 @@ namespace WebTheme18.Modules
                 DataTable dt = new DataTable();
                 int j = 0;
                 WebRequest request = WebRequest.Create(requestUri);
-                using (WebResponse response = request.GetResponse() as HttpWebResponse)
-                using (System.IO.StreamReader g = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                using (WebResponse response = request.GetResponse())
+                using (System.IO.StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
                 {
-                    ds.ReadXml(XmlReader.Create(g, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                    ds.ReadXml(XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
                 }
                 DataRow dr = ds.Tables[0].Rows[j];
                 status = dr.ItemArray.GetValue(0).ToString();
@@ -412,7 +412,7 @@ namespace WebTheme18.Modules
                 {
                     drlst = ds.Tables[5].Rows[0];
                     Lat1 = drlst.ItemArray.GetValue(0).ToString();
-                    Long1 = drlst.ItemArray.GetValue(1).ToString(); ;
+                    Long1 = drlst.ItemArray.GetValue(1).ToString();
                 }
                 else
                 {
@@ -475,10 +475,10 @@ namespace WebTheme18.Modules
                     DataRow drlst;
                     DataTable dt = new DataTable();
                     WebRequest request = WebRequest.Create(requestUri);
-                    using (WebResponse response = request.GetResponse() as HttpWebResponse)
-                    using (System.IO.StreamReader g = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                    using (WebResponse response = request.GetResponse())
+                    using (System.IO.StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
                     {
-                        ds.ReadXml(XmlReader.Create(g, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                        ds.ReadXml(XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
                     }
                     DataRow dr = ds.Tables[0].Rows[0];
                     status = dr.ItemArray.GetValue(0).ToString();
@@ -486,7 +486,7 @@ namespace WebTheme18.Modules
                     {
                         drlst = ds.Tables[5].Rows[0];
                         Lat1 = drlst.ItemArray.GetValue(0).ToString();
-                        Long1 = drlst.ItemArray.GetValue(1).ToString(); ;
+                        Long1 = drlst.ItemArray.GetValue(1).ToString();
                     }
                     else
                     {
@@ -588,7 +588,7 @@ namespace WebTheme18.Modules
             scrptstr.AppendLine("directionsService.route(");
             scrptstr.AppendLine("{");
             scrptstr.AppendLine("origin: locations[0],");
-            scrptstr.AppendLine("destination: locations[" + Convert.ToInt32(getDynamicMapRqstMdl.Position.Count - 1) + "],");
+            scrptstr.AppendLine("destination: locations[" + (getDynamicMapRqstMdl.Position.Count - 1) + "],");
             String wayponum = "";
             for (int j = 1; j <= getDynamicMapRqstMdl.Position.Count - 1; j++)
             {

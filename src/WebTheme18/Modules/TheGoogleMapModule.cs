@@ -261,27 +261,27 @@ namespace WebTheme18.Modules
         {
             try
             {
-                string add = (getDynamicMapRqstMdl.Street + ", " + getDynamicMapRqstMdl.City + ", " + getDynamicMapRqstMdl.State + "," + getDynamicMapRqstMdl.Pincode) ?? "";
+                string Address = (getDynamicMapRqstMdl.Street + ", " + getDynamicMapRqstMdl.City + ", " + getDynamicMapRqstMdl.State + "," + getDynamicMapRqstMdl.Pincode) ?? "";
                 HttpContext context = HttpContext.Current;
-                String url = "http://maps.google.com/maps/api/geocode/xml?address=" + HttpUtility.UrlEncode(add) + "&sensor=false";
+                String url = "http://maps.google.com/maps/api/geocode/xml?address=" + HttpUtility.UrlEncode(Address) + "&sensor=false";
                 WebRequest request = WebRequest.Create(url);
                 DataSet ds = new DataSet();
-                using (WebResponse response = (HttpWebResponse)request.GetResponse())
+                using (WebResponse response = request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
                 {
                     ds.ReadXml(reader);
                 }
 
                 DataRow sdr = ds.Tables[0].Rows[0];
-                string responsevaue = sdr.ItemArray.GetValue(0).ToString();
+                string status = sdr.ItemArray.GetValue(0).ToString();
                 string lat = "";
                 string lng = "";
-                if (responsevaue == "OK")
+                if (status == "OK")
                 {
                     DataRow dr = ds.Tables[5].Rows[0];
                     lat = dr.ItemArray.GetValue(0).ToString();
                     lng = dr.ItemArray.GetValue(1).ToString();
-                    context.Session["respo" + (getDynamicMapRqstMdl.ControlId ?? "")] = responsevaue;
+                    context.Session["respo" + (getDynamicMapRqstMdl.ControlId ?? "")] = status;
                     context.Session["lat" + (getDynamicMapRqstMdl.ControlId ?? "")] = lat;
                     context.Session["lng" + (getDynamicMapRqstMdl.ControlId ?? "")] = lng;
                 }
