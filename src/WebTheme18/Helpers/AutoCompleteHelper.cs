@@ -33,8 +33,8 @@ namespace WebTheme18.Helpers
             sb.AppendLine("<script src='https://theme.zenvevex.com/WebTheme18/assets/js/autocomplete.js'></script>");
             sb.AppendLine(textbox.ToHtmlString());
 
-            TagBuilder drpdwn = new TagBuilder("div");
-            drpdwn.AddCssClass("form-group");
+            TagBuilder divform = new TagBuilder("div");
+            divform.AddCssClass("form-group");
 
 
             TagBuilder lbl = new TagBuilder("label");
@@ -42,8 +42,8 @@ namespace WebTheme18.Helpers
             lbl.Attributes["style"] = "margin-right:0;";
             lbl.SetInnerText(LabelText + ":");
 
-            drpdwn.InnerHtml = lbl.ToString() + sb.ToString();
-            return new MvcHtmlString(drpdwn.ToString());
+            divform.InnerHtml = lbl.ToString() + sb.ToString();
+            return new MvcHtmlString(divform.ToString());
 
         }
 

@@ -397,12 +397,12 @@ namespace WebTheme18.Helpers
                 viewhtmlAttributes.Add("data-valuetarget", inputName);
                 AddClass(viewhtmlAttributes, "form-control input-sm");
                 if (IsRequired) viewhtmlAttributes.Add("required", "");
-                MvcHtmlString mvcExt = InputExtensions.TextBox(htmlHelper, inputName, DisplayProperty, viewhtmlAttributes);
+                MvcHtmlString mvctextbox = InputExtensions.TextBox(htmlHelper, inputName, DisplayProperty, viewhtmlAttributes);
                 StringBuilder sb = new StringBuilder();
                 // The script tag is emitted inside every autocomplete field, so a page with
                 // several of them loads and runs the script once per field.
                 sb.AppendLine("<script src='https://theme.vendor.example/WebTheme18/assets/js/autocomplete.js'></script>");
-                sb.AppendLine(mvcExt.ToHtmlString());
+                sb.AppendLine(mvctextbox.ToHtmlString());
                 // construct new container object
                 TagBuilder divform = new TagBuilder("div");
                 divform.AddCssClass("form-group");
