@@ -26,30 +26,30 @@ namespace WebTheme18
                     if (!string.IsNullOrEmpty(SortUrl))
                     {
 
-                        if (Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString() == Sort)
+                        if (Column.Rows[1][Column.Columns[clm].Caption].ToString() == Sort)
                         {
                             if (Order == "asc")
                             {
-                                TH = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + "/" + Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString() + "/desc/1")
-                                    + "' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[clm].Caption.ToString()].ToString()
+                                TH = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + "/" + Column.Rows[1][Column.Columns[clm].Caption].ToString() + "/desc/1")
+                                    + "' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[clm].Caption].ToString()
                                     + " <i class='fa fa-angle-up'></i></a>";
                             }
                             else
                             {
-                                TH = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + "/" + Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString() + "/asc/1")
-                                + "' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[clm].Caption.ToString()].ToString()
+                                TH = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + "/" + Column.Rows[1][Column.Columns[clm].Caption].ToString() + "/asc/1")
+                                + "' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[clm].Caption].ToString()
                                 + " <i class='fa fa-angle-down'></i></a>";
                             }
                         }
                         else
                         {
-                            TH = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + "/" + Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString() + "/" + Order + "/1")
-                            + "' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[clm].Caption.ToString()].ToString() + "</a>";
+                            TH = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + "/" + Column.Rows[1][Column.Columns[clm].Caption].ToString() + "/" + Order + "/1")
+                            + "' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[clm].Caption].ToString() + "</a>";
                         }
                     }
                     else
                     {
-                        TH = Column.Rows[0][Column.Columns[clm].Caption.ToString()].ToString();
+                        TH = Column.Rows[0][Column.Columns[clm].Caption].ToString();
                     }
 
                     sb.Append("<th>" + TH + "</th>");
@@ -65,9 +65,9 @@ namespace WebTheme18
                         sb.Append("<tr>");
                         for (int clm = 1; clm <= Column.Columns.Count - 1; clm++)
                         {
-                            if (!string.IsNullOrEmpty(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()))
+                            if (!string.IsNullOrEmpty(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption].ToString()].ToString()))
                             {
-                                string TDContent = HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString());
+                                string TDContent = HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption].ToString()].ToString());
                                 string tdPopupWdHg = "";
                                 string sFilter = "PropertyName = 'Popup'";
                                 DataRow[] rows = Column.Select(sFilter);
@@ -93,14 +93,14 @@ namespace WebTheme18
                                             // A column with no popup size is a plain link.
                                             if (string.IsNullOrEmpty(rows[0].ItemArray[clm].ToString()))
                                             {
-                                                TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                                TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption].ToString()].ToString()) + "</a>";
                                             }
                                             else
                                             {
                                                 string[] arrUrl = rows[0].ItemArray[clm].ToString().Split(',');
                                                 tdPopupWdHg = GetJavaScriptToolWindow(sFinalUrl, arrUrl[0], arrUrl[1]);
 
-                                                TDContent = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(tdPopupWdHg) + "\">" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                                TDContent = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(tdPopupWdHg) + "\">" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption].ToString()].ToString()) + "</a>";
                                             }
                                         }
                                     }
@@ -125,17 +125,17 @@ namespace WebTheme18
                                                 sFinalData = Data.Rows[r][sFindItem[i]].ToString();
                                                 sFinalUrl = sFinalUrl.Replace("#" + sFindItem[i], sFinalData);
                                             }
-                                            TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            TDContent = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption].ToString()].ToString()) + "</a>";
                                         }
                                     }
                                     else
                                     {
 
-                                        TDContent = HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption.ToString()].ToString()].ToString());
+                                        TDContent = HttpUtility.HtmlEncode(Data.Rows[r][Column.Rows[1][Column.Columns[clm].Caption].ToString()].ToString());
                                     }
                                 }
 
-                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[clm].Caption.ToString()].ToString() + ";'>" + TDContent + "</td>");
+                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[clm].Caption].ToString() + ";'>" + TDContent + "</td>");
 
                             }
                             else
@@ -156,7 +156,7 @@ namespace WebTheme18
                         {
                             if (!string.IsNullOrEmpty(rowsTotal[0].ItemArray[clm].ToString()))
                             {
-                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[clm].Caption.ToString()].ToString() + ";'>" +
+                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[clm].Caption].ToString() + ";'>" +
                                     rowsTotal[0].ItemArray[clm].ToString() + "</td>");
                             }
                             else
@@ -177,9 +177,9 @@ namespace WebTheme18
                 //****End Content****//
                 sb.Append("</table></div>");
                 string UrlPg = SortUrl + "/" + Sort + "/" + Order;
-                int TotalRows = Convert.ToInt32(Page.Rows[0][Page.Columns[2].Caption.ToString()]);
-                int CurrentPage = Convert.ToInt32(Page.Rows[0][Page.Columns[1].Caption.ToString()]);
-                int PageSize = Convert.ToInt32(Page.Rows[0][Page.Columns[0].Caption.ToString()]);
+                int TotalRows = Convert.ToInt32(Page.Rows[0][Page.Columns[2].Caption]);
+                int CurrentPage = Convert.ToInt32(Page.Rows[0][Page.Columns[1].Caption]);
+                int PageSize = Convert.ToInt32(Page.Rows[0][Page.Columns[0].Caption]);
                 AddPageBar(TotalRows, PageSize, CurrentPage, HttpUtility.HtmlAttributeEncode(UrlPg));
                 sb.Append("</div></div>");
 

@@ -45,25 +45,25 @@ namespace WebTheme18
                         // The current sort column gets a link that reverses the order, with an
                         // arrow; every other column keeps the current order. Every sort link goes
                         // back to page 1.
-                        if (Column.Rows[1][Column.Columns[i].Caption.ToString()].ToString() == Sort)
+                        if (Column.Rows[1][Column.Columns[i].Caption].ToString() == Sort)
                         {
                             // Any Order other than "asc" is treated as descending here, so its
                             // link switches to "asc".
                             if (Order == "asc")
-                                HeaderText = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Column.Rows[1][Column.Columns[i].Caption.ToString()].ToString() + @"/desc/1") + @"' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[i].Caption.ToString()].ToString() + @" <i class='fa fa-angle-up'></i></a>";
+                                HeaderText = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Column.Rows[1][Column.Columns[i].Caption].ToString() + @"/desc/1") + @"' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[i].Caption].ToString() + @" <i class='fa fa-angle-up'></i></a>";
                             else
-                                HeaderText = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Column.Rows[1][Column.Columns[i].Caption.ToString()].ToString() + @"/asc/1") + @"' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[i].Caption.ToString()].ToString() + @" <i class='fa fa-angle-down'></i></a>";
+                                HeaderText = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Column.Rows[1][Column.Columns[i].Caption].ToString() + @"/asc/1") + @"' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[i].Caption].ToString() + @" <i class='fa fa-angle-down'></i></a>";
                         }
                         else
                         {
-                            HeaderText = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Column.Rows[1][Column.Columns[i].Caption.ToString()].ToString() + @"/" + Order + @"/1") + @"' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[i].Caption.ToString()].ToString() + @"</a>";
+                            HeaderText = "<a href='" + HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Column.Rows[1][Column.Columns[i].Caption].ToString() + @"/" + Order + @"/1") + @"' style='text-decoration:none;color: inherit;'>" + Column.Rows[0][Column.Columns[i].Caption].ToString() + @"</a>";
                         }
                     }
                     else
                     {
                         // Without a SortUrl, headers are plain text with no link. Header text is
                         // appended as it stands, with no HTML encoding.
-                        HeaderText = Column.Rows[0][Column.Columns[i].Caption.ToString()].ToString();
+                        HeaderText = Column.Rows[0][Column.Columns[i].Caption].ToString();
                     }
                     sb.Append("<th>" + HeaderText + "</th>");
                 }
@@ -83,10 +83,10 @@ namespace WebTheme18
                         {
                             // Looks up the Data cell by the column name held in row 1; an empty or
                             // DBNull value gives an empty cell with no link and no alignment.
-                            if (!string.IsNullOrEmpty(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()))
+                            if (!string.IsNullOrEmpty(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption].ToString()].ToString()))
                             {
                                 //if popup is on
-                                var FormattedData = HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString());
+                                var FormattedData = HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption].ToString()].ToString());
                                 // The Popup row is looked up once per cell; when it exists, only
                                 // the Url row decides whether the cell becomes a link.
                                 var sFilter = "" + "PropertyName" + " = '" + "Popup" + "'" + "";
@@ -119,7 +119,7 @@ namespace WebTheme18
                                             // without a comma throws, and the catch returns "".
                                             if (string.IsNullOrEmpty(foundRows[0].ItemArray[c].ToString()))
                                             {
-                                                FormattedData = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                                FormattedData = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption].ToString()].ToString()) + "</a>";
                                             }
                                             else
                                             {
@@ -129,7 +129,7 @@ namespace WebTheme18
                                                 // whole, and the URL inside it was already
                                                 // JavaScript-string-encoded in
                                                 // GetJavaScriptToolWindow.
-                                                FormattedData = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(sFunction) + "\">" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                                FormattedData = "<a onclick=\"" + HttpUtility.HtmlAttributeEncode(sFunction) + "\">" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption].ToString()].ToString()) + "</a>";
                                             }
                                         }
                                     }
@@ -154,19 +154,19 @@ namespace WebTheme18
                                                 sFinalData = Data.Rows[j][sFindItem[i]].ToString();
                                                 sFinalUrl = sFinalUrl.Replace("#" + sFindItem[i], sFinalData);
                                             }
-                                            FormattedData = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString()) + "</a>";
+                                            FormattedData = "<a href='" + HttpUtility.HtmlAttributeEncode(sFinalUrl) + "'>" + HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption].ToString()].ToString()) + "</a>";
                                         }
                                     }
                                     else
                                     {
                                         // Plain text, as every cell without its own Url keeps it;
                                         // the cell value is HTML-encoded.
-                                        FormattedData = HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption.ToString()].ToString()].ToString());
+                                        FormattedData = HttpUtility.HtmlEncode(Data.Rows[j][Column.Rows[1][Column.Columns[c].Caption].ToString()].ToString());
                                     }
                                 }
                                 // The text-align value from row 2 goes into the style attribute
                                 // without encoding.
-                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[c].Caption.ToString()].ToString() + ";'>" + FormattedData + "</td>");
+                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[c].Caption].ToString() + ";'>" + FormattedData + "</td>");
                             }
                             else
                             {
@@ -192,7 +192,7 @@ namespace WebTheme18
                             {
                                 // Total values are appended without HTML encoding, unlike data
                                 // cells.
-                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[c].Caption.ToString()].ToString() + ";'>" + foundTotalRows[0].ItemArray[c].ToString() + "</td>");
+                                sb.Append("<td style='text-align:" + Column.Rows[2][Column.Columns[c].Caption].ToString() + ";'>" + foundTotalRows[0].ItemArray[c].ToString() + "</td>");
                             }
                             else
                             {
@@ -221,9 +221,9 @@ namespace WebTheme18
                 string url = HttpUtility.HtmlAttributeEncode(SortUrl + @"/" + Sort + @"/" + Order);
                 // The Page table columns are read by position: 0 is the page size, 1 the current
                 // page, and 2 the total row count. Only its first row is used.
-                int totalrows = System.Convert.ToInt32(Page.Rows[0][Page.Columns[2].Caption.ToString()]);
-                int pagesize = System.Convert.ToInt32(Page.Rows[0][Page.Columns[0].Caption.ToString()]);
-                int currentpage = System.Convert.ToInt32(Page.Rows[0][Page.Columns[1].Caption.ToString()]);
+                int totalrows = System.Convert.ToInt32(Page.Rows[0][Page.Columns[2].Caption]);
+                int pagesize = System.Convert.ToInt32(Page.Rows[0][Page.Columns[0].Caption]);
+                int currentpage = System.Convert.ToInt32(Page.Rows[0][Page.Columns[1].Caption]);
 
                 // The page bar appends to the same builder and its return value is not used. The
                 // builder is an instance field, cleared at the start of each CreateTable.
