@@ -222,12 +222,12 @@ namespace WebTheme18
 
                 //get end of page
                 int End = 0;
-                double page = (float)TotalRows / (float)PageSize;
-                int page2 = TotalRows / PageSize;
-                if ((page - page2) == 0)
-                    End = page2;
-                else if ((page - page2) != 0)
-                    End = page2 + 1;
+                double dbpage = (float)TotalRows / (float)PageSize;
+                int intpage = TotalRows / PageSize;
+                if ((dbpage - intpage) == 0)
+                    End = intpage;
+                else if ((dbpage - intpage) != 0)
+                    End = intpage + 1;
                 sbTable += "<tfoot><tr><td colspan='50' class='text-right'>";
                 sbTable += "<ul class='page-bar'>";
 

@@ -244,13 +244,13 @@ namespace WebTheme18
                     CurrentPage = 1;
                 }
                  int Totalpage = 0;
-                double _reminder = (float)(TotalRows) / (float)(PageSize);
-                int _total = TotalRows / PageSize;
-                if (_reminder - _total == 0)//_总数
-                    Totalpage = _total;
+                double dbpage = (float)(TotalRows) / (float)(PageSize);
+                int intpage = TotalRows / PageSize;
+                if (dbpage - intpage == 0)//_总数
+                    Totalpage = intpage;
 
-                if (_reminder - _total != 0)
-                        Totalpage = _total + 1;//几页
+                if (dbpage - intpage != 0)
+                        Totalpage = intpage + 1;//几页
 
                 sbTable += "<ul class='pagination-xs right pagination'>";
                 //ul上面为左侧样式（页数部分）
