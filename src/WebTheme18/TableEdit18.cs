@@ -61,8 +61,7 @@ namespace WebTheme18
                 {
                     model.TableId = "dataTable";//Assign default table id
                 }
-                string html = "";
-                html = "<table id='" + model.TableId + "' class='data-table-multi table table-bordered table-striped table-hover table-vertical-middle'>";
+                string html = "<table id='" + model.TableId + "' class='data-table-multi table table-bordered table-striped table-hover table-vertical-middle'>";
                 html += "<thead><tr class='sub-nav' style='font-weight:bold'>";
                 html += "<th style='width:20px;'>S.No</th>";
                 string reqLabel = "";

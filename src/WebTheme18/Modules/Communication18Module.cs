@@ -33,12 +33,7 @@ namespace WebTheme18.Modules
                     DateTime Datevalue = DateTime.Parse(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Date"));
                     SBInr.AppendLine("<strong>Posted on :" + Datevalue.ToString("dd-MMM-yyyy hh:mm:ss tt") + "</strong><br />");
                 }
-                StringBuilder sb;
-                sb = new StringBuilder();
-                sb.Append(HttpUtility.HtmlEncode(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Post")));
-                MvcHtmlString postHtml = new MvcHtmlString(sb.ToString());
-                IHtmlString result = postHtml;
-                SBInr.AppendLine("" + result + "</td>");
+                SBInr.AppendLine("" + HttpUtility.HtmlEncode(DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Post")) + "</td>");
                 SBInr.AppendLine("</tr>");
                 SBInr.AppendLine("<tr>");
                 if (DataFun.GetStringFromDataTable(Dset.Tables[0], i, "Attachment") != "")
