@@ -142,8 +142,7 @@ namespace WebTheme18
             {
                 double val = Convert.ToDouble(StringVal);
                 System.Globalization.CultureInfo inr = new System.Globalization.CultureInfo("hi-IN");
-                string s = string.Format(inr,"{0:N}", val);
-                return s;
+                return string.Format(inr,"{0:N}", val);
             }
             catch
             {
@@ -1023,56 +1022,55 @@ namespace WebTheme18
 
                 else if (TotalPage > 3)
                 {
-                    int ctpage = CurrentPage;
                     if ((CurrentPage == 1))
                     {
-                        sb.Append(" <li class='active'><a href='" + Url + "/" + ctpage + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append(" <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + TotalPage + SelectTab + "' >Last</a></li>");
                     }
 
                     else if ((TotalPage == CurrentPage))
                     {
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li> ");
-                        sb.Append("  <li><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li ><a href='" + Url + "/" + (ctpage - 3) + SelectTab + "' >" + (CurrentPage - 3) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append("<li class='active'><a href='" + Url + "/" + ctpage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 3) + SelectTab + "' >" + (CurrentPage - 3) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("<li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
                     }
                     else if ((TotalPage == CurrentPage + 1))
                     {
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li ><a href='" + Url + "/" + (ctpage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append(" <li class='active'><a href='" + Url + "/" + (ctpage) + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append(" <li class='active'><a href='" + Url + "/" + (CurrentPage) + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                     }
                     else if ((TotalPage == CurrentPage + 2))
                     {
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li ><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
-                        sb.Append("<li class='active'><a href='" + Url + "/" + ctpage + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append(" <li ><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li ><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>");
+                        sb.Append("<li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append(" <li ><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + TotalPage + SelectTab + "' >Last</a></li> ");
                     }
                     else
                     {
                         sb.Append("<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>");
-                        sb.Append("  <li><a href='" + Url + "/" + (ctpage - 1) + SelectTab + "' >Prev</a></li>");
-                        sb.Append("  <li class='active'><a href='" + Url + "/" + ctpage + SelectTab + "' >" + CurrentPage + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
-                        sb.Append("<li><a href='" + Url + "/" + (ctpage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
-                        sb.Append(" <li><a href='" + Url + "/" + (ctpage + 1) + SelectTab + "' >Next</a></li>");
+                        sb.Append("  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>");
+                        sb.Append("  <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>");
+                        sb.Append("<li><a href='" + Url + "/" + (CurrentPage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>");
+                        sb.Append(" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>");
                         sb.Append("<li><a href='" + Url + "/" + TotalPage + SelectTab + "' >Last</a></li> ");
                     }
                 }

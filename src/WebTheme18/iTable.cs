@@ -305,56 +305,55 @@ namespace WebTheme18
                 else if (Totalpage > 3)
                 {
                     //测试用例中总数为71，pagesize为10 共8页
-                    int _current = CurrentPage;
 
                     if (CurrentPage == 1)
                     {
-                        sbTable +=" <li class='active'><a href='" + Url + "/" + _current + SelectTab + "' >" + CurrentPage + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >Next</a></li>";
+                        sbTable +=" <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>";
                         sbTable +="<li><a href='" + Url + "/" + Totalpage + SelectTab + "' >Last</a></li>";
                     }
                     else if (Totalpage == CurrentPage)
                     {
                         sbTable +="<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li> ";
-                        sbTable +="  <li><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >Prev</a></li>";
-                        sbTable +="  <li ><a href='" + Url + "/" + (_current - 3) + SelectTab + "' >" + (CurrentPage - 3) + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>";
-                        sbTable +="<li class='active'><a href='" + Url + "/" + _current + SelectTab + "' >" + CurrentPage + "</a></li>";
+                        sbTable +="  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>";
+                        sbTable +="  <li ><a href='" + Url + "/" + (CurrentPage - 3) + SelectTab + "' >" + (CurrentPage - 3) + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>";
+                        sbTable +="<li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>";
                     }
                     else if (Totalpage == CurrentPage + 1)
                     {
                         sbTable +="<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>";
-                        sbTable +="  <li><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >Prev</a></li>";
-                        sbTable +="  <li ><a href='" + Url + "/" + (_current - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>";
-                        sbTable +=" <li class='active'><a href='" + Url + "/" + _current + SelectTab + "' >" + CurrentPage + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >Next</a></li>";
+                        sbTable +="  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>";
+                        sbTable +="  <li ><a href='" + Url + "/" + (CurrentPage - 2) + SelectTab + "' >" + (CurrentPage - 2) + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>";
+                        sbTable +=" <li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>";
                     }
                     else if (Totalpage == CurrentPage + 2)
                     {
                         sbTable +="<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>";
-                        sbTable +="  <li><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >Prev</a></li>";
-                        sbTable +="  <li ><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>";
-                        sbTable +="<li class='active'><a href='" + Url + "/" + _current + SelectTab + "' >" + CurrentPage + "</a></li>";
-                        sbTable +=" <li ><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >Next</a></li>";
+                        sbTable +="  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>";
+                        sbTable +="  <li ><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >" + (CurrentPage - 1) + "</a></li>";
+                        sbTable +="<li class='active'><a href='" + Url + "/" + CurrentPage + SelectTab + "' >" + CurrentPage + "</a></li>";
+                        sbTable +=" <li ><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>";
                         sbTable +="<li><a href='" + Url + "/" + Totalpage + SelectTab + "' >Last</a></li> ";
                     }
                     else
                     {
                         sbTable +="<li><a href='" + Url + "/1" + SelectTab + "' >First</a></li>";
-                        sbTable +="  <li><a href='" + Url + "/" + (_current - 1) + SelectTab + "' >Prev</a></li>";
-                        sbTable +="  <li class='active'><a href='" + Url + "/" + (_current) + SelectTab + "' >" + CurrentPage + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>";
-                        sbTable +="<li><a href='" + Url + "/" + (_current + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>";
-                        sbTable +=" <li><a href='" + Url + "/" + (_current + 1) + SelectTab + "' >Next</a></li>";
+                        sbTable +="  <li><a href='" + Url + "/" + (CurrentPage - 1) + SelectTab + "' >Prev</a></li>";
+                        sbTable +="  <li class='active'><a href='" + Url + "/" + (CurrentPage) + SelectTab + "' >" + CurrentPage + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >" + (CurrentPage + 1) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage + 2) + SelectTab + "' >" + (CurrentPage + 2) + "</a></li>";
+                        sbTable +="<li><a href='" + Url + "/" + (CurrentPage + 3) + SelectTab + "' >" + (CurrentPage + 3) + "</a></li>";
+                        sbTable +=" <li><a href='" + Url + "/" + (CurrentPage + 1) + SelectTab + "' >Next</a></li>";
                         sbTable +="<li><a href='" + Url + "/" + Totalpage + SelectTab + "' >Last</a></li> ";
                     }
                 }
