@@ -366,16 +366,16 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("document.getElementById('" + JsText(getDynamicMapRspnMdl.Lattitude) + "').value = lat1;document.getElementById('" + JsText(getDynamicMapRspnMdl.Longitude) + "').value = ln1g;}");
                 scrptstr.AppendLine("</script>");
                 scrptstr.AppendLine("<script>addLoadEvent(" + getDynamicMapRqstMdl.ControlId + "fun);</script>");
-                TagBuilder html2 = new TagBuilder("div");
-                StringBuilder scrptstr1 = new StringBuilder();
-                scrptstr1.AppendLine("<br /><h4>Result</h4>");
-                scrptstr1.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' type='text' style='width:48%;float:left;padding:5px' class='form-control' placeholder='Lattitude' value=''>");
-                scrptstr1.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' type='text' style='width:48%;float:right;padding:5px' class='form-control' placeholder='Longitude' value=''>");
-                scrptstr1.AppendLine("<button class='login-btn' onclick='setRoute()'>Set Route</button>");
-                html2.InnerHtml = scrptstr1.ToString();
+                TagBuilder rslt = new TagBuilder("div");
+                StringBuilder res = new StringBuilder();
+                res.AppendLine("<br /><h4>Result</h4>");
+                res.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' type='text' style='width:48%;float:left;padding:5px' class='form-control' placeholder='Lattitude' value=''>");
+                res.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' type='text' style='width:48%;float:right;padding:5px' class='form-control' placeholder='Longitude' value=''>");
+                res.AppendLine("<button class='login-btn' onclick='setRoute()'>Set Route</button>");
+                rslt.InnerHtml = res.ToString();
                 TagBuilder html = new TagBuilder("div");
 
-                html.InnerHtml = div.ToString() + scrptstr.ToString() + html2.ToString();
+                html.InnerHtml = div.ToString() + scrptstr.ToString() + rslt.ToString();
                 return new MvcHtmlString(html.ToString());
             }
             catch
@@ -419,9 +419,9 @@ namespace WebTheme18.Modules
                     Lat1 = "11.1753267";
                     Long1 = "78.1643578";
                 }
-                TagBuilder html3 = new TagBuilder("div");
-                html3.Attributes.Add("id", getDynamicMapRqstMdl.ControlId);
-                html3.Attributes.Add("style", "width:" + getDynamicMapRqstMdl.MapWidth + ";height:" + getDynamicMapRqstMdl.MapHeight + ";");
+                TagBuilder MapDiv = new TagBuilder("div");
+                MapDiv.Attributes.Add("id", getDynamicMapRqstMdl.ControlId);
+                MapDiv.Attributes.Add("style", "width:" + getDynamicMapRqstMdl.MapWidth + ";height:" + getDynamicMapRqstMdl.MapHeight + ";");
                 StringBuilder scrptstr = new StringBuilder();
                 scrptstr.AppendLine("<script>");
                 scrptstr.AppendLine("var labels" + getDynamicMapRqstMdl.ControlId + " = 'ABCDEFGHIJKLMNOPQRSTUVWXYZ';var labelIndex" + getDynamicMapRqstMdl.ControlId + " = 0;var k = 0;var Route" + getDynamicMapRqstMdl.ControlId + " = []");
@@ -441,16 +441,16 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("document.getElementById('" + JsText(getDynamicMapRspnMdl.Lattitude) + "').value = lat1" + getDynamicMapRqstMdl.ControlId + ";document.getElementById('" + JsText(getDynamicMapRspnMdl.Longitude) + "').value = ln1g" + getDynamicMapRqstMdl.ControlId + ";}");
                 scrptstr.AppendLine("</script>");
                 scrptstr.AppendLine("<script>addLoadEvent(" + getDynamicMapRqstMdl.ControlId + "fun);</script>");
-                TagBuilder html2 = new TagBuilder("div");
-                StringBuilder scrptstr1 = new StringBuilder();
-                scrptstr1.AppendLine("<br /><h4>Result</h4>");
-                scrptstr1.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' type='text' style='width:48%;float:left;padding:5px' class='form-control' placeholder='Lattitude' value=''>");
-                scrptstr1.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' type='text' style='width:48%;float:right;padding:5px' class='form-control' placeholder='Longitude' value=''>");
-                html2.InnerHtml = scrptstr1.ToString();
-                TagBuilder html3Second = new TagBuilder("div");
+                TagBuilder rslt = new TagBuilder("div");
+                StringBuilder res = new StringBuilder();
+                res.AppendLine("<br /><h4>Result</h4>");
+                res.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' type='text' style='width:48%;float:left;padding:5px' class='form-control' placeholder='Lattitude' value=''>");
+                res.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' type='text' style='width:48%;float:right;padding:5px' class='form-control' placeholder='Longitude' value=''>");
+                rslt.InnerHtml = res.ToString();
+                TagBuilder MainDiv = new TagBuilder("div");
 
-                html3Second.InnerHtml = html3.ToString() + scrptstr.ToString() + html2.ToString();
-                return new MvcHtmlString(html3Second.ToString());
+                MainDiv.InnerHtml = MapDiv.ToString() + scrptstr.ToString() + rslt.ToString();
+                return new MvcHtmlString(MainDiv.ToString());
             }
             catch
             {
@@ -499,9 +499,9 @@ namespace WebTheme18.Modules
                     Lat1 = getDynamicMapRqstMdl.Lattitude;
                     Long1 = getDynamicMapRqstMdl.Longitude;
                 }
-                TagBuilder html3 = new TagBuilder("div");
-                html3.Attributes.Add("id", getDynamicMapRqstMdl.ControlId);
-                html3.Attributes.Add("style", "width:" + getDynamicMapRqstMdl.MapWidth + ";height:" + getDynamicMapRqstMdl.MapHeight + ";");
+                TagBuilder MapDiv = new TagBuilder("div");
+                MapDiv.Attributes.Add("id", getDynamicMapRqstMdl.ControlId);
+                MapDiv.Attributes.Add("style", "width:" + getDynamicMapRqstMdl.MapWidth + ";height:" + getDynamicMapRqstMdl.MapHeight + ";");
                 StringBuilder scrptstr = new StringBuilder();
                 scrptstr.AppendLine("<script>");
                 scrptstr.AppendLine("function LoadMapFor() {");
@@ -526,16 +526,16 @@ namespace WebTheme18.Modules
                 scrptstr.AppendLine("}");
                 scrptstr.AppendLine("</script>");
                 scrptstr.AppendLine("<script>addLoadEvent(LoadMapFor);</script>");
-                TagBuilder html2 = new TagBuilder("div");
-                StringBuilder scrptstr1 = new StringBuilder();
-                scrptstr1.AppendLine("<br /><h4>Result</h4>");
-                scrptstr1.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' type='text' style='width:48%;float:left;padding:5px' class='form-control' placeholder='Lattitude' value='" + HtmlText(getDynamicMapRqstMdl.Lattitude) + "'>");
-                scrptstr1.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' type='text' style='width:48%;float:right;padding:5px' class='form-control' placeholder='Longitude' value='" + HtmlText(getDynamicMapRqstMdl.Longitude) + "'>");
-                html2.InnerHtml = scrptstr1.ToString();
-                TagBuilder html3Second = new TagBuilder("div");
+                TagBuilder rslt = new TagBuilder("div");
+                StringBuilder res = new StringBuilder();
+                res.AppendLine("<br /><h4>Result</h4>");
+                res.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Lattitude) + "' type='text' style='width:48%;float:left;padding:5px' class='form-control' placeholder='Lattitude' value='" + HtmlText(getDynamicMapRqstMdl.Lattitude) + "'>");
+                res.AppendLine("<input id='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' name='" + HtmlText(getDynamicMapRspnMdl.Longitude) + "' type='text' style='width:48%;float:right;padding:5px' class='form-control' placeholder='Longitude' value='" + HtmlText(getDynamicMapRqstMdl.Longitude) + "'>");
+                rslt.InnerHtml = res.ToString();
+                TagBuilder MainDiv = new TagBuilder("div");
 
-                html3Second.InnerHtml = html3.ToString() + scrptstr.ToString() + html2.ToString();
-                return new MvcHtmlString(html3Second.ToString());
+                MainDiv.InnerHtml = MapDiv.ToString() + scrptstr.ToString() + rslt.ToString();
+                return new MvcHtmlString(MainDiv.ToString());
             }
             catch
             {
